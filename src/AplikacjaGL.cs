@@ -134,6 +134,10 @@ namespace Bravafen
         public static string[] AktywnoscKat = new String[(Convert.ToInt32(5) + 1)];
 
         public static int Rejestracja;
+        /// <summary>
+        /// A state of Rejestracja besides -1, 1 and 2: the database upgrade stopped for want of a backup.
+        /// </summary>
+        public enum RejestracjaD { BladKopiiBazy = 3 }
         public static bool TrybReadOnly;
         public static DateTime dataRej;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using C1.Win.C1List;
 using System.Globalization;
 using System.Xml.Serialization;
 

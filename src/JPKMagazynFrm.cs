@@ -3,14 +3,8 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.IO;
 using Narzedzia;
-using C1.Win.C1List;
 
-using Infra.Zmienne;
-using Infra.DaneTabele;
-using Infra.DrukF;
-using Infra.Raporty;
 using Infra.Formy;
-using Common;
 
 namespace Bravafen {
   /// <summary>

@@ -14,7 +14,7 @@ namespace Bravafen {
         // ======================================================================================
         // Wczytaj
         // ======================================================================================
-        public static void Wczytaj(String pProdukt) {
+        public static String Wczytaj(String pProdukt) {
 
             // ściagnij informje z internetu
             Encoding mojeKodowanie = Encoding.GetEncoding("iso-8859-2");
@@ -53,8 +53,10 @@ namespace Bravafen {
                 if (po < 0 || linia.Substring(0,3)=="ull") 
                     wstawka = wstawka + "|";
                 else
-                    wstawka = wstawka + linia.Substring(0, po - 1) + "|";
+                    wstawka = wstawka + linia.Substring(0, po) + "|";
             }
+            wrp.Close();
+            return wstawka;
         }
         // ======================================================================================
 

@@ -1,0 +1,141 @@
+using System;
+using System.Drawing;
+
+namespace Bravafen
+{
+    internal partial class FrmOpcjeDostawy : System.Windows.Forms.Form
+    {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.OkBtn = new System.Windows.Forms.Button();
+            this.ZamknijBtn = new System.Windows.Forms.Button();
+            this.lblDataOd = new System.Windows.Forms.Label();
+            this.datDataOd = new System.Windows.Forms.DateTimePicker();
+            this.lblDataDo = new System.Windows.Forms.Label();
+            this.datDataDo = new System.Windows.Forms.DateTimePicker();
+            this.cbxOpcja = new System.Windows.Forms.CheckBox();
+
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panel1.Controls.Add(this.OkBtn);
+            this.panel1.Controls.Add(this.ZamknijBtn);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 125);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(600, 65);
+            this.panel1.TabIndex = 20;
+
+            this.OkBtn.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+            this.OkBtn.BackColor = System.Drawing.SystemColors.Control;
+            this.OkBtn.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.OkBtn.Image = global::Bravafen.Properties.Resources.GlownaFrm_imgButtons7;
+            this.OkBtn.ImageAlign = ContentAlignment.MiddleLeft;
+            this.OkBtn.Location = new System.Drawing.Point(381, 17);
+            this.OkBtn.Name = "OkBtn";
+            this.OkBtn.Size = new System.Drawing.Size(86, 30);
+            this.OkBtn.TabIndex = 0;
+            this.OkBtn.Text = "OK";
+            this.OkBtn.TextAlign = ContentAlignment.MiddleRight;
+            this.OkBtn.UseVisualStyleBackColor = false;
+            this.OkBtn.Click += new System.EventHandler(this.OkBtn_Click);
+
+            this.ZamknijBtn.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+            this.ZamknijBtn.BackColor = System.Drawing.SystemColors.Control;
+            this.ZamknijBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.ZamknijBtn.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ZamknijBtn.Image = global::Bravafen.Properties.Resources.GlownaFrm_imgButtons2;
+            this.ZamknijBtn.ImageAlign = ContentAlignment.MiddleLeft;
+            this.ZamknijBtn.Location = new System.Drawing.Point(480, 17);
+            this.ZamknijBtn.Name = "ZamknijBtn";
+            this.ZamknijBtn.Size = new System.Drawing.Size(92, 30);
+            this.ZamknijBtn.TabIndex = 1;
+            this.ZamknijBtn.Text = "Zamknij";
+            this.ZamknijBtn.TextAlign = ContentAlignment.MiddleRight;
+            this.ZamknijBtn.UseVisualStyleBackColor = false;
+            this.ZamknijBtn.Click += new System.EventHandler(this.ZamknijBtn_Click);
+
+            this.lblDataOd.AutoSize = true;
+            this.lblDataOd.Location = new System.Drawing.Point(12, 17);
+            this.lblDataOd.Name = "lblDataOd";
+            this.lblDataOd.Size = new System.Drawing.Size(58, 18);
+            this.lblDataOd.TabIndex = 10;
+            this.lblDataOd.Text = "Data od";
+
+            this.datDataOd.Location = new System.Drawing.Point(150, 14);
+            this.datDataOd.Name = "datDataOd";
+            this.datDataOd.Size = new System.Drawing.Size(200, 24);
+            this.datDataOd.TabIndex = 2;
+
+            this.lblDataDo.AutoSize = true;
+            this.lblDataDo.Location = new System.Drawing.Point(12, 53);
+            this.lblDataDo.Name = "lblDataDo";
+            this.lblDataDo.Size = new System.Drawing.Size(58, 18);
+            this.lblDataDo.TabIndex = 11;
+            this.lblDataDo.Text = "Data do";
+
+            this.datDataDo.Location = new System.Drawing.Point(150, 50);
+            this.datDataDo.Name = "datDataDo";
+            this.datDataDo.Size = new System.Drawing.Size(200, 24);
+            this.datDataDo.TabIndex = 3;
+
+            this.cbxOpcja.AutoSize = true;
+            this.cbxOpcja.Location = new System.Drawing.Point(150, 86);
+            this.cbxOpcja.Name = "cbxOpcja";
+            this.cbxOpcja.Size = new System.Drawing.Size(390, 22);
+            this.cbxOpcja.TabIndex = 4;
+            this.cbxOpcja.Text = "Stany początkowe i końcowe poszczególnych produktów";
+            this.cbxOpcja.UseVisualStyleBackColor = true;
+
+            this.AcceptButton = this.OkBtn;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.CancelButton = this.ZamknijBtn;
+            this.ClientSize = new System.Drawing.Size(600, 190);
+            this.Controls.Add(this.cbxOpcja);
+            this.Controls.Add(this.datDataDo);
+            this.Controls.Add(this.lblDataDo);
+            this.Controls.Add(this.datDataOd);
+            this.Controls.Add(this.lblDataOd);
+            this.Controls.Add(this.panel1);
+            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmOpcjeDostawy";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Opcje raportu";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmOpcjeDostawy_FormClosed);
+            this.Load += new System.EventHandler(this.FrmOpcjeDostawy_Load);
+
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #region Pola
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Panel panel1;
+        public System.Windows.Forms.Button OkBtn;
+        public System.Windows.Forms.Button ZamknijBtn;
+        private System.Windows.Forms.Label lblDataOd;
+        private System.Windows.Forms.DateTimePicker datDataOd;
+        private System.Windows.Forms.Label lblDataDo;
+        private System.Windows.Forms.DateTimePicker datDataDo;
+        private System.Windows.Forms.CheckBox cbxOpcja;
+        #endregion
+    }
+}
