@@ -150,7 +150,7 @@ namespace Bravafen
             // mnuJPK
             // 
             this.mnuJPK.Name = "mnuJPK";
-            this.mnuJPK.Text = "&JPK_MAG";
+            this.mnuJPK.Text = "JPK_MAG";
             this.mnuJPK.Click += new System.EventHandler(this.mnuJPK_Click);
             // 
             // mnuOpcje
