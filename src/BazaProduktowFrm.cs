@@ -126,7 +126,8 @@ namespace Bravafen
 			{
 				if (MessageBox.Show("Na pewno usunąć produkt?", "Zdecyduj:", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					ind = Module1.IndeksProd(SzukanyKlucz).ToString();
+					// Keys here always end in "k<IdKategorii>"; IndeksProd follows the main window's mode.
+					ind = SzukanyKlucz.Substring(1, SzukanyKlucz.IndexOf("k") - 1);
 					// A product that has deliveries is never deleted.
 					dt = Module1.db.PolDajDT_DA("SELECT * FROM DOSTAWY WHERE IdProduktu=@0", ind, DbType.Int32, 32);
 					if (dt.Rows.Count > 0)
@@ -218,7 +219,7 @@ namespace Bravafen
 					MessageBox.Show("Proszę wybrać produkt!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
-				id = Module1.IndeksProd(k);
+				id = int.Parse(k.Substring(1, k.IndexOf("k") - 1));
 
 				// The product and all its category assignments are written in one transaction, so
 				// a failure leaves neither the copy nor part of its assignments behind.

@@ -372,7 +372,7 @@ namespace Bravafen
                 return;
             }
             
-            if (!Parametry.CzyIstnieje("KopiaŚcieżka"))
+            if (String.IsNullOrWhiteSpace(Parametry.DajParametr("KopiaŚcieżka")))
             {  //przy pierwszym uruchomieniu kopia nie jest jeszcze zdefiniowana
                 System.Windows.Forms.MessageBox.Show(@"Zdefiniuj parametry wykonywania kopii - dla własnego bezpieczeństwa!" +
                 Environment.NewLine +

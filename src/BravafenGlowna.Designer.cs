@@ -25,6 +25,7 @@ namespace Bravafen
             this.mnuOdzyskajZKopii = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuImportStarejBazy = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuImportIZZ = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPoprawZaokraglenia = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuKoniec = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuKartoteki = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuBazaProduktow = new System.Windows.Forms.ToolStripMenuItem();
@@ -93,6 +94,7 @@ namespace Bravafen
             new System.Windows.Forms.ToolStripSeparator(),
             this.mnuImportStarejBazy,
             this.mnuImportIZZ,
+            this.mnuPoprawZaokraglenia,
             new System.Windows.Forms.ToolStripSeparator(),
             this.mnuKoniec});
             this.mnuPlik.Name = "mnuPlik";
@@ -112,6 +114,9 @@ namespace Bravafen
             this.mnuImportIZZ.Name = "mnuImportIZZ";
             this.mnuImportIZZ.Text = "Import tabeli składu produktów IŻŻ";
             this.mnuImportIZZ.Click += new System.EventHandler(this.mnuImportIZZ_Click);
+            this.mnuPoprawZaokraglenia.Name = "mnuPoprawZaokraglenia";
+            this.mnuPoprawZaokraglenia.Text = "Popraw zaokrąglenia wartości wydań";
+            this.mnuPoprawZaokraglenia.Click += new System.EventHandler(this.mnuPoprawZaokraglenia_Click);
             this.mnuKoniec.Name = "mnuKoniec";
             this.mnuKoniec.Text = "Koniec";
             this.mnuKoniec.Click += new System.EventHandler(this.mnuKoniec_Click);
@@ -364,6 +369,7 @@ namespace Bravafen
         private System.Windows.Forms.ToolStripMenuItem mnuOdzyskajZKopii;
         private System.Windows.Forms.ToolStripMenuItem mnuImportStarejBazy;
         private System.Windows.Forms.ToolStripMenuItem mnuImportIZZ;
+        private System.Windows.Forms.ToolStripMenuItem mnuPoprawZaokraglenia;
         private System.Windows.Forms.ToolStripMenuItem mnuKoniec;
         private System.Windows.Forms.ToolStripMenuItem mnuKartoteki;
         private System.Windows.Forms.ToolStripMenuItem mnuBazaProduktow;

@@ -63,8 +63,7 @@ namespace Bravafen
             Text = "Bravafen " + Module1.WERSJA_PROGRAMU + " - " + Module1.Adres;
             lblTryb.Text = Module1.TrybReadOnly ? "Program niezarejestrowany - tryb tylko do odczytu" : "";
             Bezpieczenstwo.WymuszonaKopiaZewnetrzna();
-            if (GlownaCntrl.PobracNowaWersje())
-                GlownaCntrl.PobierzNowaWersje();
+            SprawdzNowaWersje();
 
             cbxPosilek.Items.Clear();
             for (int k = 1; k <= Module1.LPOSILKOW; k++)
@@ -73,6 +72,15 @@ namespace Bravafen
             cbxPosilek.SelectedIndex = 0;
             dtpData.Value = Module1.DZISIAJ_DATA;
             UstawDzien();
+        }
+
+        /// <summary>
+        /// Przy dobrym .NET Framework pyta o nowszą wersję z serwera i na "tak" ją pobiera.
+        /// </summary>
+        public static void SprawdzNowaWersje()
+        {
+            if (GlownaCntrl.CzyDobryFramework() && GlownaCntrl.PobracNowaWersje())
+                GlownaCntrl.PobierzNowaWersje();
         }
 
         private void BravafenGlowna_FormClosing(object sender, FormClosingEventArgs e)
@@ -100,12 +108,20 @@ namespace Bravafen
             Module1.BIEZACA_DATA = dtpData.Value.Date;
             Module1.nextPosilek = Module1.BIEZACA_DATA > Module1.DZISIAJ_DATA;
             if (!Module1.nextPosilek && PosilkiNext.CzyIstniejeWDniu(0, Module1.BIEZACA_DATA))
-            {
-                int typ = Module1.TypPosilku;
-                GlownaCntrl.UtworzPosilkiZPropozycji();
-                Module1.TypPosilku = typ;
-            }
+                UtworzPosilkiZPlanu();
             Odswiez();
+        }
+
+        /// <summary>
+        /// Zamienia plan dnia na posiłki i wydania. Raport braków otwiera program skojarzony z .txt;
+        /// Mono zgłasza przy tym Win32Exception także wtedy, gdy go otworzył, więc ten błąd pomijamy.
+        /// </summary>
+        public static void UtworzPosilkiZPlanu()
+        {
+            int typ = Module1.TypPosilku;
+            try { GlownaCntrl.UtworzPosilkiZPropozycji(); }
+            catch (System.ComponentModel.Win32Exception) { }
+            Module1.TypPosilku = typ;
         }
 
         /// <summary>
@@ -303,6 +319,8 @@ namespace Bravafen
             if (zaznaczono < ilosc)
                 return "Zaznaczone dostawy mają tylko " + zaznaczono.ToString() + " - za mało do wydania " + ilosc.ToString();
             Module1.MagObj.WydanieZMagazynu(idProduktu, ilosc, odpad, Module1.BIEZACA_DATA, ds);
+            foreach (DSDostawyDoWydania.SWydRow r in ds.SWyd.Rows)
+                if (r.Zaznaczona) CtrlWydania.SprWydaniaDlaDostawy(r.IdDostawy, false);
             return "";
         }
 
@@ -355,6 +373,19 @@ namespace Bravafen
         private void mnuImportStarejBazy_Click(object sender, EventArgs e)
         {
             ImportStarejBazy.Importuj(lblSlad);
+            Odswiez();
+        }
+
+        private void mnuPoprawZaokraglenia_Click(object sender, EventArgs e)
+        {
+            using (OdDoFrm f = new OdDoFrm())
+            {
+                f.dataOd = new DateTime(Module1.BIEZACA_DATA.Year, 1, 1);
+                f.dataDo = Module1.BIEZACA_DATA;
+                f.ShowDialog(this);
+                if (!f.ok) return;
+                CtrlWydania.PoprawZaokraglenia(lblSlad, f.dataOd, f.dataDo);
+            }
             Odswiez();
         }
 

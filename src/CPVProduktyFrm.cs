@@ -60,11 +60,6 @@ namespace Bravafen
 
 		private void PrzydzielBtn_Click(object sender, EventArgs e)
 		{
-			if (Module1.TrybReadOnly)
-			{
-				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			if (lstProdukty.CheckedItems.Count == 0)
 			{
 				MessageBox.Show("Zaznacz produkty!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -82,12 +82,15 @@ namespace Bravafen
 			for(; node != null; node = node.NextNode )
 			{
 				// Each top-level label is forced to exactly 80 characters so the Substring(0, 62)
-				// below always has enough text. The tree uses Courier New, so fixed widths keep
-				// the value columns aligned.
+				// below always has enough text; a label with values (always longer than 80) is cut
+				// back to its first 62. The tree uses Courier New, so fixed widths keep the value
+				// columns aligned.
 				if (node.Text.Length <= 80)
 					node.Text = node.Text.PadRight(80);
 				else
-					node.Text = node.Text.Substring(0, 80);
+					node.Text = node.Text.Substring(0, 62).PadRight(80);
+				node.ImageIndex = 0;
+				node.ForeColor = Color.Black;
 			}
 
 			//Wypelnienie wartoscia
@@ -111,11 +114,12 @@ namespace Bravafen
 					wartoscP = decimal.Parse( dr["WartoscNetto"].ToString() );
 				}
 				ile = wartoscP.ToString("n2") + " PLN";
-				// For example, 1500 with KwotaCPV 30000 gives 1500*100/30000 = 5.00%. KwotaCPV
-				// must be non-zero, because decimal division by zero throws.
-				nazwa = nazwa + ile.PadRight(15) + "(" + (wartoscP * 100 / Module1.KwotaCPV).ToString("n2") + "%)";
+				// For example, 1500 with KwotaCPV 30000 gives 1500*100/30000 = 5.00%. KwotaCPV 0
+				// (not set, as on a new database) gives 0%.
+				decimal procent = Module1.KwotaCPV == 0 ? 0 : wartoscP * 100 / Module1.KwotaCPV;
+				nazwa = nazwa + ile.PadRight(15) + "(" + procent.ToString("n2") + "%)";
 				nd[0].Text = nazwa;
-				if( wartoscP * 100 / Module1.KwotaCPV > Module1.ProcentCPV )
+				if( procent > Module1.ProcentCPV )
 				{
 					nd[0].ImageIndex = 2;
 					nd[0].ForeColor = Color.Red;
@@ -206,8 +210,6 @@ namespace Bravafen
 						prod.nrCPV = null;
 						prod.Modyfikuj();
 						// The parent is reset to its bare label and a black colour.
-						// ZaktualizujObroty only rewrites categories that still have turnover, so
-						// without this an emptied category would keep its old value and red flag.
 						nd.ImageIndex = 0;
 						nd.ForeColor = Color.Black;
 						nd.Text = prk.Parent.Text.Substring(0, 62);
@@ -221,7 +223,8 @@ namespace Bravafen
 
 		private void DodajKategorie()
 		{
-			string kod = treeCPV.SelectedNode.Name;
+			// An empty tree (a new database) has no selection; the new category goes to the top.
+			string kod = treeCPV.SelectedNode == null ? "k" : treeCPV.SelectedNode.Name;
 			if (kod.Substring(0, 1) != "k")
 			{
 				// When a product is selected, its parent category becomes the selection that the

@@ -27,6 +27,9 @@ namespace Bravafen
             this.numPoziom = new System.Windows.Forms.NumericUpDown();
             this.lblOpis = new System.Windows.Forms.Label();
             this.txtOpis = new System.Windows.Forms.TextBox();
+            this.btnSzukajKodu = new System.Windows.Forms.Button();
+            this.lblKody = new System.Windows.Forms.Label();
+            this.lstKody = new System.Windows.Forms.ListBox();
 
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numPoziom)).BeginInit();
@@ -36,7 +39,7 @@ namespace Bravafen
             this.panel1.Controls.Add(this.ZapiszBtn);
             this.panel1.Controls.Add(this.ZamknijBtn);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panel1.Location = new System.Drawing.Point(0, 210);
+            this.panel1.Location = new System.Drawing.Point(0, 330);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(600, 65);
             this.panel1.TabIndex = 10;
@@ -85,6 +88,15 @@ namespace Bravafen
             this.txtNrCPV.Size = new System.Drawing.Size(160, 24);
             this.txtNrCPV.TabIndex = 2;
 
+            this.btnSzukajKodu.Location = new System.Drawing.Point(280, 10);
+            this.btnSzukajKodu.Name = "btnSzukajKodu";
+            this.btnSzukajKodu.Size = new System.Drawing.Size(120, 28);
+            this.btnSzukajKodu.TabIndex = 6;
+            this.btnSzukajKodu.TabStop = false;
+            this.btnSzukajKodu.Text = "Szukaj kodu";
+            this.btnSzukajKodu.UseVisualStyleBackColor = true;
+            this.btnSzukajKodu.Click += new System.EventHandler(this.btnSzukajKodu_Click);
+
             this.lblNazwa.AutoSize = true;
             this.lblNazwa.Location = new System.Drawing.Point(12, 45);
             this.lblNazwa.Name = "lblNazwa";
@@ -110,7 +122,6 @@ namespace Bravafen
             this.numPoziom.Name = "numPoziom";
             this.numPoziom.Size = new System.Drawing.Size(60, 24);
             this.numPoziom.TabIndex = 4;
-            this.numPoziom.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numPoziom.Value = new decimal(new int[] { 1, 0, 0, 0 });
 
             this.lblOpis.AutoSize = true;
@@ -128,11 +139,30 @@ namespace Bravafen
             this.txtOpis.Size = new System.Drawing.Size(470, 95);
             this.txtOpis.TabIndex = 5;
 
+            this.lblKody.AutoSize = true;
+            this.lblKody.Location = new System.Drawing.Point(12, 207);
+            this.lblKody.Name = "lblKody";
+            this.lblKody.Size = new System.Drawing.Size(88, 18);
+            this.lblKody.TabIndex = 15;
+            this.lblKody.Text = "Znalezione";
+
+            this.lstKody.Font = new System.Drawing.Font("Courier New", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.lstKody.HorizontalScrollbar = true;
+            this.lstKody.ItemHeight = 16;
+            this.lstKody.Location = new System.Drawing.Point(110, 207);
+            this.lstKody.Name = "lstKody";
+            this.lstKody.Size = new System.Drawing.Size(470, 116);
+            this.lstKody.TabIndex = 7;
+            this.lstKody.DoubleClick += new System.EventHandler(this.lstKody_DoubleClick);
+
             this.AcceptButton = this.ZapiszBtn;
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.ZamknijBtn;
-            this.ClientSize = new System.Drawing.Size(600, 275);
+            this.ClientSize = new System.Drawing.Size(600, 395);
+            this.Controls.Add(this.lstKody);
+            this.Controls.Add(this.lblKody);
+            this.Controls.Add(this.btnSzukajKodu);
             this.Controls.Add(this.txtOpis);
             this.Controls.Add(this.lblOpis);
             this.Controls.Add(this.numPoziom);
@@ -172,6 +202,9 @@ namespace Bravafen
 		private System.Windows.Forms.NumericUpDown numPoziom;
 		public System.Windows.Forms.Label lblOpis;
 		private System.Windows.Forms.TextBox txtOpis;
+		private System.Windows.Forms.Button btnSzukajKodu;
+		public System.Windows.Forms.Label lblKody;
+		private System.Windows.Forms.ListBox lstKody;
 		#endregion
 	}
 }

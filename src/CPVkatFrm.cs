@@ -14,6 +14,7 @@ namespace Bravafen
 		private bool nowa;
 		private TreeView drzewo;
 		private KategorieCPV kategoria = null;
+		private string[] znalezione;
 
 		public CPVkatFrm(bool pNowa, TreeView pDrzewo)
 		: base()
@@ -42,6 +43,7 @@ namespace Bravafen
 				}
 				txtNrCPV.ReadOnly = true;
 				txtNrCPV.TabStop = false;
+				btnSzukajKodu.Enabled = false;
 			}
 			txtNrCPV.Text = kategoria.nrCPV;
 			txtNazwa.Text = kategoria.nazwa;
@@ -49,19 +51,45 @@ namespace Bravafen
 			txtOpis.Text = kategoria.opis;
 		}
 
-		// Wyszukiwanie kodu CPV po nazwie (KodyCPV) - miejsce na osobny krok: przycisk obok txtNrCPV
-		// wpisze wybrany kod do txtNrCPV i nazwę do txtNazwa.
+		/// <summary>
+		/// Lists the CPV codes that the search service finds for the name typed in Nazwa; the answer
+		/// of KodyCPV.Wczytaj is code|description|info| for each code.
+		/// </summary>
+		private void btnSzukajKodu_Click(object sender, EventArgs e)
+		{
+			string szukany = txtNazwa.Text.Trim();
+			try
+			{
+				znalezione = KodyCPV.Wczytaj(szukany).Split('|');
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Nie można pobrać kodów CPV!" + Environment.NewLine + ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			lstKody.Items.Clear();
+			for (int i = 0; i + 2 < znalezione.Length; i += 3)
+				lstKody.Items.Add(znalezione[i] + "  " + znalezione[i + 1] + (znalezione[i + 2].Length > 0 ? " (" + znalezione[i + 2] + ")" : ""));
+			if (lstKody.Items.Count == 0)
+				MessageBox.Show("Nie znaleziono kodów CPV dla: " + szukany, "Szukaj kodu", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		/// <summary>
+		/// Takes the chosen code and its description into NrCPV and Nazwa.
+		/// </summary>
+		private void lstKody_DoubleClick(object sender, EventArgs e)
+		{
+			int i = lstKody.SelectedIndex;
+			if (i < 0) return;
+			txtNrCPV.Text = znalezione[3 * i];
+			txtNazwa.Text = znalezione[3 * i + 1];
+		}
 
 		private void ZapiszBtn_Click(object sender, EventArgs e)
 		{
 			string nr = txtNrCPV.Text.Trim();
 			string nazwa = txtNazwa.Text.Trim();
 
-			if (Module1.TrybReadOnly)
-			{
-				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			if (nowa)
 			{
 				// A CPV code starts with eight digits (e.g. 15000000-8); CPVFrm reads its fourth digit.

@@ -73,9 +73,10 @@ namespace Bravafen
             this.lblDataOd.TabIndex = 10;
             this.lblDataOd.Text = "Data od";
 
+            this.datDataOd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.datDataOd.Location = new System.Drawing.Point(150, 14);
             this.datDataOd.Name = "datDataOd";
-            this.datDataOd.Size = new System.Drawing.Size(200, 24);
+            this.datDataOd.Size = new System.Drawing.Size(130, 24);
             this.datDataOd.TabIndex = 2;
 
             this.lblDataDo.AutoSize = true;
@@ -85,9 +86,10 @@ namespace Bravafen
             this.lblDataDo.TabIndex = 11;
             this.lblDataDo.Text = "Data do";
 
+            this.datDataDo.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.datDataDo.Location = new System.Drawing.Point(150, 50);
             this.datDataDo.Name = "datDataDo";
-            this.datDataDo.Size = new System.Drawing.Size(200, 24);
+            this.datDataDo.Size = new System.Drawing.Size(130, 24);
             this.datDataDo.TabIndex = 3;
 
             this.cbxOpcja.AutoSize = true;

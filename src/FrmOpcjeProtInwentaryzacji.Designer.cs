@@ -78,9 +78,10 @@ namespace Bravafen
             this.lblData.TabIndex = 10;
             this.lblData.Text = "Stan na dzień";
 
+            this.datData.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.datData.Location = new System.Drawing.Point(270, 14);
             this.datData.Name = "datData";
-            this.datData.Size = new System.Drawing.Size(200, 24);
+            this.datData.Size = new System.Drawing.Size(130, 24);
             this.datData.TabIndex = 2;
 
             this.lblNrProtokolu.AutoSize = true;

@@ -202,11 +202,6 @@ namespace Bravafen
 			int zaimportowano = 0;
 			int pominieto = 0;
 
-			if (Module1.TrybReadOnly)
-			{
-				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			if (zaznaczone.Count == 0)
 			{
 				MessageBox.Show("Zaznacz produkty do importu!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);

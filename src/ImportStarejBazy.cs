@@ -3,6 +3,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
+using System.Collections;
+using Infra.Narzedzia;
 using Narzedzia;
 
 namespace Bravafen
@@ -55,12 +57,16 @@ namespace Bravafen
                 // Recreates the empty tables after all the drops, so every import below writes
                 // into fresh tables.
                 Struktury.ZalozTabele();
+                // ZalozTabele creates Dostawy without LpFaktury (the version 22 step adds it), and
+                // Dostawy.Dopisz writes that column.
+                new AnalizaBazySql(Module1.db).DodajPolaDoTabeli("Dostawy",
+                    new ArrayList { new DefPolTabeli(9, "LpFaktury", "int", 0, 32, 0, "0", false, "0") });
 
                 sciezka = dlg.SelectedPath;
 
-                // Clears the rows held in the id-mapping tables, so mappings from an earlier run
-                // are not reused.
-                ds.Clear();
+                // Removes the id-mapping tables of an earlier run, so the steps below can add them
+                // again and old mappings are not reused.
+                ds.Tables.Clear();
 
                 // The order matters. Kategorie and Produkty must run before PrzydzialKategorii,
                 // and Produkty must also run before Dostawy, because those steps translate old ids

@@ -97,21 +97,11 @@ namespace Bravafen
 
         #region Funkcje statyczne
         /// <summary>
-        /// Wszystkie normy do tabeli Normy zbioru DSNormy, z nazwami płci i aktywności
-        /// (Module1.PlecKat, Module1.AktywnoscKat)
+        /// Wszystkie normy do tabeli Normy zbioru DSNormy (nazwy płci i aktywności wpisuje NormyFrm)
         /// </summary>
         public static DataSet DajWszystko(DSNormy ds)
         {
             baza.PolDajDS_DA("select * from Normy order by Plec, Wiek_od, Wiek_do, Masa, Aktywnosc", "Normy", ds);
-            DataTable dt = ds.Tables["Normy"];
-            foreach (DataRow r in dt.Rows)
-            {
-                int plec = Convert.ToInt32(r["Plec"]);
-                int aktywnosc = Convert.ToInt32(r["Aktywnosc"]);
-                r["PlecNazwa"] = (plec >= 0 && plec < Module1.PlecKat.Length && Module1.PlecKat[plec] != null) ? Module1.PlecKat[plec] : "";
-                r["AktywnoscNazwa"] = (aktywnosc >= 0 && aktywnosc < Module1.AktywnoscKat.Length && Module1.AktywnoscKat[aktywnosc] != null) ? Module1.AktywnoscKat[aktywnosc] : "";
-            }
-            dt.AcceptChanges();
             return ds;
         }
 

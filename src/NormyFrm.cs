@@ -117,14 +117,14 @@ namespace Bravafen {
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
       Normy idRekord = Normy.DajObiekt(0, normyRow.IdNormy);
       // Example: id 5 gives "%;5:%". The ';' before and the ':' after keep id 5 from matching
-      // entries for 15 or 51.
+      // entries for 15 or 51. The first entry has no ';' before it, so "5:%" is tried too.
       string kat = "%;" + idRekord.idNormy.Value.ToString() + ":%";
       // Sprawdzenie czy istnieje posilek z wybranej kategorii
-      if( Posilki.CzyIstniejeNorma(0, kat) ) {
+      if( Posilki.CzyIstniejeNorma(0, kat) || Posilki.CzyIstniejeNorma(0, kat.Substring(2)) ) {
         MessageBox.Show("Nie można usunąć kategorii ponieważ utworzono posiłek z osobami należącymi do tej kategorii!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         return;
       }
-      if( (";" + Module1.DomRozklad).IndexOf(kat) >= 0 ) {
+      if( (";" + Module1.DomRozklad).IndexOf(kat.Trim('%')) >= 0 ) {
         MessageBox.Show("Nie można usunąć kategorii ponieważ domyślna ilość jedzących należy do tej kategorii. Proszę najpierw zmienić domyślną ilość jedzących!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         return;
       }
@@ -168,12 +168,12 @@ namespace Bravafen {
       Normy rekord = Normy.DajObiekt(0, normyRow.IdNormy);
       string kat = "%;" + rekord.idNormy.Value.ToString() + ":%";
       // Sprawdzenie czy istnieje posilek z wybranej kategorii
-      if( Posilki.CzyIstniejeNorma(0, kat) ) {
-        MessageBox.Show("Nie można usunąć kategorii ponieważ utworzono posiłek z osobami należącymi do tej kategorii!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      if( Posilki.CzyIstniejeNorma(0, kat) || Posilki.CzyIstniejeNorma(0, kat.Substring(2)) ) {
+        MessageBox.Show("Nie można zmienić kategorii ponieważ utworzono posiłek z osobami należącymi do tej kategorii!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         return;
       }
-      if( (";" + Module1.DomRozklad).IndexOf(kat) >= 0 ) {
-        MessageBox.Show("Nie można usunąć kategorii ponieważ domyślna ilość jedzących należy do tej kategorii. Proszę najpierw zmienić domyślną ilość jedzących!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      if( (";" + Module1.DomRozklad).IndexOf(kat.Trim('%')) >= 0 ) {
+        MessageBox.Show("Nie można zmienić kategorii ponieważ domyślna ilość jedzących należy do tej kategorii. Proszę najpierw zmienić domyślną ilość jedzących!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         return;
       }
       NormyKategoriaFrm normaFrm = new NormyKategoriaFrm(false, rekord);

@@ -87,7 +87,6 @@ namespace Bravafen
             this.numNr.Name = "numNr";
             this.numNr.Size = new System.Drawing.Size(70, 24);
             this.numNr.TabIndex = 2;
-            this.numNr.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
             this.lblNazwa.AutoSize = true;
             this.lblNazwa.Location = new System.Drawing.Point(12, 45);

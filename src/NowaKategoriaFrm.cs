@@ -83,11 +83,6 @@ namespace Bravafen
 			decimal norma;
 			decimal procentNormy;
 
-			if (Module1.TrybReadOnly)
-			{
-				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			if (txtNazwa.Text.Trim().Length == 0)
 			{
 				MessageBox.Show("Proszę podać nazwę kategorii", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);

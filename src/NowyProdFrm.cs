@@ -323,11 +323,6 @@ namespace Bravafen
 
 		private void ZapiszBtn_Click(object sender, EventArgs e)
 		{
-			if (Module1.TrybReadOnly)
-			{
-				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			if (!CzytajProdukt()) return;
 			Dictionary<int, decimal> przydzialy = CzytajPrzydzialy();
 			if (przydzialy == null) return;

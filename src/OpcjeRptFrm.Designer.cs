@@ -92,9 +92,10 @@ namespace Bravafen
             this.lblDataOd.TabIndex = 12;
             this.lblDataOd.Text = "Data od";
 
+            this.datDataOd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.datDataOd.Location = new System.Drawing.Point(150, 50);
             this.datDataOd.Name = "datDataOd";
-            this.datDataOd.Size = new System.Drawing.Size(200, 24);
+            this.datDataOd.Size = new System.Drawing.Size(130, 24);
             this.datDataOd.TabIndex = 3;
 
             this.lblDataDo.AutoSize = true;
@@ -104,9 +105,10 @@ namespace Bravafen
             this.lblDataDo.TabIndex = 13;
             this.lblDataDo.Text = "Data do";
 
+            this.datDataDo.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.datDataDo.Location = new System.Drawing.Point(150, 86);
             this.datDataDo.Name = "datDataDo";
-            this.datDataDo.Size = new System.Drawing.Size(200, 24);
+            this.datDataDo.Size = new System.Drawing.Size(130, 24);
             this.datDataDo.TabIndex = 4;
 
             this.lblGrupa.AutoSize = true;

@@ -48,7 +48,7 @@ namespace Bravafen
 			this.lblInfo.Name = "lblInfo";
 			this.lblInfo.Size = new System.Drawing.Size(410, 45);
 			this.lblInfo.TabIndex = 2;
-			this.lblInfo.Text = "Nazwy posiłków, domyślne liczby jedzących i wartości CPV zaczną obowiązywać po ponownym uruchomieniu programu.";
+			this.lblInfo.Text = "Adres, nazwy posiłków, domyślne liczby jedzących i wartości CPV zaczną obowiązywać po ponownym uruchomieniu programu.";
 			// 
 			// ZapiszBtn
 			// 

@@ -13,6 +13,9 @@ namespace Bravafen
 		private static readonly string[] symboleKopii = { "KopiaŚcieżka", "KopiaIleDni", "KopiaAktŚcieżka" };
 		// Zapisywane przez okno rejestracji (Rejestruj) - tutaj ani pokazywane, ani zmieniane.
 		private static readonly string[] symboleRejestracji = { "Użytkownik", "KodUżytkownika", "Klucz", "IdVol", "Hasło", "IdProd", "DataRej", "DataWersji", "Termin" };
+		// Liczby czytane przy starcie (Module1.InicjacjaBazy): wartość nie do odczytania zatrzymuje start programu.
+		private static readonly string[] symboleCalkowite = { "DomL1", "DomL2", "DomL3" };
+		private static readonly string[] symboleLiczbowe = { "KwotaCPV", "ProcentCPV", "VATCPV" };
 
 		private bool tylkoKopia;
 
@@ -96,6 +99,11 @@ namespace Bravafen
 					else if (Parametry.CzyIstnieje(symbol) || CzyDwaRazy(symbol)) blad = "Parametr " + symbol + " już istnieje";
 				}
 				if (blad == null && wartosc.Length > 255) blad = "Wartość parametru może mieć najwyżej 255 znaków";
+				int calkowita;
+				decimal liczba;
+				if (blad == null && wartosc.Length > 0 && (Array.IndexOf(symboleCalkowite, symbol) >= 0 && !int.TryParse(wartosc, out calkowita)
+					|| Array.IndexOf(symboleLiczbowe, symbol) >= 0 && !decimal.TryParse(wartosc, out liczba)))
+					blad = "Wartość parametru " + symbol + " musi być liczbą";
 
 				if (blad != null)
 				{
@@ -134,6 +142,8 @@ namespace Bravafen
 					if (wiersz.Tag != null && (string)wiersz.Tag == wartosc) continue;
 
 					Parametry.ZapiszWartoscParametru(symbol, wartosc);
+					// Nazwa placówki zarejestrowanego programu idzie też na serwer licencji.
+					if (symbol == "Adres" && !Module1.TrybReadOnly) Module1.ZapiszNazweWS(wartosc);
 					ile++;
 				}
 			}

@@ -58,11 +58,6 @@ namespace Bravafen
 			string nazwaSkr = txtNazwaSkr.Text.Trim();
 			decimal wartosc;
 
-			if (Module1.TrybReadOnly)
-			{
-				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			if (id.Length == 0)
 			{
 				MessageBox.Show("Proszę podać identyfikator umowy", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);

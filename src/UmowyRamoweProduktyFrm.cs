@@ -216,6 +216,8 @@ namespace Bravafen
 			e.NewValue = CheckState.Unchecked;
 			(lstProdukty.Items[opcja]).Focused = true;
 			MessageBox.Show("Produkt nie ma zdefiniowanego kodu CPV. Przydzielenie jest niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			// Mono ignores NewValue and checks the item anyway, so it is unchecked afterwards.
+			lstProdukty.BeginInvoke((MethodInvoker)delegate { lstProdukty.Items[opcja].Checked = false; });
 		}
 		private void btnPrzydziel_Click(object sender, System.EventArgs e)
 		{

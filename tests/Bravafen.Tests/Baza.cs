@@ -10,14 +10,15 @@ namespace Bravafen.Tests
     /// <summary>
     /// Jedna pusta baza testowa na cały przebieg (klasy dziedzinowe pamiętają Module1.db raz):
     /// start programu na niej tak, jak robi to okno główne, z odpowiedziami na okna aktualizacji.
-    /// Serwer: BRAVAFEN_TEST_SERWER (domyślnie MariaDB z scripts/baza.sh na 127.0.0.1:3306).
+    /// Serwer: BRAVAFEN_TEST_SERWER (domyślnie MariaDB z scripts/baza.sh na 127.0.0.1:3306), baza:
+    /// BRAVAFEN_TEST_BAZA (domyślnie bravafen_test).
     /// </summary>
     public class Baza
     {
         public static readonly string Serwer = Environment.GetEnvironmentVariable("BRAVAFEN_TEST_SERWER")
             ?? "Server=127.0.0.1;Port=3306;User ID=bravafen;Password=bravafen";
-        public const string Nazwa = "bravafen_test";
-        public static readonly string Katalog = Path.Combine(Path.GetTempPath(), "bravafen_test");
+        public static readonly string Nazwa = Environment.GetEnvironmentVariable("BRAVAFEN_TEST_BAZA") ?? "bravafen_test";
+        public static readonly string Katalog = Path.Combine(Path.GetTempPath(), Nazwa);
 
         public readonly bool Otwarto;
         public readonly bool Zainicjowano;
@@ -26,6 +27,7 @@ namespace Bravafen.Tests
         public Baza()
         {
             Directory.CreateDirectory(Katalog);
+            File.Delete(Path.Combine(Katalog, "start.bak"));
             Sql("DROP DATABASE IF EXISTS " + Nazwa + "; CREATE DATABASE " + Nazwa + " CHARACTER SET utf8mb4 COLLATE utf8mb4_polish_ci");
             ObslugaRejestru.ZapiszWartoscKlucza("Bravafen", "ConnStr", Serwer + ";Database=" + Nazwa);
             // Aktualizacja pustej bazy pyta o okres poprawy zaokrągleń (rezygnacja), a przed
