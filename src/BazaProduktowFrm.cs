@@ -142,7 +142,8 @@ namespace Bravafen
 					{
 						string tmp = "p" + ind + "k" + Int32.Parse(R["IdKategorii"].ToString()).ToString();
 						TreeNode[] tn1 = BazaTree.Nodes.Find(tmp, true);
-						BazaTree.Nodes.Remove(tn1[0]);
+						// Under Mono a collection's Remove takes only its own children, so the node removes itself.
+						tn1[0].Remove();
 					}
 					Module1.db.PolBezW("DELETE FROM PRODUKTY WHERE IdProduktu=@0", ind, DbType.Int32, 32);
 					Zmodyfikowano = true;
@@ -164,7 +165,7 @@ namespace Bravafen
 						Module1.db.PolBezW("DELETE FROM KATEGORIE WHERE IdKategorii=@0", Int32.Parse(SzukanyKlucz.Substring(1, SzukanyKlucz.Length - 1)), DbType.Int32, 32);
 						Zmodyfikowano = true;
 						TreeNode[] tn1 = BazaTree.Nodes.Find(SzukanyKlucz, true);
-						BazaTree.Nodes.Remove(tn1[0]);
+						tn1[0].Remove();
 					}
 				}
 			}

@@ -49,6 +49,12 @@ namespace Bravafen
             bool uzytkownik = Bezpieczenstwo.SprawdzUzytkownika();
             Bezpieczenstwo.SprawdzRejestracje();
             Module1.TrybReadOnly = !(Module1.Rejestracja == 2 && uzytkownik);
+            if (!Module1.TrybReadOnly)
+            {
+                Module1.ZapiszWS();
+                string nazwa = Module1.DajNazweWS();
+                if (nazwa.Length > 0) Module1.Adres = nazwa;
+            }
             return true;
         }
 

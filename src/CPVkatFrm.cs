@@ -7,7 +7,7 @@ namespace Bravafen
 	/// <summary>
 	/// Adds or edits one row of KategorieCPV and keeps CPVFrm's tree in step: the category node
 	/// is "k" plus NrCPV at the top level, with the text "(NrCPV) NAZWA". The code is the key, so it
-	/// can be typed only for a new category.
+	/// can be typed, or found by the name typed in Nazwa ("Szukaj kodu"), only for a new category.
 	/// </summary>
 	public partial class CPVkatFrm : System.Windows.Forms.Form
 	{

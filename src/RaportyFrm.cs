@@ -289,6 +289,7 @@ namespace Bravafen
             tbxOpis.Text = opis;
             tbxOpis.Visible = opis != "";
             int ileLinii = opis.Split('\n').Length;
+            tbxOpis.ScrollBars = ileLinii > 8 ? ScrollBars.Vertical : ScrollBars.None;
             tbxOpis.Height = Math.Min(ileLinii, 8) * tbxOpis.Font.Height + 8;
 
             tabTabele.TabPages.Clear();

@@ -171,7 +171,6 @@ namespace Bravafen
             this.numLiczbaDni.Name = "numLiczbaDni";
             this.numLiczbaDni.Size = new System.Drawing.Size(90, 24);
             this.numLiczbaDni.TabIndex = 8;
-            this.numLiczbaDni.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
             this.AcceptButton = this.ZapiszBtn;
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);

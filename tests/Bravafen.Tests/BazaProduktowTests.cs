@@ -57,7 +57,7 @@ namespace Bravafen.Tests
         /// <summary>
         /// Wypełnia pola okna (nazwa pola, tekst) i naciska Zapisz.
         /// </summary>
-        private static Action<Form> Zapisz(params string[] pola)
+        internal static Action<Form> Zapisz(params string[] pola)
         {
             return f =>
             {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -68,15 +65,6 @@ namespace Bravafen.Tests
             return (kwota.ToString("n2") + " PLN").PadRight(15) + "(" + procent.ToString("n2") + "%)";
         }
 
-        private static Action<Form> Zapisz(params string[] pola)
-        {
-            return f =>
-            {
-                for (int i = 0; i < pola.Length; i += 2) Okna.Pole<Control>(f, pola[i]).Text = pola[i + 1];
-                Okna.Wywolaj(f, "ZapiszBtn_Click");
-            };
-        }
-
         [Fact]
         public void ObrotyKodowWOkresieWPLNIProcentachProguNadProcentemNaCzerwono()
         {
@@ -125,12 +113,12 @@ namespace Bravafen.Tests
         public void DodanieZmianaIUsuniecieKategoriiCPV()
         {
             var f = Okno();
-            using (new Okna(Zapisz("txtNrCPV", "15511000-3", "txtNazwa", "Mleko")))
+            using (new Okna(BazaProduktowTests.Zapisz("txtNrCPV", "15511000-3", "txtNazwa", "Mleko")))
                 Okna.Wywolaj(f, "btnDodaj_Click");
             Assert.Equal("Mleko", KategorieCPV.DajObiekt("15511000-3").nazwa);
             Assert.Equal("(15511000-3) MLEKO", Wezel(f, "k15511000-3").Text.TrimEnd());
 
-            using (new Okna(Zapisz("txtNazwa", "Mleko krowie", "txtOpis", "UHT")))
+            using (new Okna(BazaProduktowTests.Zapisz("txtNazwa", "Mleko krowie", "txtOpis", "UHT")))
                 Okna.Wywolaj(f, "btnZmien_Click");
             KategorieCPV k = KategorieCPV.DajObiekt("15511000-3");
             Assert.Equal("Mleko krowie", k.nazwa);
@@ -184,22 +172,8 @@ namespace Bravafen.Tests
         [Fact]
         public void KodZnalezionyPoNazwieWchodziDoNowejKategorii()
         {
-            var katalog = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(katalog.FullName, "stubs", "uslugi.py"))) katalog = katalog.Parent;
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
-            var usluga = Process.Start(new ProcessStartInfo("python3", "stubs/uslugi.py --port " + port) { WorkingDirectory = katalog.FullName, UseShellExecute = false });
-            try
+            using (new Uslugi())
             {
-                for (int i = 0; i < 50; i++)
-                {
-                    try { new TcpClient("127.0.0.1", port).Close(); break; }
-                    catch (SocketException) { System.Threading.Thread.Sleep(100); }
-                }
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
                 var listy = new List<string[]>();
                 var f = Okno();
                 using (new Okna(f2 =>
@@ -220,12 +194,6 @@ namespace Bravafen.Tests
                 Assert.Equal(new[] { "03221112-4  Marchew", "15530000-2  Masło", "15850000-1  Makarony" }, listy[0]);
                 Assert.Equal(new[] { "15112130-6  Kurczęta (mięso drobiowe świeże)" }, listy[1]);
                 Assert.Equal("Kurczęta", KategorieCPV.DajObiekt("15112130-6").nazwa);
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = proxy;
-                usluga.Kill();
-                usluga.WaitForExit();
             }
         }
     }
