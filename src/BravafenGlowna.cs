@@ -269,7 +269,7 @@ namespace Bravafen
             lblProdukt.Text = e.Node.Text + ": stan " + Module1.MagObj.DajStanP("p" + idProduktu.ToString());
             CtrlWydania.DajDostawyDoWydaniaProduktu(idProduktu, Module1.BIEZACA_DATA, dsDostawy);
             foreach (DSDostawyDoWydania.SWydRow r in dsDostawy.SWyd.Rows)
-                r.Zaznaczona = true;
+                r.Zaznaczona = !Wydanie.CzyIstnieje(0, Module1.BIEZACA_DATA, Module1.TypPosilku, r.IdDostawy);
             gridDostawy.DataSource = dsDostawy.SWyd;
         }
 
@@ -321,7 +321,13 @@ namespace Bravafen
             }
             decimal zaznaczono = 0;
             foreach (DSDostawyDoWydania.SWydRow r in ds.SWyd.Rows)
-                if (r.Zaznaczona) zaznaczono += r.Stan;
+            {
+                if (!r.Zaznaczona) continue;
+                // Wydanie ma klucz (posiłek, dostawa): z jednej dostawy wydaje się na posiłek raz.
+                if (Wydanie.CzyIstnieje(0, Module1.BIEZACA_DATA, Module1.TypPosilku, r.IdDostawy))
+                    return "Z dostawy " + r.IdDostawy.ToString() + " wydano już na ten posiłek - wybierz inne dostawy";
+                zaznaczono += r.Stan;
+            }
             if (zaznaczono < ilosc)
                 return "Zaznaczone dostawy mają tylko " + zaznaczono.ToString() + " - za mało do wydania " + ilosc.ToString();
             Module1.MagObj.WydanieZMagazynu(idProduktu, ilosc, odpad, Module1.BIEZACA_DATA, ds);

@@ -28,9 +28,9 @@ namespace Bravafen
         {
             { "Posilki", "Posiłki" }, { "PosilkiSuma", "Posiłki razem" }, { "Posilki1", "Posiłki wg dni" },
             { "PosilkiSuma1", "Razem" }, { "Skladniki", "Składniki odżywcze" }, { "VNormyKategorii", "Realizacja norm kategorii" },
-            { "Dostawy", "Dostawy" }, { "Wydanie", "Wydania" }, { "WydanieDoRaportu", "Wydania" },
+            { "Wydanie", "Wydania" }, { "WydanieDoRaportu", "Wydania" },
             { "StanMag", "Stan magazynu" }, { "StanMagPoczKonc", "Stany początkowe i końcowe" },
-            { "ObrotyKategoriiCPV", "Obroty" }, { "Faktury", "Faktury" }, { "ObrotyAsortymentow", "Obroty asortymentów" },
+            { "ObrotyKategoriiCPV", "Obroty" }, { "ObrotyAsortymentow", "Obroty asortymentów" },
             { "DostawyDostawcy", "Dokumenty dostaw" }, { "ProtokolInwentaryzacji", "Spis z natury" }
         };
 

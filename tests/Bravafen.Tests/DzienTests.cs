@@ -125,6 +125,7 @@ namespace Bravafen.Tests
             Assert.Equal(0.875m, w2.procSpozycia);
             Assert.Equal(9m, Module1.MagObj.DajStan("p" + chleb.idProduktu));
             Assert.True(Posilki.CzyIstnieje(0, Dzis, 1));
+            Assert.StartsWith("Z dostawy " + d2.idDostawy + " wydano już", BravafenGlowna.Wydaj(chleb.idProduktu.Value, 1, 0, Zaznaczone(chleb)));
         }
 
         [Fact]
