@@ -1312,13 +1312,16 @@ namespace Bravafen
                         ds.Posilki1.AddPosilki1Row(nowy);
                     }
                     posilki = ds.Posilki1.FindByDataPosilku(p.DataPosilku);
+                    // A meal with no eaters adds 0 to Srednio instead of dividing by zero.
+                    int osoby = p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu;
+                    decimal stawka = osoby > 0 ? Math.Round(p.Wartosc / osoby, 2, MidpointRounding.AwayFromZero) : 0;
                     if (p.Typ == 1)
                     {
                         posilki.IloscDzieci1 += p.IloscDzieci;
                         posilki.IloscPersonelu1 += p.IloscPersonelu;
                         posilki.IloscPracKuchni1 += p.IloscPracKuchni;
                         posilki.Wartosc += p.Wartosc;
-                        posilki.Srednio += Math.Round(p.Wartosc / (p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                        posilki.Srednio += stawka;
                     }
                     else if (p.Typ == 2)
                     {
@@ -1326,7 +1329,7 @@ namespace Bravafen
                         posilki.IloscPersonelu2 += p.IloscPersonelu;
                         posilki.IloscPracKuchni2 += p.IloscPracKuchni;
                         posilki.Wartosc += p.Wartosc;
-                        posilki.Srednio += Math.Round(p.Wartosc / (p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                        posilki.Srednio += stawka;
                     }
                     else if (p.Typ == 3)
                     {
@@ -1334,7 +1337,7 @@ namespace Bravafen
                         posilki.IloscPersonelu3 += p.IloscPersonelu;
                         posilki.IloscPracKuchni3 += p.IloscPracKuchni;
                         posilki.Wartosc += p.Wartosc;
-                        posilki.Srednio += Math.Round(p.Wartosc / (p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                        posilki.Srednio += stawka;
                     }
                     else if (p.Typ == 4)
                     {
@@ -1342,7 +1345,7 @@ namespace Bravafen
                         posilki.IloscPersonelu4 += p.IloscPersonelu;
                         posilki.IloscPracKuchni4 += p.IloscPracKuchni;
                         posilki.Wartosc += p.Wartosc;
-                        posilki.Srednio += Math.Round(p.Wartosc / (p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                        posilki.Srednio += stawka;
                     }
                     else if (p.Typ == 5)
                     {
@@ -1350,7 +1353,7 @@ namespace Bravafen
                         posilki.IloscPersonelu5 += p.IloscPersonelu;
                         posilki.IloscPracKuchni5 += p.IloscPracKuchni;
                         posilki.Wartosc += p.Wartosc;
-                        posilki.Srednio += Math.Round(p.Wartosc / (p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                        posilki.Srednio += stawka;
                     }
                     else if (p.Typ == 6)
                     {
@@ -1358,7 +1361,7 @@ namespace Bravafen
                         posilki.IloscPersonelu6 += p.IloscPersonelu;
                         posilki.IloscPracKuchni6 += p.IloscPracKuchni;
                         posilki.Wartosc += p.Wartosc;
-                        posilki.Srednio += Math.Round(p.Wartosc / (p.IloscDzieci + p.IloscPracKuchni + p.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                        posilki.Srednio += stawka;
                     }
                 }
             }

@@ -19,7 +19,7 @@ namespace Bravafen
         public partial class ObrotyAsortymentowDataTable : TabelaTypowana<ObrotyAsortymentowRow>
         {
             public ObrotyAsortymentowDataTable() : base("ObrotyAsortymentow",
-                K<int>("IdProduktu"), K<string>("Jm"), K<decimal>("Przelicz"), K<string>("Przelicznik"),
+                K<int>("IdProduktu"), K<string>("Nazwa"), K<string>("Jm"), K<decimal>("Przelicz"), K<string>("Przelicznik"),
                 K<DateTime>("PierwszyZakup"), K<DateTime>("OstatniZakup"), K<int>("LiczbaDostaw", 0), K<int>("LiczbaDniDostaw", 0),
                 K<decimal>("KupionaIlosc", 0m), K<decimal>("KupionaWartoscN", 0m), K<decimal>("KupionaWartoscB", 0m),
                 K<decimal>("CenaMinB", 0m), K<decimal>("CenaMaxB", 0m), K<decimal>("CenaSredniaB"), K<decimal>("OstCenaB"),

@@ -79,7 +79,7 @@ namespace Bravafen
             this.lblData.Text = "Stan na dzień";
 
             this.datData.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.datData.Location = new System.Drawing.Point(270, 14);
+            this.datData.Location = new System.Drawing.Point(290, 14);
             this.datData.Name = "datData";
             this.datData.Size = new System.Drawing.Size(130, 24);
             this.datData.TabIndex = 2;
@@ -91,7 +91,7 @@ namespace Bravafen
             this.lblNrProtokolu.TabIndex = 11;
             this.lblNrProtokolu.Text = "Numer protokołu";
 
-            this.tbxNrProtokolu.Location = new System.Drawing.Point(270, 50);
+            this.tbxNrProtokolu.Location = new System.Drawing.Point(290, 50);
             this.tbxNrProtokolu.MaxLength = 50;
             this.tbxNrProtokolu.Name = "tbxNrProtokolu";
             this.tbxNrProtokolu.Size = new System.Drawing.Size(200, 24);
@@ -104,10 +104,10 @@ namespace Bravafen
             this.lblPrzewodniczacy.TabIndex = 12;
             this.lblPrzewodniczacy.Text = "Przewodniczący komisji";
 
-            this.tbxPrzewodniczacy.Location = new System.Drawing.Point(270, 86);
+            this.tbxPrzewodniczacy.Location = new System.Drawing.Point(290, 86);
             this.tbxPrzewodniczacy.MaxLength = 100;
             this.tbxPrzewodniczacy.Name = "tbxPrzewodniczacy";
-            this.tbxPrzewodniczacy.Size = new System.Drawing.Size(370, 24);
+            this.tbxPrzewodniczacy.Size = new System.Drawing.Size(350, 24);
             this.tbxPrzewodniczacy.TabIndex = 4;
 
             this.lblCzlonkowie.AutoSize = true;
@@ -117,10 +117,10 @@ namespace Bravafen
             this.lblCzlonkowie.TabIndex = 13;
             this.lblCzlonkowie.Text = "Członkowie komisji";
 
-            this.tbxCzlonkowie.Location = new System.Drawing.Point(270, 122);
+            this.tbxCzlonkowie.Location = new System.Drawing.Point(290, 122);
             this.tbxCzlonkowie.MaxLength = 200;
             this.tbxCzlonkowie.Name = "tbxCzlonkowie";
-            this.tbxCzlonkowie.Size = new System.Drawing.Size(370, 24);
+            this.tbxCzlonkowie.Size = new System.Drawing.Size(350, 24);
             this.tbxCzlonkowie.TabIndex = 5;
 
             this.lblOdpowiedzialny.AutoSize = true;
@@ -130,10 +130,10 @@ namespace Bravafen
             this.lblOdpowiedzialny.TabIndex = 14;
             this.lblOdpowiedzialny.Text = "Osoba materialnie odpowiedzialna";
 
-            this.tbxOdpowiedzialny.Location = new System.Drawing.Point(270, 158);
+            this.tbxOdpowiedzialny.Location = new System.Drawing.Point(290, 158);
             this.tbxOdpowiedzialny.MaxLength = 100;
             this.tbxOdpowiedzialny.Name = "tbxOdpowiedzialny";
-            this.tbxOdpowiedzialny.Size = new System.Drawing.Size(370, 24);
+            this.tbxOdpowiedzialny.Size = new System.Drawing.Size(350, 24);
             this.tbxOdpowiedzialny.TabIndex = 6;
 
             this.AcceptButton = this.OkBtn;

@@ -72,6 +72,7 @@ namespace Bravafen
             this.lblData.TabIndex = 10;
             this.lblData.Text = "Dzień";
 
+            this.datData.Enabled = false;
             this.datData.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.datData.Location = new System.Drawing.Point(150, 14);
             this.datData.Name = "datData";

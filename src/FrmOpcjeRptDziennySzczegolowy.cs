@@ -5,9 +5,10 @@ using System.Windows.Forms;
 namespace Bravafen
 {
     /// <summary>
-    /// Options of the daily reports (summary, detailed, menu check): the day (vData) and the meal
-    /// group (wybranaGrupa, 0 = all meals), from which CtrlRaporty builds its meal filter. OK clears
-    /// anuluj; any other way of closing sets it.
+    /// Options of the daily reports (summary, detailed, menu check): the meal group (wybranaGrupa,
+    /// 0 = all meals), from which CtrlRaporty builds its meal filter. The day (vData) is only shown:
+    /// the reports take the meal values and nutrients from Module1.posilki, the sums of the working
+    /// day. OK clears anuluj; any other way of closing sets it.
     /// </summary>
     internal partial class FrmOpcjeRptDziennySzczegolowy : Form
     {
@@ -66,7 +67,6 @@ namespace Bravafen
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            ctrl.vData = datData.Value.Date;
             ctrl.wybranaGrupa = ((PozycjaListy)cbxGrupa.SelectedItem).Id;
             ctrl.anuluj = false;
             DialogResult = DialogResult.OK;

@@ -95,16 +95,6 @@ namespace Bravafen
             return !r.IsNull("WskFaktZb") && r.WskFaktZb;
         }
 
-        private bool MoznaModyfikowac()
-        {
-            if (Module1.TrybReadOnly)
-            {
-                MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return false;
-            }
-            return true;
-        }
-
         private DSDostawcyFaktury.FakturyZbiorczeRow WybranyDokument()
         {
             DSDostawcyFaktury.FakturyZbiorczeRow r = BiezacyDokument();
@@ -131,7 +121,6 @@ namespace Bravafen
 
         private void PoprawBtn_Click(object sender, EventArgs e)
         {
-            if (!MoznaModyfikowac()) return;
             DSDostawcyFaktury.FakturyZbiorczeRow r = WybranyDokument();
             if (r == null) return;
             using (FakturaFrm frm = new FakturaFrm(false, r.IdDostawcy, r.FakturaZbiorcza, CzyZbiorcza(r)))
@@ -143,7 +132,6 @@ namespace Bravafen
 
         private void NowyBtn_Click(object sender, EventArgs e)
         {
-            if (!MoznaModyfikowac()) return;
             DSDostawcyFaktury.FakturyZbiorczeRow r = WybranyDokument();
             if (r == null) return;
             using (FakturaFrm frm = new FakturaFrm(true, r.IdDostawcy, "", CzyZbiorcza(r)))
@@ -159,7 +147,6 @@ namespace Bravafen
         /// </summary>
         private void ZmienDateBtn_Click(object sender, EventArgs e)
         {
-            if (!MoznaModyfikowac()) return;
             DSDostawcyFaktury.FakturyZbiorczeRow r = WybranyDokument();
             if (r == null) return;
             if (CzyZbiorcza(r))

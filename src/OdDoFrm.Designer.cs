@@ -90,6 +90,7 @@ namespace Bravafen
 			// 
 			// datOd
 			// 
+			this.datOd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.datOd.Location = new System.Drawing.Point(100, 15);
 			this.datOd.Name = "datOd";
 			this.datOd.Size = new System.Drawing.Size(208, 24);
@@ -97,6 +98,7 @@ namespace Bravafen
 			// 
 			// datDo
 			// 
+			this.datDo.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.datDo.Location = new System.Drawing.Point(100, 53);
 			this.datDo.Name = "datDo";
 			this.datDo.Size = new System.Drawing.Size(208, 24);

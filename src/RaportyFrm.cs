@@ -31,7 +31,7 @@ namespace Bravafen
             { "Wydanie", "Wydania" }, { "WydanieDoRaportu", "Wydania" },
             { "StanMag", "Stan magazynu" }, { "StanMagPoczKonc", "Stany początkowe i końcowe" },
             { "ObrotyKategoriiCPV", "Obroty" }, { "ObrotyAsortymentow", "Obroty asortymentów" },
-            { "DostawyDostawcy", "Dokumenty dostaw" }, { "ProtokolInwentaryzacji", "Spis z natury" }
+            { "DostawyDostawcy", "Dokumenty dostaw" }, { "ProtokolInwentaryzacji", "Spis z natury" }, { "Sumy", "Sumy" }
         };
 
         public RaportyFrm(CtrlRaporty c)
@@ -71,6 +71,8 @@ namespace Bravafen
                 return;
             }
 
+            if (ctrl.typRaportu == CtrlRaporty.OBROTY_WG_KATEGORII_CPV || ctrl.typRaportu == CtrlRaporty.OBROTY_WG_DOSTAWCOW)
+                DodajSumyObrotow();
             string tytul = ctrl.nazwaRaportu;
             if (ctrl.typRaportu == CtrlRaporty.DOKUMENT_PZ)
                 tytul = "Przyjęcie z zewnątrz PZ";
@@ -212,6 +214,42 @@ namespace Bravafen
         }
 
         /// <summary>
+        /// The turnover reports list one row per delivery (9) or invoice (10); the sums per CPV
+        /// group or supplier (both in NrCPV) and the total, which the original layouts printed, go
+        /// into table "Sumy".
+        /// </summary>
+        private void DodajSumyObrotow()
+        {
+            DataTable sumy = dane.Tables.Add("Sumy");
+            sumy.Columns.Add("NrCPV", typeof(string)).Caption = ctrl.typRaportu == CtrlRaporty.OBROTY_WG_DOSTAWCOW ? "Dostawca" : "CPV";
+            sumy.Columns.Add("Nazwa", typeof(string));
+            sumy.Columns.Add("Wartosc", typeof(decimal)).Caption = "Wartość brutto";
+            sumy.Columns.Add("WartoscNetto", typeof(decimal)).Caption = "Wartość netto";
+            Dictionary<string, DataRow> grupy = new Dictionary<string, DataRow>();
+            DataRow razem = sumy.NewRow();
+            razem.ItemArray = new object[] { "", "Razem", 0m, 0m };
+            foreach (DataRow r in dane.Tables["ObrotyKategoriiCPV"].Rows)
+            {
+                string klucz = r["NrCPV"].ToString();
+                DataRow g;
+                if (!grupy.TryGetValue(klucz, out g))
+                    grupy[klucz] = g = sumy.Rows.Add(klucz, r["Nazwa"], 0m, 0m);
+                foreach (DataRow w in new[] { g, razem })
+                {
+                    w["Wartosc"] = (decimal)w["Wartosc"] + Convert.ToDecimal(r["Wartosc"]);
+                    w["WartoscNetto"] = (decimal)w["WartoscNetto"] + Convert.ToDecimal(r["WartoscNetto"]);
+                }
+            }
+            sumy.Rows.Add(razem);
+        }
+
+        private decimal Suma(string tabela, string kolumna)
+        {
+            object o = dane.Tables[tabela].Compute("Sum(" + kolumna + ")", "");
+            return o == DBNull.Value ? 0 : Convert.ToDecimal(o);
+        }
+
+        /// <summary>
         /// The values a report keeps outside its tables (period, product, totals), by report type,
         /// as CtrlRaporty describes them.
         /// </summary>
@@ -246,10 +284,12 @@ namespace Bravafen
                     break;
                 case CtrlRaporty.BIEZACY_STAN_MAGAZYNU:
                     linie.Add("Stan na dzień: " + ctrl.vData.ToString("d"));
+                    linie.Add("Wartość magazynu: " + Suma("StanMag", "WartoscP").ToString("n2"));
                     break;
                 case CtrlRaporty.NIEZAFAKTUROWANE_DOSTAWY:
                     linie.Add(okres);
                     linie.Add("Dostawca: " + (ctrl.idDostawcy == "" ? "wszyscy" : ctrl.idDostawcy));
+                    linie.Add("Wartość dostaw: " + Suma("Dostawy", "Wartosc").ToString("n2"));
                     break;
                 case CtrlRaporty.BILANS_ZYWIENIOWY:
                     linie.Add(okres);
@@ -273,6 +313,8 @@ namespace Bravafen
                     Dostawcy d = Dostawcy.DajObiekt(ctrl.idDostawcy);
                     linie.Add("Dostawca: " + ctrl.idDostawcy + (d == null || string.IsNullOrEmpty(d.nazwa) ? "" : " - " + d.nazwa));
                     linie.Add("Dokument dostawy: " + ctrl.faktura);
+                    linie.Add("Wartość netto: " + Suma("Dostawy", "WartoscNetto").ToString("n2") + "  VAT: " + Suma("Dostawy", "WartoscVAT").ToString("n2")
+                        + "  brutto: " + Suma("Dostawy", "Wartosc").ToString("n2"));
                     break;
             }
             return string.Join(Environment.NewLine, linie.ToArray());
@@ -323,7 +365,7 @@ namespace Bravafen
             grid.AllowUserToResizeRows = false;
             grid.RowHeadersVisible = false;
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             grid.BackgroundColor = SystemColors.Window;
             grid.CellFormatting += Grid_CellFormatting;
             grid.DataBindingComplete += Grid_DataBindingComplete;
@@ -342,10 +384,24 @@ namespace Bravafen
                 DataColumn dc = t.Columns[kol.DataPropertyName];
                 if (dc == null) continue;
                 kol.HeaderText = dc.Caption;
-                kol.Visible = Array.IndexOf(kolumnyUkryte, dc.ColumnName) < 0;
+                kol.Visible = Pokazana(dc);
                 if (dc.DataType == typeof(decimal) || dc.DataType == typeof(int) || dc.DataType == typeof(short) || dc.DataType == typeof(double))
                     kol.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             }
+        }
+
+        /// <summary>
+        /// A column is shown unless it is technical or empty in every row (a table shared by several
+        /// reports has columns that only some of them fill).
+        /// </summary>
+        private static bool Pokazana(DataColumn dc)
+        {
+            if (Array.IndexOf(kolumnyUkryte, dc.ColumnName) >= 0) return false;
+            foreach (DataRowView rv in dc.Table.DefaultView)
+            {
+                if (!rv.Row.IsNull(dc)) return true;
+            }
+            return false;
         }
 
         private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -373,7 +429,7 @@ namespace Bravafen
                 List<string> kolumny = new List<string>();
                 foreach (DataColumn dc in t.Columns)
                 {
-                    if (Array.IndexOf(kolumnyUkryte, dc.ColumnName) < 0) kolumny.Add(dc.ColumnName);
+                    if (Pokazana(dc)) kolumny.Add(dc.ColumnName);
                 }
                 DataTable kopia = t.DefaultView.ToTable(t.TableName, false, kolumny.ToArray());
                 foreach (DataColumn dc in kopia.Columns)

@@ -22,9 +22,10 @@ namespace C1.Win.C1Input
 
     /// <summary>
     /// Numeric text box. Value is the text read as a decimal in the current culture (spaces and group
-    /// separators ignored), DBNull.Value for an empty box (NullText's number if NullText is given), or
-    /// the last accepted value while the text is not a number. On leaving the box a text that is not a
-    /// number (or that Sprawdz refuses) is reported and replaced by the last accepted value.
+    /// separators ignored), NullText's number for an empty box if NullText is given, or else the last
+    /// accepted value (as C1 with EmptyAsNull off, an empty box is not a number). On leaving the box a
+    /// text that is not a number (or that Sprawdz refuses) is reported and replaced by the last
+    /// accepted value.
     /// </summary>
     public class C1NumericEdit : TextBox, ISupportInitialize
     {
@@ -48,7 +49,7 @@ namespace C1.Win.C1Input
             get
             {
                 if (string.IsNullOrWhiteSpace(Text))
-                    return CzytajLiczbe(NullText, out decimal z) ? (object)z : DBNull.Value;
+                    return CzytajLiczbe(NullText, out decimal z) ? (object)z : wartosc;
                 return CzytajLiczbe(Text, out decimal d) ? (object)d : wartosc;
             }
             set
@@ -103,6 +104,14 @@ namespace C1.Win.C1Input
             wartosc = v;
         }
 
+        /// <summary>A number put in the box by the program is the value a wrong entry returns to.</summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            if (CzytajLiczbe(Text, out decimal d))
+                Przyjmij(d);
+            base.OnEnter(e);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             char c = e.KeyChar;
@@ -112,8 +121,8 @@ namespace C1.Win.C1Input
             base.OnKeyPress(e);
         }
 
-        /// <summary>Checks a value about to be accepted (decimal or DBNull); returns the error text or null.</summary>
-        protected virtual string Sprawdz(object v)
+        /// <summary>Checks a value about to be accepted; returns the error text or null.</summary>
+        protected virtual string Sprawdz(decimal v)
         {
             return null;
         }
@@ -123,21 +132,16 @@ namespace C1.Win.C1Input
             base.OnValidating(e);
             if (string.IsNullOrWhiteSpace(Text) && NullText.Length > 0)
                 Text = NullText;
-            object v = DBNull.Value;
-            if (!string.IsNullOrWhiteSpace(Text))
+            if (!CzytajLiczbe(Text, out decimal d))
             {
-                if (!CzytajLiczbe(Text, out decimal d))
-                {
-                    Odrzuc("Wpisana wartość nie jest liczbą.");
-                    return;
-                }
-                v = d;
+                Odrzuc("Wpisana wartość nie jest liczbą.");
+                return;
             }
-            string blad = Sprawdz(v);
+            string blad = Sprawdz(d);
             if (blad != null)
                 Odrzuc(blad);
             else
-                Przyjmij(v);
+                Przyjmij(d);
         }
     }
 }

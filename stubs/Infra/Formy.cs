@@ -72,9 +72,9 @@ namespace Infra.Formy
     }
 
     /// <summary>
-    /// Numeric box with the maker's checks on leaving it: _Wymagane refuses an empty box,
-    /// _KontrolujDlugosc allows at most _CyfrPrzedPrzecinkiem digits before the decimal separator
-    /// (0 = no limit), MinimalnaWartosc is the smallest value allowed.
+    /// Numeric box with the maker's checks on leaving it (an empty box is refused already by
+    /// C1NumericEdit; _Wymagane is kept): _KontrolujDlugosc allows at most _CyfrPrzedPrzecinkiem
+    /// digits before the decimal separator (0 = no limit), MinimalnaWartosc is the smallest value allowed.
     /// </summary>
     public class InfraNumericEdit : C1NumericEdit
     {
@@ -89,10 +89,8 @@ namespace Infra.Formy
 
         public decimal MinimalnaWartosc { get; set; } = decimal.MinValue;
 
-        protected override string Sprawdz(object v)
+        protected override string Sprawdz(decimal d)
         {
-            if (!(v is decimal d))
-                return _Wymagane ? "Pole musi być wypełnione." : null;
             if (_KontrolujDlugosc && _CyfrPrzedPrzecinkiem > 0)
             {
                 decimal calosc = Math.Truncate(Math.Abs(d));

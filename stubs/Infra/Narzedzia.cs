@@ -167,8 +167,9 @@ namespace Infra.Narzedzia
 
         /// <summary>
         /// Adds to the child table one foreign key per key name: its columns in the order given,
-        /// referencing the primary key columns of the parent table (by order), with ON DELETE and
-        /// ON UPDATE of the first entry. False on a database error.
+        /// referencing the primary key columns of the parent table (by order). A key has one ON DELETE
+        /// and one ON UPDATE: an action other than NO ACTION given for any of its columns. False on a
+        /// database error.
         /// </summary>
         public bool DodajFK(string tabela, ArrayList klucze)
         {
@@ -182,7 +183,7 @@ namespace Infra.Narzedzia
                     if (kolumnyNadrz.Count != kolumny.Count) kolumnyNadrz = kolumny;
                     baza.PolBezW("ALTER TABLE `" + tabela + "` ADD CONSTRAINT `" + pierwszy.NazwaFK + "` FOREIGN KEY (" +
                         Lista(kolumny) + ") REFERENCES `" + pierwszy.TabelaNadrzedna + "` (" + Lista(kolumnyNadrz) + ")" +
-                        " ON DELETE " + Akcja(pierwszy.OnDelete) + " ON UPDATE " + Akcja(pierwszy.OnUpdate));
+                        " ON DELETE " + Akcja(grupa.Select(k => k.OnDelete)) + " ON UPDATE " + Akcja(grupa.Select(k => k.OnUpdate)));
                 }
                 return true;
             }
@@ -292,10 +293,14 @@ namespace Infra.Narzedzia
             return string.Join(", ", kolumny.Select(k => "`" + k + "`"));
         }
 
-        private static string Akcja(string akcja)
+        private static string Akcja(IEnumerable<string> akcje)
         {
-            string a = (akcja ?? "").Trim().ToUpperInvariant();
-            return a == "CASCADE" || a == "SET NULL" || a == "SET DEFAULT" || a == "RESTRICT" ? a : "NO ACTION";
+            foreach (string akcja in akcje)
+            {
+                string a = (akcja ?? "").Trim().ToUpperInvariant();
+                if (a == "CASCADE" || a == "SET NULL" || a == "SET DEFAULT" || a == "RESTRICT") return a;
+            }
+            return "NO ACTION";
         }
 
         private static string Cytuj(string s)
