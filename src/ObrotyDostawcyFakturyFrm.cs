@@ -173,6 +173,13 @@ namespace Bravafen
             Odswiez();
         }
 
+        private void DokumentPZBtn_Click(object sender, EventArgs e)
+        {
+            DSDostawcyFaktury.FakturyZbiorczeRow r = WybranyDokument();
+            if (r == null) return;
+            new CtrlRaporty(CtrlRaporty.DOKUMENT_PZ, r.IdDostawcy, r.FakturaZbiorcza).PokazRaport(this);
+        }
+
         private void ZamknijBtn_Click(object sender, EventArgs e)
         {
             Close();

@@ -369,6 +369,8 @@ namespace Bravafen
             grid.BackgroundColor = SystemColors.Window;
             grid.CellFormatting += Grid_CellFormatting;
             grid.DataBindingComplete += Grid_DataBindingComplete;
+            // Mono sizes the columns of a grid on a hidden tab by the headers only.
+            grid.VisibleChanged += (s, e) => { if (grid.Visible) grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); };
             grid.DataSource = t;
             tp.Controls.Add(grid);
             tabTabele.TabPages.Add(tp);
