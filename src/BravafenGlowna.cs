@@ -19,7 +19,6 @@ namespace Bravafen
 
         private DSKategorie dsKategorie = new DSKategorie();
         private DSDostawyDoWydania dsDostawy = new DSDostawyDoWydania();
-        private DataTable skladniki = new DataTable("Skladniki");
         private bool wystartowano = false;
 
         public BravafenGlowna()
@@ -65,7 +64,6 @@ namespace Bravafen
                 Close();
                 return;
             }
-            wystartowano = true;
             Text = "Bravafen " + Module1.WERSJA_PROGRAMU + " - " + Module1.Adres;
             lblTryb.Text = Module1.TrybReadOnly ? "Program niezarejestrowany - tryb tylko do odczytu" : "";
             Bezpieczenstwo.WymuszonaKopiaZewnetrzna();
@@ -77,6 +75,7 @@ namespace Bravafen
             Module1.TypPosilku = 1;
             cbxPosilek.SelectedIndex = 0;
             dtpData.Value = Module1.DZISIAJ_DATA;
+            wystartowano = true;
             UstawDzien();
         }
 
@@ -220,8 +219,7 @@ namespace Bravafen
             lblPosilekDnia.Text = (Module1.nextPosilek ? "PLAN: " : "") + (p.Utworzony
                 ? "Posiłek utworzony, jedzących: " + p.lJedzacych + ", pozycji: " + p.lPozycji + ", wartość: " + p.SWart.ToString("n2") + " zł, masa: " + p.SMasa.ToString("n3") + " kg"
                 : "Posiłek nie jest utworzony");
-            skladniki = DajRealizacjeNorm();
-            gridSkladniki.DataSource = skladniki;
+            gridSkladniki.DataSource = DajRealizacjeNorm();
             gridKategorie.DataSource = dsKategorie.Kategorie;
         }
 
