@@ -532,7 +532,7 @@ namespace Bravafen
                     // LNORMK. For example, Norma 200 and ProcentNormy 0.75 give a target of 150,
                     // and 120 served shows as 80.
                     c = Math.Round(decimal.Parse(dro["Norma"].ToString()) * decimal.Parse(dro["ProcentNormy"].ToString()), 3);
-                    dsKategorie.Kategorie.AddKategorieRow(int.Parse(dro["IdKategorii"].ToString()), dro["Nazwa"].ToString(), a, c, Math.Round(a / c * LNORMK, 2), int.Parse(dro["Nr"].ToString()));
+                    dsKategorie.Kategorie.AddKategorieRow(int.Parse(dro["IdKategorii"].ToString()), dro["Nazwa"].ToString(), a, c, c == 0 ? 0 : Math.Round(a / c * LNORMK, 2), int.Parse(dro["Nr"].ToString()));
                 }
             }
         }
@@ -582,12 +582,12 @@ namespace Bravafen
                 {
                     var x2 = dsKategorie.Kategorie.FindByIdKategorii(int.Parse(dro["IdKategorii"].ToString()));
                     x2.Wydano += a;
-                    x2.ProcentWykonania = Math.Round(x2.Wydano / x2.DoWykonania * LNORMK, 2, MidpointRounding.AwayFromZero);
+                    x2.ProcentWykonania = x2.DoWykonania == 0 ? 0 : Math.Round(x2.Wydano / x2.DoWykonania * LNORMK, 2, MidpointRounding.AwayFromZero);
                 }
                 else
                 {
                     c = Math.Round(decimal.Parse(dro["Norma"].ToString()) * decimal.Parse(dro["ProcentNormy"].ToString()), 3);
-                    dsKategorie.Kategorie.AddKategorieRow(int.Parse(dro["IdKategorii"].ToString()), dro["Nazwa"].ToString(), a, c, Math.Round(a / c * LNORMK, 2), int.Parse(dro["Nr"].ToString()));
+                    dsKategorie.Kategorie.AddKategorieRow(int.Parse(dro["IdKategorii"].ToString()), dro["Nazwa"].ToString(), a, c, c == 0 ? 0 : Math.Round(a / c * LNORMK, 2), int.Parse(dro["Nr"].ToString()));
                 }
             }
         }

@@ -120,8 +120,8 @@ namespace Bravafen
         //importuj normy
         private static void ImportNormy(string pSciezka, Label pSlad)
         {
-            // Encoding.Default is the system ANSI code page, which the text export is read in.
-            StreamReader sr = new StreamReader(pSciezka + @"\NORMY.txt", Encoding.Default);
+            // The old version wrote its text export on Polish Windows, in code page Windows-1250.
+            StreamReader sr = new StreamReader(pSciezka + @"\NORMY.txt", Encoding.GetEncoding(1250));
             // Skips the header line.
             sr.ReadLine();
             string linia;
@@ -328,7 +328,7 @@ namespace Bravafen
         /// </summary>
         private static void ImportParametry(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\Parametry.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\Parametry.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int idNV = 0;
@@ -388,7 +388,7 @@ namespace Bravafen
         //importuj produkty wzorcowe odpowiadające produktom z bazy microsoft
         private static void ImportDefProdukty(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\DEFPROD.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\DEFPROD.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -553,7 +553,7 @@ namespace Bravafen
 
             DataRow row;
 
-            StreamReader sr = new StreamReader(pSciezka + @"\PRODUKTY.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\PRODUKTY.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -776,7 +776,7 @@ namespace Bravafen
 
             DataRow row;
 
-            StreamReader sr = new StreamReader(pSciezka + @"\KATEGORIE.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\KATEGORIE.txt", Encoding.GetEncoding(1250));
             string linia;
             sr.ReadLine();
             int i = 0;
@@ -840,7 +840,7 @@ namespace Bravafen
         //importuj kategorie CPV
         private static void ImportKategorieCPV(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\KATEGORIE_CPV.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\KATEGORIE_CPV.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -866,7 +866,7 @@ namespace Bravafen
         //importuj przydzial kategorii
         private static void ImportPrzydzialKategorii(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\PRZYDZIAL_KATEGORIi.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\PRZYDZIAL_KATEGORIi.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -961,7 +961,7 @@ namespace Bravafen
         //importuj posiłki
         private static void ImportPosilki(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\POSILKI.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\POSILKI.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -1033,7 +1033,7 @@ namespace Bravafen
         /// </summary>
         private static void ImportDostawcy(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\DOSTAWCY.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\DOSTAWCY.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -1063,7 +1063,7 @@ namespace Bravafen
         /// </summary>
         private static void ImportFaktury(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\FAKTURY.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\FAKTURY.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -1146,7 +1146,7 @@ namespace Bravafen
 
             DataRow row;
 
-            StreamReader sr = new StreamReader(pSciezka + @"\DOSTAWY.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\DOSTAWY.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int idD;
@@ -1318,7 +1318,7 @@ namespace Bravafen
         //importuj wydanie
         private static void ImportWydanie(string pSciezka, Label pSlad)
         {
-            StreamReader sr = new StreamReader(pSciezka + @"\WYDANIE.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\WYDANIE.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -1413,7 +1413,7 @@ namespace Bravafen
         {
             FileInfo fi = new FileInfo(pSciezka + @"\UmowyRamowe.txt");
             if (!fi.Exists) return;
-            StreamReader sr = new StreamReader(pSciezka + @"\UmowyRamowe.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\UmowyRamowe.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;
@@ -1479,7 +1479,7 @@ namespace Bravafen
         {
             FileInfo fi = new FileInfo(pSciezka + @"\Umowy_CPVWZZ.txt");
             if (!fi.Exists) return;
-            StreamReader sr = new StreamReader(pSciezka + @"\Umowy_CPVWZZ.txt", Encoding.Default);
+            StreamReader sr = new StreamReader(pSciezka + @"\Umowy_CPVWZZ.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
             int i = 0;

@@ -520,7 +520,7 @@ namespace Bravafen
             this.lblWitB1.Name = "lblWitB1";
             this.lblWitB1.Size = new System.Drawing.Size(130, 18);
             this.lblWitB1.TabIndex = 125;
-            this.lblWitB1.Text = "Witamina B1 [mg]";
+            this.lblWitB1.Text = "Witamina B1 [µg]";
 
             this.txtWitB1.Location = new System.Drawing.Point(398, 177);
             this.txtWitB1.MaxLength = 12;
@@ -534,7 +534,7 @@ namespace Bravafen
             this.lblWitB2.Name = "lblWitB2";
             this.lblWitB2.Size = new System.Drawing.Size(130, 18);
             this.lblWitB2.TabIndex = 126;
-            this.lblWitB2.Text = "Witamina B2 [mg]";
+            this.lblWitB2.Text = "Witamina B2 [µg]";
 
             this.txtWitB2.Location = new System.Drawing.Point(398, 207);
             this.txtWitB2.MaxLength = 12;
@@ -548,7 +548,7 @@ namespace Bravafen
             this.lblWitC.Name = "lblWitC";
             this.lblWitC.Size = new System.Drawing.Size(130, 18);
             this.lblWitC.TabIndex = 127;
-            this.lblWitC.Text = "Witamina C [mg]";
+            this.lblWitC.Text = "Witamina C [µg]";
 
             this.txtWitC.Location = new System.Drawing.Point(398, 237);
             this.txtWitC.MaxLength = 12;

@@ -484,11 +484,11 @@ namespace Bravafen.Klasy
                 MagTree.ExpandAll();
                 MagTree.Nodes["ROOT"].ExpandAll();
                 
-                if (nodeNext != null)
+                if (nodeNext != null && MagTree.Nodes.Find(nodeNext.Name, true).Length > 0)
                 {
                     MagTree.SelectedNode = MagTree.Nodes.Find(nodeNext.Name, true)[0];
                 }
-                else if (nodePrev != null)
+                else if (nodePrev != null && MagTree.Nodes.Find(nodePrev.Name, true).Length > 0)
                     MagTree.SelectedNode = MagTree.Nodes.Find(nodePrev.Name, true)[0];
             }
             catch (Exception er)

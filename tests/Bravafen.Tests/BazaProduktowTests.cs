@@ -110,8 +110,16 @@ namespace Bravafen.Tests
             var warzywa = Kategoria("Warzywa", 1);
             var zupy = Kategoria("Zupy", 2);
             var f = Okno("k" + warzywa.idKategorii);
-            using (new Okna(f2 => { Okna.Pole<ComboBox>(f2, "cmbVAT").SelectedItem = "8%"; Zapisz("txtNazwa", "Seler", "txtKalorie", "21")(f2); }))
+            string witaminy = "";
+            using (new Okna(f2 =>
+            {
+                // Witaminy B1, B2 i C program trzyma w µg (import IŻŻ mnoży mg przez 1000).
+                witaminy = Okna.Pole<Label>(f2, "lblWitB1").Text + Okna.Pole<Label>(f2, "lblWitB2").Text + Okna.Pole<Label>(f2, "lblWitC").Text;
+                Okna.Pole<ComboBox>(f2, "cmbVAT").SelectedItem = "8%";
+                Zapisz("txtNazwa", "Seler", "txtKalorie", "21")(f2);
+            }))
                 Okna.Wywolaj(f, "DodajBtn_Click");
+            Assert.Equal("Witamina B1 [µg]Witamina B2 [µg]Witamina C [µg]", witaminy);
             Produkty p = Produkty.DajNazwa("Seler");
             Assert.Equal(8, p.vATProcent);
             Assert.Equal(21, p.kalorie);

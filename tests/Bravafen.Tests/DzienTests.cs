@@ -84,6 +84,19 @@ namespace Bravafen.Tests
             GlownaCntrl.PokazDrzewo(drzewo, true);
             Assert.Equal("ROOT", drzewo.Nodes.Find("p" + marchew.idProduktu, true)[0].Parent.Name);
             Assert.Equal(marchew.idProduktu, Module1.IndeksProd("p" + marchew.idProduktu));
+
+            // Zaznaczona kategoria ma sąsiada, którego widok alfabetyczny nie ma: zostaje ROOT.
+            Kategoria("Owoce", 100);
+            BravafenGlowna.produktyAlfabet = false;
+            GlownaCntrl.PokazDrzewo(drzewo, false);
+            drzewo.SelectedNode = drzewo.Nodes.Find("k" + k.idKategorii, true)[0];
+            BravafenGlowna.produktyAlfabet = true;
+            using (var o = new Okna())
+            {
+                GlownaCntrl.PokazDrzewo(drzewo, true);
+                Assert.Equal("", o.Wszystko);
+            }
+            Assert.Equal("ROOT", drzewo.SelectedNode.Name);
         }
 
         [Fact]
@@ -133,6 +146,7 @@ namespace Bravafen.Tests
         {
             new Normy { podmiot = 0, idNormy = 1, plec = 2, wiek_od = 4, wiek_do = 6, masa = 20, aktywnosc = 1, kalorie = 1000, wykonanie = 1 }.Dopisz();
             var k = Kategoria("Mleko", 200);
+            var bezNormy = Kategoria("Przyprawy", 0);
             var mleko = Produkt("Mleko", k, 200);
             Dostawa(mleko, Dzis, 4, 3, 12);
             Module1.DomRozklad = "1:10";
@@ -154,19 +168,26 @@ namespace Bravafen.Tests
             DSKategorie.KategorieRow r = dsKat.Kategorie.FindByIdKategorii(k.idKategorii.Value);
             Assert.Equal(100m, r.Wydano);
             Assert.Equal(50m, r.ProcentWykonania);
+            Assert.Equal(0m, dsKat.Kategorie.FindByIdKategorii(bezNormy.idKategorii.Value).ProcentWykonania);
         }
 
         [Fact]
         public void PlanDniaStajeSiePosilkiemZWydaniemIRaportemBrakow()
         {
             DateTime jutro = Dzis.AddDays(1);
-            var k = Kategoria("Owoce", 100);
+            // Kategoria bez normy pokazuje 0 %.
+            var k = Kategoria("Owoce", 0);
             var jablka = Produkt("Jabłka", k);
             Dostawa(jablka, Dzis, 3, 2, 6);
             Module1.BIEZACA_DATA = jutro;
             Module1.nextPosilek = true;
             Assert.Equal("", BravafenGlowna.Wydaj(jablka.idProduktu.Value, 5, 10, null));
             Assert.Equal(5m, WydanieNext.DajObiekt(0, jutro, 1, jablka.idProduktu).ilosc);
+            Module1.TypPosilku = 2;
+            Assert.Equal("", BravafenGlowna.Wydaj(jablka.idProduktu.Value, 1, 0, null));
+            var dsKat = new DSKategorie();
+            Module1.WyliczNormyKategorii(dsKat);
+            Assert.Equal(0m, dsKat.Kategorie.FindByIdKategorii(k.idKategorii.Value).ProcentWykonania);
 
             Module1.nextPosilek = false;
             Module1.otwartoPlikRoznicOdPlanu = false;

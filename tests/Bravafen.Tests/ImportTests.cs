@@ -50,9 +50,10 @@ namespace Bravafen.Tests
             };
         }
 
+        // Stara wersja zapisywała pliki na polskim Windows, w stronie kodowej Windows-1250.
         private static void Plik(string nazwa, params string[] wiersze)
         {
-            File.WriteAllLines(Path.Combine(Stara, nazwa), new[] { "naglowek" }.Concat(wiersze), Encoding.Default);
+            File.WriteAllLines(Path.Combine(Stara, nazwa), new[] { "naglowek" }.Concat(wiersze), Encoding.GetEncoding(1250));
         }
 
         private static void StaraBaza()
@@ -60,12 +61,12 @@ namespace Bravafen.Tests
             Directory.CreateDirectory(Stara);
             Plik("DEFPROD.txt", "7|Mleko wzorcowe|64|2,0|1,2|3,2|4,7|118|92|0,1|12|25|0,04|0,17|1|0|Nabial");
             Plik("NORMY.txt", "3|1|7|9|25|2|1800|30|20|60|250|800|600|10|200|500|0,9|1|50|0,9|0,1");
-            Plik("Parametry.txt", "Adres|Szkola nr 1", "DlugSymboluProduktu|6");
+            Plik("Parametry.txt", "Adres|Szkoła nr 1", "DlugSymboluProduktu|6", "Posiłek1|Śniadanie");
             Plik("KATEGORIE.txt", "11|Nabial|100|0,5|Mleko i sery|3");
             Plik("KATEGORIE_CPV.txt", "15500000-3|Produkty mleczarskie|");
             Plik("PRODUKTY.txt", "21|MLK|Mleko 2%|50|2,0|1,4|2|4,7|120|90|0,1|10|20|0,04|0,15|1|0|l|1|False|15500000-3|5|5%|155|3,20",
                 "22|MLK2|Mleko 2%|50|2|1|2|4|0|0|0|0|0|0|0|0|0|l|1|False||5|5%||0",
-                "23|CHL|Chleb|240|8|0|1|50|0|0|0|0|0|0|0|0|0|kg|1|True||5|5%||0");
+                "23|CHL|Chleb żytni|240|8|0|1|50|0|0|0|0|0|0|0|0|0|kg|1|True||5|5%||0");
             Plik("PRZYDZIAL_KATEGORIi.txt", "21|11|1", "23|11|0,5");
             Plik("POSILKI.txt", "2024-03-05|1|20|2|1||Zupa mleczna");
             Plik("DOSTAWCY.txt", "D1|Mleczarnia");
@@ -101,14 +102,15 @@ namespace Bravafen.Tests
             Normy n = Normy.DajObiekt(0, 3);
             Assert.Equal(50m, n.bialkaR);
             Assert.Equal(0.9m, n.wykonanie);
-            Assert.Equal("Szkola nr 1", Parametry.DajObiekt("Adres").wartosc);
+            Assert.Equal("Szkoła nr 1", Parametry.DajObiekt("Adres").wartosc);
+            Assert.Equal("Śniadanie", Parametry.DajObiekt("Posiłek1").wartosc);
             Assert.Equal("6", Parametry.DajObiekt("DługSymboluProduktu").wartosc);
             Assert.False(Parametry.CzyIstnieje("DlugSymboluProduktu"));
             Assert.Equal(3.2m, DefProdukty.DajWszystko(new DataSet()).Tables["DefProdukty"].AsEnumerable().Single().Field<decimal>("BialkaR"));
 
             // Produkty o tej samej nazwie (stare 21 i 22) stają się jednym produktem.
             Assert.Equal(2, Ile("Produkty"));
-            Produkty mleko = Produkty.DajNazwa("Mleko 2%"), chleb = Produkty.DajNazwa("Chleb");
+            Produkty mleko = Produkty.DajNazwa("Mleko 2%"), chleb = Produkty.DajNazwa("Chleb żytni");
             Assert.Equal(3.4m, mleko.bialkaR);
             Assert.Equal("15500000-3", mleko.nrCPV);
             Assert.True(chleb.zlozony);
