@@ -191,12 +191,12 @@ namespace Bravafen
             if (typRaportu == INWENTARYZACJA_PROTOKOL) // raport inwentaryzacji
             {
                 DataSet dts = new DataSet();
-                FrmOpcjeProtInwentaryzacji fOptInw = new FrmOpcjeProtInwentaryzacji(this);
-                fOptInw.ShowDialog(oknoRodzica);
+                using (FrmOpcjeProtInwentaryzacji fOptInw = new FrmOpcjeProtInwentaryzacji(this))
+                    fOptInw.ShowDialog(oknoRodzica);
                 if (anuluj) return;
 
-                RaportyFrm fRpt = new RaportyFrm(this);
-                fRpt.ShowDialog(oknoRodzica);
+                using (RaportyFrm fRpt = new RaportyFrm(this))
+                    fRpt.ShowDialog(oknoRodzica);
             }
             else
             {
@@ -489,8 +489,8 @@ namespace Bravafen
 
         private void RaportDziennyZbiorczy()
         {
-            FrmOpcjeRptDziennySzczegolowy opcje = new FrmOpcjeRptDziennySzczegolowy(this, "Raport dzienny zbiorczy");
-            opcje.ShowDialog();
+            using (FrmOpcjeRptDziennySzczegolowy opcje = new FrmOpcjeRptDziennySzczegolowy(this, "Raport dzienny zbiorczy"))
+                opcje.ShowDialog();
 
             string filtrGrupy = "";
             filtrGrupy = DajFiltrGrupy();
@@ -536,8 +536,8 @@ namespace Bravafen
         }
         private void RaportDziennySzczegolowy()
         {
-            FrmOpcjeRptDziennySzczegolowy opcje = new FrmOpcjeRptDziennySzczegolowy(this, "Raport dzienny szczegółowy");
-            opcje.ShowDialog();
+            using (FrmOpcjeRptDziennySzczegolowy opcje = new FrmOpcjeRptDziennySzczegolowy(this, "Raport dzienny szczegółowy"))
+                opcje.ShowDialog();
 
             string filtrGrupy = "";
             filtrGrupy = DajFiltrGrupy();
@@ -607,8 +607,8 @@ namespace Bravafen
             {
                 if (pokazWyborOpcji)
                 {
-                    FrmOpcjeRptDziennySzczegolowy opcje = new FrmOpcjeRptDziennySzczegolowy(this, "Raport sprawdzający jadłospis dzienny");
-                    opcje.ShowDialog();
+                    using (FrmOpcjeRptDziennySzczegolowy opcje = new FrmOpcjeRptDziennySzczegolowy(this, "Raport sprawdzający jadłospis dzienny"))
+                        opcje.ShowDialog();
                     filtrGrupy = DajFiltrGrupy();
                 }
                 Posilki.DajPosilkiDnia(0, vData, filtrGrupy, ds);
@@ -862,8 +862,8 @@ namespace Bravafen
 
         private void KartaMaterialowa()
         {
-            OpcjeRptFrm opcje = new OpcjeRptFrm(this);
-            opcje.ShowDialog();
+            using (OpcjeRptFrm opcje = new OpcjeRptFrm(this))
+                opcje.ShowDialog();
             if (anuluj) return;
 
             DataSet dts = new DataSet();
@@ -968,8 +968,8 @@ namespace Bravafen
 
         private void WykazMiesiecznyWartosciowy()
         {
-            OpcjeRptFrm opcje = new OpcjeRptFrm(this);
-            opcje.ShowDialog();
+            using (OpcjeRptFrm opcje = new OpcjeRptFrm(this))
+                opcje.ShowDialog();
             if (anuluj) return;
 
             string filtrGrupy = "";
@@ -1022,24 +1022,24 @@ namespace Bravafen
 
         private void BiezacyStanMagazynu()
         {
-            OpcjeRptFrm opcje = new OpcjeRptFrm(this);
-            opcje.ShowDialog();
+            using (OpcjeRptFrm opcje = new OpcjeRptFrm(this))
+                opcje.ShowDialog();
             if (anuluj) return;
             Produkty.AktualnyStanMagazynu(vData, false, ds);
         }
 
         private void NiezafakturowaneDostawy()
         {
-            FrmOpcjeNiezafakturowaneDostawy opcje = new FrmOpcjeNiezafakturowaneDostawy (this);
-            opcje.ShowDialog();
+            using (FrmOpcjeNiezafakturowaneDostawy opcje = new FrmOpcjeNiezafakturowaneDostawy (this))
+                opcje.ShowDialog();
             if (anuluj) return;
             Dostawy.DajNiezafakturowaneDostawyDostawcyZaOkres(idDostawcy, vDataOd.Date, vDataDo.Date, opcja,opcja1,opcja2,ds);
         }
 
         private void BilansZywieniowy()
         {
-            FrmOpcjeDostawy opcje = new FrmOpcjeDostawy(this);
-            opcje.ShowDialog();
+            using (FrmOpcjeDostawy opcje = new FrmOpcjeDostawy(this))
+                opcje.ShowDialog();
             if (anuluj) return;
 
             // The report fills StanMag, Wydanie and StanMag again in turn. The dataset is cleared
@@ -1115,8 +1115,8 @@ namespace Bravafen
 
         private void ObrotyWgKategoriiCPV()
         {
-            OpcjeRptFrm opcje = new OpcjeRptFrm(this);
-            opcje.ShowDialog();
+            using (OpcjeRptFrm opcje = new OpcjeRptFrm(this))
+                opcje.ShowDialog();
             if (anuluj) return;
 
             ds.ObrotyKategoriiCPV.Clear();
@@ -1138,8 +1138,8 @@ namespace Bravafen
 
         private void ObrotyWgDostawcow()
         {
-            FrmOpcjeDostawy opcje = new FrmOpcjeDostawy(this);
-            opcje.ShowDialog();
+            using (FrmOpcjeDostawy opcje = new FrmOpcjeDostawy(this))
+                opcje.ShowDialog();
             if (anuluj) return;
 
             ds.ObrotyKategoriiCPV.Clear();
@@ -1155,8 +1155,8 @@ namespace Bravafen
 
         private void SprawdzenieFakturIDostaw( DSFakturyDostawy dsFD)
         {
-            OpcjeRptFrm opcje = new OpcjeRptFrm(this);
-            opcje.ShowDialog();
+            using (OpcjeRptFrm opcje = new OpcjeRptFrm(this))
+                opcje.ShowDialog();
             if (anuluj) return;
 
             Faktury.DajWszystkoPrzedzialDatDostawy( vDataOd, vDataDo, dsFD);
@@ -1374,8 +1374,8 @@ namespace Bravafen
 
         public void JadłospisOkresowy(IWin32Window oknoRodzica)
         {
-            FrmJadlospisZaOkres pFrm = new FrmJadlospisZaOkres(this);
-            pFrm.ShowDialog(oknoRodzica);
+            using (FrmJadlospisZaOkres pFrm = new FrmJadlospisZaOkres(this))
+                pFrm.ShowDialog(oknoRodzica);
         }
 
         public void ObrotyWgArtykulowWOkresie(IWin32Window oknoRodzica)
@@ -1532,8 +1532,8 @@ namespace Bravafen
         }
         public void DokumentyDostawyZaOkres(IWin32Window oknoRodzica)
         {
-            FrmPrzychodyZaOkres pFrm = new FrmPrzychodyZaOkres(this);
-            pFrm.ShowDialog(oknoRodzica);
+            using (FrmPrzychodyZaOkres pFrm = new FrmPrzychodyZaOkres(this))
+                pFrm.ShowDialog(oknoRodzica);
         }
         public DataSet DajDokumentyPZ(DataSet ds)
         {

@@ -21,6 +21,7 @@ namespace C1.Win.C1Report
             public string[] Kolumny;
             public bool[] DoPrawej;
             public float[] Szerokosci;
+            public Font Czcionka;
         }
 
         private sealed class Linia
@@ -133,49 +134,132 @@ namespace C1.Win.C1Report
             }
         }
 
-        /// <summary>Column widths from the widest header or cell, shrunk in proportion when the
-        /// table is wider than the page.</summary>
+        /// <summary>Column widths from the widest header or cell. A table wider than the page first
+        /// lets its column headers wrap (down to a few letters a line), then its texts (numbers stay
+        /// on one line, words of a text whole); the columns cut down are brought to a common width.
+        /// When even that is too wide, the table gets a smaller font until it fits, so a printed
+        /// value is never cut.</summary>
         private void UstalSzerokosci(Graphics g, Uklad u, float szerokoscStrony)
         {
-            u.Szerokosci = new float[u.Kolumny.Length];
-            Font pogrubiona = new Font(TableFont, FontStyle.Bold);
-            for (int i = 0; i < u.Kolumny.Length; i++)
-                u.Szerokosci[i] = g.MeasureString(u.Kolumny[i] ?? "", pogrubiona).Width + 6;
-            foreach (Linia l in linie)
+            int n = u.Kolumny.Length;
+            float[] pelne = new float[n];
+            float[] dane = new float[n];
+            float[] minimalne = new float[n];
+            float sumaPelna, sumaDanych, sumaMin;
+            Font f = TableFont;
+            while (true)
             {
-                if (l.Uklad != u || l.Rodzaj != RodzajLinii.Wiersz) continue;
-                for (int i = 0; i < l.Komorki.Length; i++)
+                sumaPelna = 0;
+                sumaDanych = 0;
+                sumaMin = 0;
+                using (Font pogrubiona = new Font(f, FontStyle.Bold))
                 {
-                    float w = g.MeasureString(l.Komorki[i], TableFont).Width + 6;
-                    if (w > u.Szerokosci[i]) u.Szerokosci[i] = w;
+                    // A header keeps the width of a few letters (or its own, when shorter).
+                    float kilkaLiter = g.MeasureString("0000", pogrubiona).Width + 6;
+                    for (int i = 0; i < n; i++)
+                    {
+                        pelne[i] = g.MeasureString(u.Kolumny[i] ?? "", pogrubiona).Width + 6;
+                        minimalne[i] = dane[i] = Math.Min(kilkaLiter, pelne[i]);
+                    }
                 }
+                foreach (Linia l in linie)
+                {
+                    if (l.Uklad != u || l.Rodzaj != RodzajLinii.Wiersz) continue;
+                    for (int i = 0; i < n; i++)
+                    {
+                        string tekst = l.Komorki[i] ?? "";
+                        float w = g.MeasureString(tekst, f).Width + 6;
+                        if (w > pelne[i]) pelne[i] = w;
+                        if (w > dane[i]) dane[i] = w;
+                        if (!u.DoPrawej[i])
+                        {
+                            w = 0;
+                            foreach (string slowo in tekst.Split(' ', '\n'))
+                                w = Math.Max(w, g.MeasureString(slowo, f).Width + 6);
+                        }
+                        if (w > minimalne[i]) minimalne[i] = w;
+                    }
+                }
+                for (int i = 0; i < n; i++)
+                {
+                    sumaPelna += pelne[i];
+                    sumaDanych += dane[i];
+                    sumaMin += minimalne[i];
+                }
+                if (sumaMin <= szerokoscStrony || f.Size < 2) break;
+                float rozmiar = f.Size * Math.Min(0.95f, szerokoscStrony / sumaMin);
+                if (f != TableFont) f.Dispose();
+                f = new Font(TableFont.FontFamily, rozmiar, TableFont.Style, TableFont.Unit);
             }
-            pogrubiona.Dispose();
-            float suma = 0;
-            foreach (float w in u.Szerokosci) suma += w;
-            if (suma > szerokoscStrony)
+            u.Czcionka = f;
+            if (sumaPelna <= szerokoscStrony)
+                u.Szerokosci = pelne;
+            else if (sumaDanych <= szerokoscStrony)
+                u.Szerokosci = Wyrownaj(dane, pelne, szerokoscStrony);
+            else
+                u.Szerokosci = Wyrownaj(minimalne, dane, szerokoscStrony);
+        }
+
+        /// <summary>Widths between od and doW (od fitting the page): each column doW, but at most
+        /// the largest common width at which they still fit, and never below od.</summary>
+        private static float[] Wyrownaj(float[] od, float[] doW, float szerokoscStrony)
+        {
+            float dol = 0, gora = szerokoscStrony;
+            for (int k = 0; k < 30; k++)
             {
-                for (int i = 0; i < u.Szerokosci.Length; i++)
-                    u.Szerokosci[i] = u.Szerokosci[i] * szerokoscStrony / suma;
+                float srodek = (dol + gora) / 2, suma = 0;
+                for (int i = 0; i < od.Length; i++)
+                    suma += Math.Max(od[i], Math.Min(doW[i], srodek));
+                if (suma > szerokoscStrony) gora = srodek; else dol = srodek;
             }
+            float[] w = new float[od.Length];
+            for (int i = 0; i < od.Length; i++)
+                w[i] = Math.Max(od[i], Math.Min(doW[i], dol));
+            return w;
+        }
+
+        /// <summary>Cell format: a number on one line to the right, a text wrapped. The widths and
+        /// heights are measured to hold the text, so it is not clipped (a clip takes the last
+        /// pixels of a right-aligned number).</summary>
+        private static StringFormat FormatKomorki(bool liczba)
+        {
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip | (liczba ? StringFormatFlags.NoWrap : 0));
+            sf.Alignment = liczba ? StringAlignment.Far : StringAlignment.Near;
+            sf.Trimming = StringTrimming.EllipsisCharacter;
+            return sf;
+        }
+
+        /// <summary>Height of a row or of the column headers: the tallest of its wrapped cells.</summary>
+        private float WysokoscWiersza(Graphics g, Linia l, float szerokoscStrony)
+        {
+            if (l.Uklad.Szerokosci == null) UstalSzerokosci(g, l.Uklad, szerokoscStrony);
+            bool pogrubiona = l.Rodzaj == RodzajLinii.Kolumny;
+            Font f = pogrubiona ? new Font(l.Uklad.Czcionka, FontStyle.Bold) : l.Uklad.Czcionka;
+            float h = f.GetHeight(g);
+            for (int i = 0; i < l.Komorki.Length; i++)
+            {
+                bool liczba = l.Uklad.DoPrawej[i] && !pogrubiona;
+                if (liczba) continue;
+                using (StringFormat sf = FormatKomorki(false))
+                    h = Math.Max(h, g.MeasureString(l.Komorki[i] ?? "", f, new SizeF(l.Uklad.Szerokosci[i] - 4, 100000), sf).Height);
+            }
+            if (pogrubiona) f.Dispose();
+            return h + 2;
         }
 
         private float RysujKomorki(Graphics g, Linia l, RectangleF obszar, float y, bool pogrubiona)
         {
-            if (l.Uklad.Szerokosci == null) UstalSzerokosci(g, l.Uklad, obszar.Width);
-            Font f = pogrubiona ? new Font(TableFont, FontStyle.Bold) : TableFont;
-            float h = f.GetHeight(g) + 2;
+            float h = WysokoscWiersza(g, l, obszar.Width);
+            Font f = pogrubiona ? new Font(l.Uklad.Czcionka, FontStyle.Bold) : l.Uklad.Czcionka;
             float x = obszar.Left;
-            using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+            for (int i = 0; i < l.Komorki.Length; i++)
             {
-                sf.Trimming = StringTrimming.EllipsisCharacter;
-                for (int i = 0; i < l.Komorki.Length; i++)
+                using (StringFormat sf = FormatKomorki(l.Uklad.DoPrawej[i] && !pogrubiona))
                 {
-                    sf.Alignment = (l.Uklad.DoPrawej[i] && !pogrubiona) ? StringAlignment.Far : StringAlignment.Near;
                     RectangleF r = new RectangleF(x + 2, y, l.Uklad.Szerokosci[i] - 4, h);
                     g.DrawString(l.Komorki[i] ?? "", f, Brushes.Black, r, sf);
-                    x += l.Uklad.Szerokosci[i];
                 }
+                x += l.Uklad.Szerokosci[i];
             }
             if (pogrubiona)
             {
@@ -206,14 +290,18 @@ namespace C1.Win.C1Report
                 switch (l.Rodzaj)
                 {
                     case RodzajLinii.Tytul: h = TitleFont.GetHeight(g) + 6; break;
-                    case RodzajLinii.Tekst: h = TextFont.GetHeight(g) + 1; break;
+                    case RodzajLinii.Tekst: h = Math.Max(TextFont.GetHeight(g), g.MeasureString(l.Tekst, TextFont, (int)obszar.Width).Height) + 1; break;
                     case RodzajLinii.NaglowekTabeli: h = TextFont.GetHeight(g) + 3; break;
                     case RodzajLinii.Odstep: h = TextFont.GetHeight(g) / 2; break;
-                    default: h = TableFont.GetHeight(g) + 2; break;
+                    default: h = WysokoscWiersza(g, l, obszar.Width); break;
                 }
                 // A table caption is kept together with its column headers and first row.
                 float potrzeba = h;
-                if (l.Rodzaj == RodzajLinii.NaglowekTabeli) potrzeba += 2 * (TableFont.GetHeight(g) + 2);
+                if (l.Rodzaj == RodzajLinii.NaglowekTabeli)
+                {
+                    for (int k = nrLinii + 1; k <= nrLinii + 2 && k < linie.Count && linie[k].Uklad != null; k++)
+                        potrzeba += WysokoscWiersza(g, linie[k], obszar.Width);
+                }
                 if (!pierwszaNaStronie && y + potrzeba > dol) break;
 
                 switch (l.Rodzaj)
