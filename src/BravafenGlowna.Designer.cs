@@ -32,6 +32,7 @@ namespace Bravafen
             this.mnuNormy = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuKategorieCPV = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuUmowyRamowe = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDostawcy = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFaktury = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuJPK = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuRaporty = new System.Windows.Forms.ToolStripMenuItem();
@@ -128,6 +129,7 @@ namespace Bravafen
             this.mnuNormy,
             this.mnuKategorieCPV,
             this.mnuUmowyRamowe,
+            this.mnuDostawcy,
             this.mnuFaktury});
             this.mnuKartoteki.Name = "mnuKartoteki";
             this.mnuKartoteki.Text = "&Kartoteki";
@@ -143,6 +145,9 @@ namespace Bravafen
             this.mnuUmowyRamowe.Name = "mnuUmowyRamowe";
             this.mnuUmowyRamowe.Text = "Umowy ramowe";
             this.mnuUmowyRamowe.Click += new System.EventHandler(this.mnuUmowyRamowe_Click);
+            this.mnuDostawcy.Name = "mnuDostawcy";
+            this.mnuDostawcy.Text = "Dostawcy";
+            this.mnuDostawcy.Click += new System.EventHandler(this.mnuDostawcy_Click);
             this.mnuFaktury.Name = "mnuFaktury";
             this.mnuFaktury.Text = "Faktury i dokumenty dostawców";
             this.mnuFaktury.Click += new System.EventHandler(this.mnuFaktury_Click);
@@ -376,6 +381,7 @@ namespace Bravafen
         private System.Windows.Forms.ToolStripMenuItem mnuNormy;
         private System.Windows.Forms.ToolStripMenuItem mnuKategorieCPV;
         private System.Windows.Forms.ToolStripMenuItem mnuUmowyRamowe;
+        private System.Windows.Forms.ToolStripMenuItem mnuDostawcy;
         private System.Windows.Forms.ToolStripMenuItem mnuFaktury;
         private System.Windows.Forms.ToolStripMenuItem mnuJPK;
         private System.Windows.Forms.ToolStripMenuItem mnuRaporty;

@@ -431,6 +431,11 @@ namespace Bravafen
             using (UmowyRamoweFrm f = new UmowyRamoweFrm()) f.ShowDialog(this);
         }
 
+        private void mnuDostawcy_Click(object sender, EventArgs e)
+        {
+            using (DostawcyFrm f = new DostawcyFrm()) f.ShowDialog(this);
+        }
+
         private void mnuFaktury_Click(object sender, EventArgs e)
         {
             new CtrlRaporty().ObrotyWgDostawcowFaktur(this);

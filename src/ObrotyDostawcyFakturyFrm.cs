@@ -132,9 +132,16 @@ namespace Bravafen
 
         private void NowyBtn_Click(object sender, EventArgs e)
         {
-            DSDostawcyFaktury.FakturyZbiorczeRow r = WybranyDokument();
-            if (r == null) return;
-            using (FakturaFrm frm = new FakturaFrm(true, r.IdDostawcy, "", CzyZbiorcza(r)))
+            DSDostawcyFaktury.FakturyZbiorczeRow r = BiezacyDokument();
+            string idDostawcy;
+            bool zbiorcza;
+            using (NowyDokumentFrm w = new NowyDokumentFrm(r == null ? null : r.IdDostawcy, r != null && CzyZbiorcza(r)))
+            {
+                if (w.ShowDialog(this) != DialogResult.OK) return;
+                idDostawcy = w.IdDostawcy;
+                zbiorcza = w.Zbiorcza;
+            }
+            using (FakturaFrm frm = new FakturaFrm(true, idDostawcy, "", zbiorcza))
             {
                 frm.ShowDialog(this);
             }

@@ -10,7 +10,8 @@ namespace Bravafen.Tests
 {
     /// <summary>
     /// Lista faktur i faktur zbiorczych dostawców (Kartoteki -> Faktury i dokumenty dostawców): różnice
-    /// faktur zbiorczych, nowy dokument i zmiana numeru w oknie faktury, zmiana daty dostaw faktury.
+    /// faktur zbiorczych, nowy dokument i zmiana numeru w oknie faktury, zmiana daty dostaw faktury;
+    /// kartoteka dostawców (Kartoteki -> Dostawcy).
     /// </summary>
     [Collection("Baza")]
     public class FakturyTests
@@ -51,9 +52,9 @@ namespace Bravafen.Tests
             return f;
         }
 
-        private static BindingSource Wiersze(ObrotyDostawcyFakturyFrm f)
+        private static BindingSource Wiersze(Form f, string nazwa = "bdsFaktury")
         {
-            return (BindingSource)typeof(ObrotyDostawcyFakturyFrm).GetField("bdsFaktury", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            return (BindingSource)f.GetType().GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
         /// <summary>
@@ -102,7 +103,7 @@ namespace Bravafen.Tests
             var f = Lista("D1", "FV/1");
             FakturaFrm okno = null;
             // Komunikaty bez odpowiedzi w kolejce zamykają się jako Cancel, więc pytania o datę to "nie".
-            using (var o = new Okna(BazaProduktowTests.Potem(fk =>
+            using (var o = new Okna(Okna.Klik("Dalej"), BazaProduktowTests.Potem(fk =>
             {
                 okno = (FakturaFrm)fk;
                 Data(fk, "datData", Dzien);
@@ -209,6 +210,81 @@ namespace Bravafen.Tests
             Assert.Equal(new DateTime(2025, 3, 6), domyslna);
             Assert.Equal(new DateTime?[] { new DateTime(2025, 2, 28), new DateTime(2025, 2, 28), new DateTime(2025, 3, 5) },
                 dostawy.Select(d => Dostawy.DajObiekt(d.idDostawy).dataDostawy).ToArray());
+        }
+
+        private static Action<Form> Dostawca(params string[] symbolINazwa)
+        {
+            return BazaProduktowTests.Potem(fd =>
+            {
+                for (int i = 0; i < symbolINazwa.Length; i += 2)
+                {
+                    Okna.Pole<TextBox>(fd, "txtIdDostawcy").Text = symbolINazwa[i];
+                    Okna.Pole<TextBox>(fd, "txtNazwa").Text = symbolINazwa[i + 1];
+                    Okna.Wywolaj(fd, "ZapiszBtn_Click");
+                }
+                if (fd.DialogResult == DialogResult.None) fd.DialogResult = DialogResult.Cancel;
+            });
+        }
+
+        [Fact]
+        public void DostawcaDopisanyZmienionyZDokumentamiIUsuniety()
+        {
+            var f = new DostawcyFrm();
+            using (var o = new Okna(Dostawca("", "Piekarnia", "d1", "Piekarnia", "D3", "Piekarnia")))
+            {
+                Okna.Wywolaj(f, "NowyBtn_Click");
+                Assert.Contains("Proszę podać symbol i nazwę dostawcy", o.Wszystko);
+                Assert.Contains("Dostawca o takim symbolu już istnieje!", o.Wszystko);
+            }
+            Assert.Equal("Piekarnia", Dostawcy.DajObiekt("D3").nazwa);
+
+            // Faktura w fakturze zbiorczej: klucz obcy nie przyjmuje zmiany symbolu, nic się nie zmienia.
+            Zbiorcza("D3", "FZ/1", 10, 5m, 5m);
+            Faktura("D3", "FV/1", 3, 2m, 2m, "FZ/1");
+            using (var o = new Okna(Dostawca("D4", "Piekarnia Nowa")))
+            {
+                Okna.Wywolaj(f, "PoprawBtn_Click");
+                Assert.Contains("Nie można zapisać dostawcy!", o.Wszystko);
+            }
+            Assert.Equal("Piekarnia", Dostawcy.DajObiekt("D3").nazwa);
+            Assert.True(FakturyZbiorcze.CzyIstnieje("D3", "FZ/1") && Faktury.CzyIstnieje("D3", "FV/1"));
+
+            Baza.Sql("update " + Baza.Nazwa + ".Faktury set FakturaZbiorcza=null");
+            using (new Okna(Dostawca("D4", "Piekarnia Nowa")))
+                Okna.Wywolaj(f, "PoprawBtn_Click");
+            Assert.False(Dostawcy.CzyIstnieje("D3"));
+            Assert.Equal("Piekarnia Nowa", Dostawcy.DajObiekt("D4").nazwa);
+            Assert.True(FakturyZbiorcze.CzyIstnieje("D4", "FZ/1") && Faktury.CzyIstnieje("D4", "FV/1"));
+
+            using (new Okna(Okna.Wynik(DialogResult.Yes)))
+                Okna.Wywolaj(f, "UsunBtn_Click");
+            Assert.False(Dostawcy.CzyIstnieje("D4") || Faktury.CzyIstnieje("D4", "FV/1"));
+            Assert.Equal(new[] { "D1", "D2" }, Wiersze(f, "bdsDostawcy").Cast<DataRowView>().Select(r => (string)r["IdDostawcy"]).ToArray());
+        }
+
+        [Fact]
+        public void PierwszaFakturaIFakturaZbiorczaNowegoDostawcy()
+        {
+            new Dostawcy("D3", "Piekarnia", "test", DateTime.Now).Dopisz();
+            var f = Lista();
+            foreach (string nr in new[] { "FV/1", "FZ/1" })
+            {
+                using (new Okna(fw =>
+                {
+                    Okna.Pole<ComboBox>(fw, "cbxDostawca").SelectedValue = "D3";
+                    Okna.Pole<RadioButton>(fw, "rbZbiorcza").Checked = nr == "FZ/1";
+                    Okna.Wywolaj(fw, "DalejBtn_Click");
+                }, BazaProduktowTests.Potem(fk =>
+                {
+                    Data(fk, "datData", Dzien);
+                    Data(fk, "datData2", Dzien);
+                    Zapisz(fk, nr);
+                })))
+                    Okna.Wywolaj(f, "NowyBtn_Click");
+            }
+            Assert.True(Faktury.CzyIstnieje("D3", "FV/1") && FakturyZbiorcze.CzyIstnieje("D3", "FZ/1"));
+            Assert.Equal(new[] { "D3 FZ/1 True", "D3 FV/1 False" },
+                Wiersze(f).Cast<DataRowView>().Select(r => r["IdDostawcy"] + " " + r["FakturaZbiorcza"] + " " + r["WskFaktZb"]).ToArray());
         }
     }
 }
