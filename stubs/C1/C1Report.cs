@@ -247,9 +247,10 @@ namespace C1.Win.C1Report
             return h + 2;
         }
 
-        private float RysujKomorki(Graphics g, Linia l, RectangleF obszar, float y, bool pogrubiona)
+        /// <summary>Draws a row or the column headers in the height h that WysokoscWiersza gave.</summary>
+        private void RysujKomorki(Graphics g, Linia l, RectangleF obszar, float y, float h)
         {
-            float h = WysokoscWiersza(g, l, obszar.Width);
+            bool pogrubiona = l.Rodzaj == RodzajLinii.Kolumny;
             Font f = pogrubiona ? new Font(l.Uklad.Czcionka, FontStyle.Bold) : l.Uklad.Czcionka;
             float x = obszar.Left;
             for (int i = 0; i < l.Komorki.Length; i++)
@@ -266,7 +267,6 @@ namespace C1.Win.C1Report
                 g.DrawLine(Pens.Black, obszar.Left, y + h, x, y + h);
                 f.Dispose();
             }
-            return h;
         }
 
         private void Dokument_PrintPage(object sender, PrintPageEventArgs e)
@@ -280,7 +280,12 @@ namespace C1.Win.C1Report
 
             // A page that starts inside a table repeats that table's column headers.
             if (nrLinii < linie.Count && nrLinii > 0 && linie[nrLinii].Rodzaj == RodzajLinii.Wiersz)
-                y += RysujKomorki(g, new Linia { Rodzaj = RodzajLinii.Kolumny, Komorki = linie[nrLinii].Uklad.Kolumny, Uklad = linie[nrLinii].Uklad }, obszar, y, true);
+            {
+                Linia kolumny = new Linia { Rodzaj = RodzajLinii.Kolumny, Komorki = linie[nrLinii].Uklad.Kolumny, Uklad = linie[nrLinii].Uklad };
+                float hk = WysokoscWiersza(g, kolumny, obszar.Width);
+                RysujKomorki(g, kolumny, obszar, y, hk);
+                y += hk;
+            }
 
             bool pierwszaNaStronie = true;
             while (nrLinii < linie.Count)
@@ -318,10 +323,8 @@ namespace C1.Win.C1Report
                             g.DrawString(l.Tekst, f, Brushes.Black, new RectangleF(obszar.Left, y, obszar.Width, h));
                         break;
                     case RodzajLinii.Kolumny:
-                        h = RysujKomorki(g, l, obszar, y, true);
-                        break;
                     case RodzajLinii.Wiersz:
-                        h = RysujKomorki(g, l, obszar, y, false);
+                        RysujKomorki(g, l, obszar, y, h);
                         break;
                 }
                 y += h;
