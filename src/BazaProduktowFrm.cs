@@ -93,12 +93,12 @@ namespace Bravafen
 			k = StringExtensions.Left(k, 1);
 			if (k == "k")
 			{
-				var frm = new NowaKategoriaFrm(BazaTree, false, false);
-				frm.ShowDialog();
+				using (var frm = new NowaKategoriaFrm(BazaTree, false, false))
+					frm.ShowDialog();
 				return;
 			}
-			var frmProd = new NowyProdFrm(BazaTree, false, false);
-			frmProd.ShowDialog();
+			using (var frmProd = new NowyProdFrm(BazaTree, false, false))
+				frmProd.ShowDialog();
 		}
 
 		private void Usun()
@@ -187,12 +187,12 @@ namespace Bravafen
 			}
 			if (BazaTree.SelectedNode.Name == "ROOT")
 			{
-				var frm = new NowaKategoriaFrm(BazaTree, true, false);
-				frm.ShowDialog();
+				using (var frm = new NowaKategoriaFrm(BazaTree, true, false))
+					frm.ShowDialog();
 				return;
 			}
-			var frmProd = new NowyProdFrm(BazaTree, true, false);
-			frmProd.ShowDialog();
+			using (var frmProd = new NowyProdFrm(BazaTree, true, false))
+				frmProd.ShowDialog();
 		}
 
 		public void UtworzKopie()
@@ -361,23 +361,25 @@ namespace Bravafen
             if (nadKategoria.Parent.Name.ToUpper() != "ROOT")
                 nazwaKategorii = nadKategoria.Parent.Text;
 
-            ImportFrm frmImport = new ImportFrm(int.Parse(idKategorii), nazwaKategorii);
-            frmImport.BazaTree = BazaTree;
-            frmImport.ShowDialog();
-            if (frmImport.aktualizowano)
+            using (ImportFrm frmImport = new ImportFrm(int.Parse(idKategorii), nazwaKategorii))
             {
-                // After an import the whole tree is rebuilt, then the target category is expanded
-                // and selected again.
-                PobierzBaze();
-                BazaTree.Nodes[0].Nodes["k" + idKategorii].Expand();
-                BazaTree.SelectedNode = BazaTree.Nodes[0].Nodes["k" + idKategorii];
+                frmImport.BazaTree = BazaTree;
+                frmImport.ShowDialog();
+                if (frmImport.aktualizowano)
+                {
+                    // After an import the whole tree is rebuilt, then the target category is expanded
+                    // and selected again.
+                    PobierzBaze();
+                    BazaTree.Nodes[0].Nodes["k" + idKategorii].Expand();
+                    BazaTree.SelectedNode = BazaTree.Nodes[0].Nodes["k" + idKategorii];
+                }
             }
         }
 
         private void menuItem1_Click(object sender, EventArgs e)
         {
-            var form = new ZnajdzProduktFrm(BazaTree, true);
-            form.ShowDialog(this);
+            using (var form = new ZnajdzProduktFrm(BazaTree, true))
+                form.ShowDialog(this);
         }
 	}
 }

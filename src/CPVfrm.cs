@@ -231,8 +231,8 @@ namespace Bravafen
 				// dialog works from.
 				treeCPV.SelectedNode = treeCPV.SelectedNode.Parent;
 			}
-			CPVkatFrm frmKat = new CPVkatFrm(true, treeCPV);
-			frmKat.ShowDialog();
+			using (CPVkatFrm frmKat = new CPVkatFrm(true, treeCPV))
+				frmKat.ShowDialog();
 			ZaktualizujObroty();
 		}
 
@@ -250,8 +250,8 @@ namespace Bravafen
 				MessageBox.Show("Wybierz kategorię!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			CPVkatFrm frmKat = new CPVkatFrm(false, treeCPV);
-			frmKat.ShowDialog();
+			using (CPVkatFrm frmKat = new CPVkatFrm(false, treeCPV))
+				frmKat.ShowDialog();
 			ZaktualizujObroty();
 		}
 
@@ -276,8 +276,8 @@ namespace Bravafen
 				MessageBox.Show("Przydział do kategorii 3 znakowej jest zabroniony", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			CPVProduktyFrm prodFrm = new CPVProduktyFrm(treeCPV);
-			prodFrm.ShowDialog();
+			using (CPVProduktyFrm prodFrm = new CPVProduktyFrm(treeCPV))
+				prodFrm.ShowDialog();
 			ZaktualizujObroty();
 		}
 		private void btnDodaj_Click(object sender, EventArgs e)

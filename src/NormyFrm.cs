@@ -96,8 +96,8 @@ namespace Bravafen {
     private void ZmienBtn_Click(object sender, System.EventArgs e) {
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
       Normy idRekord = Normy.DajObiekt(0, normyRow.IdNormy);
-      ZmianaNormy frm = new ZmianaNormy(idRekord);
-      frm.ShowDialog();
+      using (ZmianaNormy frm = new ZmianaNormy(idRekord))
+        frm.ShowDialog();
       // Reload first, then reselect the edited record by idNormy so the selection stays on it.
       ZaladujNormy();
       gridNormy._UstawNaWierszu(new string[] { "idNormy", idRekord.idNormy.ToString() });
@@ -143,8 +143,8 @@ namespace Bravafen {
         return;
       }
       Normy rekord = new Normy();
-      NormyKategoriaFrm normaFrm = new NormyKategoriaFrm(true, rekord);
-      normaFrm.ShowDialog();
+      using (NormyKategoriaFrm normaFrm = new NormyKategoriaFrm(true, rekord))
+        normaFrm.ShowDialog();
       ZaladujNormy();
       gridNormy._UstawNaWierszu(new string[] { "idNormy", rekord.idNormy.ToString() });
     }
@@ -176,8 +176,8 @@ namespace Bravafen {
         MessageBox.Show("Nie można zmienić kategorii ponieważ domyślna ilość jedzących należy do tej kategorii. Proszę najpierw zmienić domyślną ilość jedzących!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         return;
       }
-      NormyKategoriaFrm normaFrm = new NormyKategoriaFrm(false, rekord);
-      normaFrm.ShowDialog();
+      using (NormyKategoriaFrm normaFrm = new NormyKategoriaFrm(false, rekord))
+        normaFrm.ShowDialog();
       ZaladujNormy();
       gridNormy._UstawNaWierszu(new string[] { "idNormy", rekord.idNormy.ToString() });
     }

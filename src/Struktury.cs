@@ -894,17 +894,19 @@ namespace Bravafen
                 try
                 {
                     // Okres
-                    dfrm = new OdDoFrm();
-                    // The date range defaults to 1 January of the current year up to today. If the
-                    // user cancels the dialog, no rounding is done, but the version is still
-                    // raised. The correction is not offered again.
-                    dfrm.dataOd = new DateTime(DateTime.Today.Year, 1, 1);
-                    dfrm.dataDo = DateTime.Today;
-                    dfrm.ShowDialog();
-
-                    if (dfrm.ok)
+                    using (dfrm = new OdDoFrm())
                     {
-                        CtrlWydania.PoprawZaokraglenia(null, dfrm.dataOd, dfrm.dataDo);
+                        // The date range defaults to 1 January of the current year up to today. If the
+                        // user cancels the dialog, no rounding is done, but the version is still
+                        // raised. The correction is not offered again.
+                        dfrm.dataOd = new DateTime(DateTime.Today.Year, 1, 1);
+                        dfrm.dataDo = DateTime.Today;
+                        dfrm.ShowDialog();
+
+                        if (dfrm.ok)
+                        {
+                            CtrlWydania.PoprawZaokraglenia(null, dfrm.dataOd, dfrm.dataDo);
+                        }
                     }
 
                     wd.wersja = 14;

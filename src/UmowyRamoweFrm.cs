@@ -240,8 +240,8 @@ namespace Bravafen
 
         private void DodajUmowe()
         {
-            UmowyRamoweDMFrm frm = new UmowyRamoweDMFrm(true, null, this.tree);
-            frm.ShowDialog();
+            using (UmowyRamoweDMFrm frm = new UmowyRamoweDMFrm(true, null, this.tree))
+                frm.ShowDialog();
             this.PobierzDane();
         }
 
@@ -484,8 +484,8 @@ namespace Bravafen
                 }
                 else
                 {
-                    UmowyRamoweProduktyFrm frm = new UmowyRamoweProduktyFrm(this.tree, this.datOD.Value, this.datDO.Value);
-                    frm.ShowDialog();
+                    using (UmowyRamoweProduktyFrm frm = new UmowyRamoweProduktyFrm(this.tree, this.datOD.Value, this.datDO.Value))
+                        frm.ShowDialog();
                     this.PobierzDane();
                 }
             }
@@ -665,8 +665,8 @@ namespace Bravafen
                     }
                     else
                     {
-                        UmowyRamoweDMFrm frm = new UmowyRamoweDMFrm(false, ramowe, this.tree);
-                        frm.ShowDialog();
+                        using (UmowyRamoweDMFrm frm = new UmowyRamoweDMFrm(false, ramowe, this.tree))
+                            frm.ShowDialog();
                         // Unlike adding, editing does not rebuild the tree. Only the value and
                         // percent columns are recomputed.
                         this.ZaktualizujObroty();

@@ -228,28 +228,30 @@ namespace Bravafen.Klasy
             int lWersjaLicz = int.Parse(lWersja.Substring(lWersja.LastIndexOf(".") + 1));
             if (lWersjaLicz > ZrodloLicz)
             {
-                PytanieONowaWersjeFrm pytanieForm = new PytanieONowaWersjeFrm("Aktualnie posiadasz wersję 4.2.117 - zainstalowana będzie wersja " + lWersja + " programu Bravafen");
-                pytanieForm.ShowDialog();
-                plikNowaWersja = "Bravafen_NW.exe";
-                wersja = lWersja;
-                if (pytanieForm.pobrac == true)
+                using (PytanieONowaWersjeFrm pytanieForm = new PytanieONowaWersjeFrm("Aktualnie posiadasz wersję 4.2.117 - zainstalowana będzie wersja " + lWersja + " programu Bravafen"))
                 {
-                    //zapisać w parametrach, że pacjent został poinformowany o istnieniu nowszej wersji
-                    //w przypadku wyboru "nie" warunkiem ponownego wyświetlenia ramki bedie pojawienie się wersji nowszej od poprzednio zaakceptowanej
-                    Parametry parametr2 = new Parametry();
-                    parametr2.dataCzas = DateTime.Today;
-                    parametr2.oper = "Bravafen";
-                    parametr2.symbol = "NowaWersja";
-                    parametr2.wartosc = "T";
-                    //zapamiętaj w parametrach ostanio zaakceptowaną wersję serwera
-                    if (Parametry.CzyIstnieje("NowaWersja")==true)
-                        parametr2.Modyfikuj();
+                    pytanieForm.ShowDialog();
+                    plikNowaWersja = "Bravafen_NW.exe";
+                    wersja = lWersja;
+                    if (pytanieForm.pobrac == true)
+                    {
+                        //zapisać w parametrach, że pacjent został poinformowany o istnieniu nowszej wersji
+                        //w przypadku wyboru "nie" warunkiem ponownego wyświetlenia ramki bedie pojawienie się wersji nowszej od poprzednio zaakceptowanej
+                        Parametry parametr2 = new Parametry();
+                        parametr2.dataCzas = DateTime.Today;
+                        parametr2.oper = "Bravafen";
+                        parametr2.symbol = "NowaWersja";
+                        parametr2.wartosc = "T";
+                        //zapamiętaj w parametrach ostanio zaakceptowaną wersję serwera
+                        if (Parametry.CzyIstnieje("NowaWersja")==true)
+                            parametr2.Modyfikuj();
+                        else
+                            parametr2.Dopisz();
+                    }
                     else
-                        parametr2.Dopisz();
+                        plikNowaWersja = "";
+                    return pytanieForm.pobrac;
                 }
-                else
-                    plikNowaWersja = "";
-                return pytanieForm.pobrac;
             }
             else
             {
@@ -261,8 +263,8 @@ namespace Bravafen.Klasy
                     parametr2.wartosc = "N";
                     parametr2.Modyfikuj();
 
-                    OProgramieFrm oProgramieFrm = new OProgramieFrm();
-                    oProgramieFrm.ShowDialog();
+                    using (OProgramieFrm oProgramieFrm = new OProgramieFrm())
+                        oProgramieFrm.ShowDialog();
                 }
                 plikNowaWersja = "";
                 return false;
@@ -277,8 +279,8 @@ namespace Bravafen.Klasy
         public static void PobierzNowaWersje()
         {
             //wyświetl informację o pobieraniu nowej wersji programu Bravafen z serwera
-            DownLoadWersjaFrm downLoadWersjaFrm = new DownLoadWersjaFrm();
-            downLoadWersjaFrm.ShowDialog();
+            using (DownLoadWersjaFrm downLoadWersjaFrm = new DownLoadWersjaFrm())
+                downLoadWersjaFrm.ShowDialog();
         }
 
         public static void DownLoadWersja(ProgressBar progressBar)
