@@ -112,6 +112,11 @@ namespace Bravafen
 				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", null, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
+			if (BazaTree.SelectedNode == null)
+			{
+				MessageBox.Show("Proszę wybrać produkt lub kategorię do usunięcia", null, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			SzukanyKlucz = BazaTree.SelectedNode.Name;
 			// The sibling is captured before any node is removed, so the surrounding branch can be
 			// re-expanded afterwards.
@@ -274,6 +279,8 @@ namespace Bravafen
 		{
 			string k = "";
 			string KluczTypu = "";
+			if (BazaTree.SelectedNode == null)
+				return;
 			k = BazaTree.SelectedNode.Name;
 			KluczTypu = StringExtensions.Left(k, 1);
 			// A double-click opens details only for product nodes.

@@ -178,6 +178,26 @@ namespace Bravafen.Tests
         }
 
         [Fact]
+        public void UsuniecieBezWybranegoWezlaProsiOWybor()
+        {
+            var warzywa = Kategoria("Warzywa", 1);
+            var cebula = Produkt("Cebula", warzywa);
+            var f = Okno(Klucz(cebula, warzywa));
+            var o = new Okna(Okna.Wynik(DialogResult.Yes), Okna.Wynik(DialogResult.OK));
+            using (o)
+            {
+                // Usunięty produkt zabiera swój węzeł; drugie "Usuń" trafia na drzewo bez wyboru.
+                Okna.Wywolaj(f, "UsunBtn_Click");
+                Assert.Null(f.BazaTree.SelectedNode);
+                Okna.Wywolaj(f, "UsunBtn_Click");
+                Okna.Wywolaj(f, "BazaTree_DoubleClick");
+            }
+            Assert.Equal(2, o.Widziane.Count);
+            Assert.Contains("Proszę wybrać produkt lub kategorię do usunięcia", o.Widziane[1]);
+            Assert.True(Kategorie.CzyIstnieje(warzywa.idKategorii));
+        }
+
+        [Fact]
         public void KopiaProduktuZeWszystkimiPrzydzialami()
         {
             BravafenGlowna.produktyAlfabet = true;
