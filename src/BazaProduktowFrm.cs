@@ -202,6 +202,7 @@ namespace Bravafen
 
 		public void UtworzKopie()
 		{
+			List<TreeNode> wezlyKopii = new List<TreeNode>();
 			try
 			{
 				DataTable dtPrzydziały = new DataTable();
@@ -249,6 +250,7 @@ namespace Bravafen
 					Przyd.Dopisz();
 					KluczTypu = "p" + sNowyProd + "k" + Przyd.idKategorii;
 					TreeNode t = VBtoConverter.InsertNode(BazaTree.Nodes, "k" + Przyd.idKategorii, 4, KluczTypu, nazwaProduktu);
+					wezlyKopii.Add(t);
 					if (Zlozony)
 						t.ImageKey = "zlozony";
 				}
@@ -264,6 +266,8 @@ namespace Bravafen
 				// Any failure rolls back the transaction and closes the connection.
 				Module1.db.ZamknijTransakcje(false);
 				Module1.db.ZamknijPolaczenie();
+				foreach (TreeNode w in wezlyKopii)
+					w.Remove();
 				MessageBox.Show("Nie można utworzyć kopii produktu!", null, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
