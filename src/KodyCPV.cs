@@ -20,11 +20,11 @@ namespace Bravafen {
             Encoding mojeKodowanie = Encoding.GetEncoding("iso-8859-2");
             
 
-            // The product name is appended to the query unencoded.
-            String url = "http://kody.uzp.gov.pl/cpv/searchJson?query=" + pProdukt;
+            // The product name is escaped as one query value.
+            String url = "http://kody.uzp.gov.pl/cpv/searchJson?query=" + Uri.EscapeDataString(pProdukt);
             HttpWebRequest wrq = (HttpWebRequest)WebRequest.Create(url);
-            HttpWebResponse wrp = (HttpWebResponse)wrq.GetResponse();
-            StreamReader sr = new StreamReader(wrp.GetResponseStream(),mojeKodowanie);
+            using HttpWebResponse wrp = (HttpWebResponse)wrq.GetResponse();
+            using StreamReader sr = new StreamReader(wrp.GetResponseStream(),mojeKodowanie);
 
 
             String linia = sr.ReadLine();
