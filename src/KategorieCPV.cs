@@ -228,15 +228,15 @@ namespace Bravafen
 
 
         /// <summary>
-        /// x.nrCPV must not be null, because its ToString call would throw. Returns -1 for a null x
-        /// or no match.
+        /// A null x.nrCPV matches a row whose NrCPV is empty or DBNull. Returns -1 for a null x or
+        /// no match.
         /// </summary>
         public static int SzukajPozWDT(KategorieCPV x, DataTable dt)
         {
             if (x != null)
             {
                 int pos = 0;
-                while (pos < dt.Rows.Count && dt.Rows[pos]["NrCPV"].ToString() != x.nrCPV.ToString())
+                while (pos < dt.Rows.Count && dt.Rows[pos]["NrCPV"].ToString() != (x.nrCPV ?? ""))
                 {
                     pos++;
                 }

@@ -267,7 +267,7 @@ namespace Bravafen
                 // text.
                 while ((i < dt.Rows.Count) &&
                         ((dt.Rows[i]["Podmiot"].ToString() != x.podmiot.ToString())
-                        || (dt.Rows[i]["IdUmowy"].ToString() != x.idUmowy.ToString()))
+                        || (dt.Rows[i]["IdUmowy"].ToString() != (x.idUmowy ?? "")))
                         )
                 {
                     i++;
