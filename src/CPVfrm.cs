@@ -142,8 +142,8 @@ namespace Bravafen
 				MessageBox.Show("Brak kategorii!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			kod = treeCPV.SelectedNode.Name;
-			if (kod.Substring(0, 1) != "k")
+			kod = treeCPV.SelectedNode == null ? "" : treeCPV.SelectedNode.Name;
+			if (!kod.StartsWith("k"))
 			{
 				MessageBox.Show("Proszę wybrać kategorię", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
@@ -244,8 +244,8 @@ namespace Bravafen
 				MessageBox.Show("Brak kategorii!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			kod = treeCPV.SelectedNode.Name;
-			if (kod.Substring(0, 1) != "k")
+			kod = treeCPV.SelectedNode == null ? "" : treeCPV.SelectedNode.Name;
+			if (!kod.StartsWith("k"))
 			{
 				MessageBox.Show("Wybierz kategorię!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
@@ -263,7 +263,7 @@ namespace Bravafen
 				MessageBox.Show("Brak kategorii!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			kod = treeCPV.SelectedNode.Name.Substring(0, 1);
+			kod = treeCPV.SelectedNode == null ? "" : treeCPV.SelectedNode.Name.Substring(0, 1);
 			if (kod != "k")
 			{
 				MessageBox.Show("Wybierz kategorię!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -338,7 +338,7 @@ namespace Bravafen
 		{
 			string kod = "";
 			TreeNode node = new TreeNode();
-			if (treeCPV.GetNodeCount(true) == 0) return;
+			if (treeCPV.GetNodeCount(true) == 0 || treeCPV.SelectedNode == null) return;
 			node = treeCPV.SelectedNode;
 			kod = node.Name.Substring(0, 1);
 			// Only product nodes toggle the mark. Double-clicking a category does nothing.

@@ -170,6 +170,29 @@ namespace Bravafen.Tests
         }
 
         [Fact]
+        public void BezWybranegoWezlaPrzyciskiProszaOWyborKategorii()
+        {
+            Kod("15511000-3", "Mleko");
+            var p = Produkt("Mleko 2%", "15511000-3");
+            var f = Okno();
+            f.treeCPV.SelectedNode = Wezel(f, "p" + p.idProduktu);
+            Okna.Wywolaj(f, "treeCPV_DoubleClick");
+            var o = new Okna(Okna.Wynik(DialogResult.Yes), Okna.Wynik(DialogResult.OK), Okna.Wynik(DialogResult.OK), Okna.Wynik(DialogResult.OK));
+            using (o)
+            {
+                // Usunięty z kategorii produkt zabiera wybrany węzeł.
+                Okna.Wywolaj(f, "btnUsunPrzydzial_Click");
+                Assert.Null(f.treeCPV.SelectedNode);
+                Okna.Wywolaj(f, "treeCPV_DoubleClick");
+                foreach (string h in new[] { "btnZmien_Click", "btnUsun_Click", "btnPrzydziel_Click" })
+                    Okna.Wywolaj(f, h);
+            }
+            Assert.Equal(4, o.Widziane.Count);
+            Assert.All(o.Widziane.Skip(1), w => Assert.Matches("Wybierz kategorię!|Proszę wybrać kategorię", w));
+            Assert.True(KategorieCPV.CzyIstnieje("15511000-3"));
+        }
+
+        [Fact]
         public void KodZnalezionyPoNazwieWchodziDoNowejKategorii()
         {
             using (new Uslugi())
