@@ -94,6 +94,7 @@ namespace Bravafen {
     }
 
     private void ZmienBtn_Click(object sender, System.EventArgs e) {
+      if( gridNormy._BiezacyRekordIndeks < 0 ) return;
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
       Normy idRekord = Normy.DajObiekt(0, normyRow.IdNormy);
       using (ZmianaNormy frm = new ZmianaNormy(idRekord))
@@ -114,6 +115,7 @@ namespace Bravafen {
         MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         return;
       }
+      if( gridNormy._BiezacyRekordIndeks < 0 ) return;
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
       Normy idRekord = Normy.DajObiekt(0, normyRow.IdNormy);
       // Example: id 5 gives "%;5:%". The ';' before and the ':' after keep id 5 from matching
@@ -164,6 +166,7 @@ namespace Bravafen {
         return;
       }
       // Wyszukanie wybranego rekordu
+      if( gridNormy._BiezacyRekordIndeks < 0 ) return;
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
       Normy rekord = Normy.DajObiekt(0, normyRow.IdNormy);
       string kat = "%;" + rekord.idNormy.Value.ToString() + ":%";

@@ -180,6 +180,20 @@ namespace Bravafen.Tests
         }
 
         [Fact]
+        public void BezKategoriiZmianaIUsuwanieNieRobiaNic()
+        {
+            // Nowa baza nie ma kategorii osób: siatka jest pusta.
+            var frm = new NormyFrm();
+            using (var o = new Okna())
+            {
+                foreach (string h in new[] { "ZmienBtn_Click", "ZmienKatBtn_Click", "UsunKatBtn_Click", "gridNormy_DoubleClick" })
+                    Okna.Wywolaj(frm, h);
+                Assert.Empty(o.Widziane);
+            }
+            Assert.Equal(0, Ile("select count(*) from Normy"));
+        }
+
+        [Fact]
         public void TrybTylkoDoOdczytuOdmawiaZmianKategorii()
         {
             Norma(3, 7, 9);
