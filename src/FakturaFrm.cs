@@ -91,7 +91,8 @@ namespace Bravafen
         {
             string symbFaktury = "";
             symbFaktury = txtNazwa.Text;
-            if (this.trybNowy)
+            // A number changed in edit mode goes through the same checks as a new one.
+            if (this.trybNowy || faktPrzedEdycja.faktura != symbFaktury)
             {
                 if (symbFaktury.Trim() == "")
                 {
@@ -116,15 +117,6 @@ namespace Bravafen
                 else if (FakturyZbiorcze.CzyIstnieje(idDost, symbFaktury) == true)
                 {
                     MessageBox.Show("Dokument o podanym sybolu jest już dopisany w fakturach zbiorczych u tego kontrahenta", "Błąd",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    return;
-                }
-            }
-            else if (faktPrzedEdycja.faktura != symbFaktury)
-            {
-                if (Faktury.CzyIstnieje(idDost, symbFaktury) == true)
-                {
-                    MessageBox.Show("Dokument o podanym sybolu jest już dopisany u tego kontrahenta", "Błąd",
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
@@ -193,9 +185,10 @@ namespace Bravafen
                 Module1.db.ZamknijTransakcje(false);
                 Module1.db.ZamknijPolaczenie();
                 MessageBox.Show("Aktualizacja nie powiodła się" + Environment.NewLine + ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
-            // The form closes after a failed save as well. In that case idFaktury keeps the value
-            // it had before the attempt.
+            // Only a successful save closes the form; after a failed one the form stays open
+            // with its input.
             Close();
         }
 
@@ -203,7 +196,7 @@ namespace Bravafen
         {
             string symbFaktury = "";
             symbFaktury = txtNazwa.Text;
-            if (this.trybNowy)
+            if (this.trybNowy || faktZbPrzedEdycja.fakturaZbiorcza != symbFaktury)
             {
                 if (symbFaktury.Trim() == "")
                 {
@@ -228,15 +221,6 @@ namespace Bravafen
                 else if (Faktury.CzyIstnieje(idDost, symbFaktury) == true)
                 {
                     MessageBox.Show("Dokument o podanym sybolu jest już w dokumentach dostawy u tego kontrahenta", "Błąd",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    return;
-                }
-            }
-            else if (faktZbPrzedEdycja.fakturaZbiorcza != symbFaktury)
-            {
-                if (FakturyZbiorcze.CzyIstnieje(idDost, symbFaktury) == true)
-                {
-                    MessageBox.Show("Dokument o podanym sybolu jest już dopisany u tego kontrahenta", "Błąd",
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
@@ -293,6 +277,7 @@ namespace Bravafen
                 Module1.db.ZamknijTransakcje(false);
                 Module1.db.ZamknijPolaczenie();
                 MessageBox.Show("Aktualizacja nie powiodła się" + Environment.NewLine + ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             Close();
         }

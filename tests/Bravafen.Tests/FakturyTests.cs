@@ -171,6 +171,54 @@ namespace Bravafen.Tests
             Assert.Equal("FV/1A", Dostawy.DajObiekt(d.idDostawy.Value).faktura);
         }
 
+        /// <summary>
+        /// Otwiera do poprawy dokument z listy, wpisuje po kolei numery z Zapisz i zamyka okno.
+        /// </summary>
+        private static Okna Popraw(string dostawca, string nr, params string[] numery)
+        {
+            var o = new Okna(BazaProduktowTests.Potem(fk =>
+            {
+                foreach (string n in numery) Zapisz(fk, n);
+                Okna.Wywolaj(fk, "ZamknijBtn_Click");
+            }));
+            Okna.Wywolaj(Lista(dostawca, nr), "PoprawBtn_Click");
+            o.Dispose();
+            return o;
+        }
+
+        [Fact]
+        public void ZmianaNumeruFakturyNaPustyLubZastrzezonyOdmowiona()
+        {
+            Faktura("D1", "FV/1", 3, 21.00m, 20.00m);
+            var o = Popraw("D1", "FV/1", "", "0BRAK", "BRAK", "INWENT(0)", "INWENT+");
+            Assert.Contains("Podaj symbol/nr", o.Wszystko);
+            Assert.Equal(4, o.Widziane.Count(x => x.Contains("Niepoprawny symbol/nr, podaj inny!")));
+            Assert.Equal("FV/1", Convert.ToString(Baza.Wartosc("select group_concat(Faktura) from Faktury")));
+        }
+
+        [Fact]
+        public void ZmianaNumeruFakturyNaNumerFakturyZbiorczejOdmowiona()
+        {
+            Faktura("D1", "FV/1", 3, 21.00m, 20.00m);
+            Zbiorcza("D1", "FZ/1", 10, 21.00m, 20.00m);
+            var o = Popraw("D1", "FV/1", "FZ/1");
+            Assert.Contains("jest już dopisany w fakturach zbiorczych u tego kontrahenta", o.Wszystko);
+            Assert.True(Faktury.CzyIstnieje("D1", "FV/1") && !Faktury.CzyIstnieje("D1", "FZ/1"));
+            Assert.Equal(new[] { "FZ/1", "FV/1" }, Wiersze(Lista()).Cast<DataRowView>().Select(r => (string)r["FakturaZbiorcza"]).ToArray());
+        }
+
+        [Fact]
+        public void ZmianaNumeruFakturyZbiorczejNaPustyZastrzezonyLubNumerFakturyOdmowiona()
+        {
+            Zbiorcza("D1", "FZ/1", 10, 21.00m, 20.00m);
+            Faktura("D1", "FV/1", 3, 21.00m, 20.00m);
+            var o = Popraw("D1", "FZ/1", "", "INWENT+", "FV/1");
+            Assert.Contains("Podaj nr faktury zbiorczej", o.Wszystko);
+            Assert.Contains("Niepoprawny symbol/nr faktury zbiorczej, podaj inny!", o.Wszystko);
+            Assert.Contains("Dokument o podanym sybolu jest już w dokumentach dostawy u tego kontrahenta", o.Wszystko);
+            Assert.Equal("FZ/1", Convert.ToString(Baza.Wartosc("select group_concat(FakturaZbiorcza) from FakturyZbiorcze")));
+        }
+
         [Fact]
         public void DostawyFakturyPrzeniesioneNaDateNiePozniejszaNizWydania()
         {
