@@ -1246,14 +1246,15 @@ namespace Bravafen
                 {
 
                     // Kept rows carry the invoice's issue date and gross value so that the invoice
-                    // can be compared against the delivery. The name is blanked here and filled
-                    // from the product in the final loop.
+                    // can be compared against the delivery; a delivery with no invoice record gets
+                    // no issue date and a value of 0. The name is blanked here and filled from the
+                    // product in the final loop.
                     dd.Nazwa = "";
-                    if (fvDD.dataWystawienia == null)
+                    if (fvDD == null || fvDD.dataWystawienia == null)
                         dd.SetDataWystawieniaNull();
                     else
                         dd.DataWystawienia = fvDD.dataWystawienia.Value;
-                    dd.Wartosc = fvDD.wartosc.Value;
+                    dd.Wartosc = fvDD == null ? 0 : fvDD.wartosc.Value;
                   
                 }
                 // Remembered for every row, whether it was kept or removed. The next row up is
