@@ -859,33 +859,42 @@ namespace Bravafen
             ilScWydanie = pIloscWydana;
 
             // Stock is split across deliveries inside one transaction, so every issue row written
-            // below is committed together when the loop ends.
+            // below is committed together when the loop ends; a failure rolls them all back.
             Module1.db.OtworzPolaczenie();
             Module1.db.OtworzTransakcje();
 
-            int i = 0;
-            // The selected rows of ds.SWyd are used in table order, and each delivery gives at
-            // most its own stock. The loop stops once the whole amount is covered, so the selected
-            // rows together are expected to hold at least pIloscWydana.
-            while (ilScWydanie > 0)
+            try
             {
-                var SWyd = (DSDostawyDoWydania.SWydRow)ds.SWyd.Rows[i];
-                // Unselected deliveries are skipped without touching their stock.
-                if (!SWyd.Zaznaczona)
+                int i = 0;
+                // The selected rows of ds.SWyd are used in table order, and each delivery gives at
+                // most its own stock. The loop stops once the whole amount is covered, so the selected
+                // rows together are expected to hold at least pIloscWydana.
+                while (ilScWydanie > 0)
                 {
+                    var SWyd = (DSDostawyDoWydania.SWydRow)ds.SWyd.Rows[i];
+                    // Unselected deliveries are skipped without touching their stock.
+                    if (!SWyd.Zaznaczona)
+                    {
+                        i++;
+                        continue;
+                    }
+                    decimal st = SWyd.Stan;
+                    // The row's Stan becomes the stock left in that delivery after this issue.
+                    SWyd.Stan = WydanieZMagazynu1Dostawa(SWyd.Stan, ilScWydanie, pDataWydania, pProcOdpadu, SWyd.IdDostawy, Module1.TypPosilku);
+                    // The amount issued from this delivery is the drop in its stock. For example,
+                    // stock 5 with 8 still to issue gives 0, so 3 remains to issue.
+                    ilScWydanie -= st - SWyd.Stan;
                     i++;
-                    continue;
                 }
-                decimal st = SWyd.Stan;
-                // The row's Stan becomes the stock left in that delivery after this issue.
-                SWyd.Stan = WydanieZMagazynu1Dostawa(SWyd.Stan, ilScWydanie, pDataWydania, pProcOdpadu, SWyd.IdDostawy, Module1.TypPosilku);
-                // The amount issued from this delivery is the drop in its stock. For example,
-                // stock 5 with 8 still to issue gives 0, so 3 remains to issue.
-                ilScWydanie -= st - SWyd.Stan;
-                i++;
+                Module1.db.ZamknijTransakcje(true);
+                Module1.db.ZamknijPolaczenie();
             }
-            Module1.db.ZamknijTransakcje(true);
-            Module1.db.ZamknijPolaczenie();
+            catch
+            {
+                Module1.db.ZamknijTransakcje(false);
+                Module1.db.ZamknijPolaczenie();
+                throw;
+            }
         }
 
         /// <summary>

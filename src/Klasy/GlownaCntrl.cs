@@ -121,41 +121,51 @@ namespace Bravafen.Klasy
                     //pobierz informacje o produkcie do którego odnoszę się wydanie
                     Produkty produkty = Produkty.DajObiekt(wydanieNext.idProduktu.Value);
 
-                    decimal pWyd;
-                    pWyd = (decimal)0; 
-                    int i = 0;
-                    while (pzostalo > 0)
+                    try
                     {
-                        DataRow dr2 = ds.Tables["SWyd"].Rows[i];
-                        if (decimal.Parse(dr2["Stan"].ToString()) >= pzostalo) 
+                        decimal pWyd;
+                        pWyd = (decimal)0; 
+                        int i = 0;
+                        while (pzostalo > 0)
                         {
-                            pWyd = pzostalo;
-                            pzostalo = 0;
-                        } 
-                        else
-                        {
-                            pWyd = decimal.Parse(dr2["Stan"].ToString());
-                            pzostalo -= pWyd;
+                            DataRow dr2 = ds.Tables["SWyd"].Rows[i];
+                            if (decimal.Parse(dr2["Stan"].ToString()) >= pzostalo) 
+                            {
+                                pWyd = pzostalo;
+                                pzostalo = 0;
+                            } 
+                            else
+                            {
+                                pWyd = decimal.Parse(dr2["Stan"].ToString());
+                                pzostalo -= pWyd;
+                            }
+                            //utwórz właściwy obiekt wydania
+                            Wydanie wydanie = new Wydanie();
+                            wydanie.dataPosilku = posilkiTmp.dataPosilku.Value;
+                            wydanie.idDostawy = int.Parse(dr2["IdDostawy"].ToString()); ;
+                            //uzyskana składowa wydania.
+                            wydanie.ilosc = pWyd; 
+                            wydanie.podmiot = 0;
+                            wydanie.procSpozycia = wydanieNext.procSpozycia.Value;
+                            wydanie.typ = posilkiTmp.typ.Value;
+                            wydanie.wartoscP = Math.Round(pWyd * decimal.Parse(dr2["CenaJedn"].ToString()), 2, MidpointRounding.AwayFromZero);
+                            wydanie.Dopisz();
+                            i++;
                         }
-                        //utwórz właściwy obiekt wydania
-                        Wydanie wydanie = new Wydanie();
-                        wydanie.dataPosilku = posilkiTmp.dataPosilku.Value;
-                        wydanie.idDostawy = int.Parse(dr2["IdDostawy"].ToString()); ;
-                        //uzyskana składowa wydania.
-                        wydanie.ilosc = pWyd; 
-                        wydanie.podmiot = 0;
-                        wydanie.procSpozycia = wydanieNext.procSpozycia.Value;
-                        wydanie.typ = posilkiTmp.typ.Value;
-                        wydanie.wartoscP = Math.Round(pWyd * decimal.Parse(dr2["CenaJedn"].ToString()), 2, MidpointRounding.AwayFromZero);
-                        wydanie.Dopisz();
-                        i++;
+
+                        //zatwierdzenie transakcji, aby wyniki były widziane w tablicach Dostawy, Wydanie
+                        Module1.db.ZamknijTransakcje(true); 
+
+                        //zamknij połączenie jeżeli przed nim takiego nie było
+                        Module1.db.ZamknijPolaczenie();
                     }
-
-                    //zatwierdzenie transakcji, aby wyniki były widziane w tablicach Dostawy, Wydanie
-                    Module1.db.ZamknijTransakcje(true); 
-
-                    //zamknij połączenie jeżeli przed nim takiego nie było
-                    Module1.db.ZamknijPolaczenie();
+                    catch
+                    {
+                        //błąd: cofnij wydania tego produktu; wyjątek idzie dalej, plan zostaje w bazie
+                        Module1.db.ZamknijTransakcje(false);
+                        Module1.db.ZamknijPolaczenie();
+                        throw;
+                    }
 
                     //jeżeli okazało się, że nie na wszystkie produkty zapotrzebowanie mogło zostać spełnione
                     if (wydanieNext.ilosc.Value > stanAktualny)

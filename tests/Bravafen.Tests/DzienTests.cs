@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Bravafen.Klasy;
+using Infra.Bazy;
 using Xunit;
 
 namespace Bravafen.Tests
@@ -139,6 +141,49 @@ namespace Bravafen.Tests
             Assert.Equal(9m, Module1.MagObj.DajStan("p" + chleb.idProduktu));
             Assert.True(Posilki.CzyIstnieje(0, Dzis, 1));
             Assert.StartsWith("Z dostawy " + d2.idDostawy + " wydano już", BravafenGlowna.Wydaj(chleb.idProduktu.Value, 1, 0, Zaznaczone(chleb)));
+        }
+
+        [Fact]
+        public void NieudanyZapisWydaniaCofaWydaneJuzDostawyIZamykaTransakcje()
+        {
+            // BravafenGlowna.Uruchom (LicencjaTests) otwiera Module1.db na nowo, a Wydanie pamięta
+            // pierwszy obiekt: transakcja ma być na tym, przez który Wydanie zapisuje.
+            DostepBd db = Module1.db;
+            Module1.db = (DostepBd)typeof(Wydanie).GetField("baza", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            try
+            {
+                var k = Kategoria("Pieczywo", 100);
+                var chleb = Produkt("Chleb", k);
+                var d1 = Dostawa(chleb, Dzis.AddDays(-2), 2, 3, 6);
+                var d2 = Dostawa(chleb, Dzis.AddDays(-1), 10, 3, 30);
+                GlownaCntrl.PokazDrzewo(new TreeView(), false);
+                DSDostawyDoWydania tylkoD2 = Zaznaczone(chleb);
+                tylkoD2.SWyd.Rows[0]["Zaznaczona"] = false;
+                Assert.Equal("", BravafenGlowna.Wydaj(chleb.idProduktu.Value, 1, 0, tylkoD2));
+
+                // Z d1 zapisuje się 2, zapis z d2 na ten sam posiłek łamie klucz Wydanie.
+                Assert.ThrowsAny<Exception>(() => Module1.MagObj.WydanieZMagazynu(chleb.idProduktu.Value, 4, 0, Dzis, Zaznaczone(chleb)));
+                bool wolna = Module1.db.OtworzTransakcje();
+                Module1.db.ZamknijTransakcje(true);
+                Assert.True(wolna);
+                Assert.False(Wydanie.CzyIstnieje(0, Dzis, 1, d1.idDostawy.Value));
+
+                // Plan tego posiłku zamieniany na wydania: ta sama kolizja na d2.
+                Module1.posilki[1].Utworzony = false;
+                Module1.nextPosilek = true;
+                Assert.Equal("", BravafenGlowna.Wydaj(chleb.idProduktu.Value, 5, 0, null));
+                Module1.nextPosilek = false;
+                Assert.ThrowsAny<Exception>(() => BravafenGlowna.UtworzPosilkiZPlanu());
+                wolna = Module1.db.OtworzTransakcje();
+                Module1.db.ZamknijTransakcje(true);
+                Assert.True(wolna);
+                Assert.False(Wydanie.CzyIstnieje(0, Dzis, 1, d1.idDostawy.Value));
+                Assert.True(PosilkiNext.CzyIstnieje(0, Dzis, 1));
+            }
+            finally
+            {
+                Module1.db = db;
+            }
         }
 
         [Fact]
