@@ -547,8 +547,8 @@ namespace Bravafen
                                 convert(smallint, PosilkiNext.Typ) as Typ,
                                 convert(decimal(6,2), Kategorie.Norma) as Norma,
                                 convert(decimal(16,3), 
-                                    sum((WydanieNext.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia) / 
-                                        (PosilkiNext.IloscDzieci + PosilkiNext.IloscPersonelu + PosilkiNext.IloscPracKuchni))) as SNorma,
+                                    sum((case when PosilkiNext.IloscDzieci+PosilkiNext.IloscPersonelu+PosilkiNext.IloscPracKuchni>0 then (WydanieNext.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia) / 
+                                        (PosilkiNext.IloscDzieci + PosilkiNext.IloscPersonelu + PosilkiNext.IloscPracKuchni) else 0 end))) as SNorma,
                                 CONVERT(decimal(3,2),Kategorie.ProcentNormy) as ProcentNormy,
                                 convert(int,Kategorie.Nr) as Nr
                             FROM Kategorie 
@@ -601,8 +601,8 @@ namespace Bravafen
                     convert(smallint, PosilkiNext.Typ) as Typ,
                     convert(decimal(6,2), Kategorie.Norma) as Norma,
                     convert(decimal(16,3), 
-                        sum((WydanieNext.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia) / 
-                            (PosilkiNext.IloscDzieci + PosilkiNext.IloscPersonelu + PosilkiNext.IloscPracKuchni))) as SIloscGramow,
+                        sum((case when PosilkiNext.IloscDzieci+PosilkiNext.IloscPersonelu+PosilkiNext.IloscPracKuchni>0 then (WydanieNext.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia) / 
+                            (PosilkiNext.IloscDzieci + PosilkiNext.IloscPersonelu + PosilkiNext.IloscPracKuchni) else 0 end))) as SIloscGramow,
                     convert(decimal(16,3), sum((WydanieNext.Ilosc * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia))) as OgolemGramow,
                     CONVERT(decimal(3,2),Kategorie.ProcentNormy) as ProcNormy,
                     convert(int,Kategorie.Nr) as Nr

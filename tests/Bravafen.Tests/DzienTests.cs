@@ -247,6 +247,28 @@ namespace Bravafen.Tests
         }
 
         [Fact]
+        public void PlanPosilkuBezJedzacychDajeKategoriiZeroGramow()
+        {
+            // Świeża baza: DomL1-3 puste, czyli 0 jedzących.
+            Module1.DomL1 = 0;
+            var k = Kategoria("Owoce", 100);
+            var jablka = Produkt("Jabłka", k);
+            Dostawa(jablka, Dzis, 3, 2, 6);
+            Module1.BIEZACA_DATA = Dzis.AddDays(1);
+            Module1.nextPosilek = true;
+            Assert.Equal("", BravafenGlowna.Wydaj(jablka.idProduktu.Value, 2, 0, null));
+
+            var dsKat = new DSKategorie();
+            Module1.WyliczNormyKategorii(dsKat);
+            Assert.Equal(0m, dsKat.Kategorie.FindByIdKategorii(k.idKategorii.Value).Wydano);
+            var ds = new DSRaporty();
+            Module1.VNormyKategoriiNext(ds);
+            DSRaporty.VNormyKategoriiRow r = ds.VNormyKategorii.FindByIdKategoriiTyp(k.idKategorii.Value, 1);
+            Assert.Equal(0m, r["SIloscGramow"]);
+            Assert.Equal(2m, r.OgolemGramow);
+        }
+
+        [Fact]
         public void PoprawaZaokraglenDajeOstatniemuWydaniuResztęWartosciDostawy()
         {
             var k = Kategoria("Mięso", 100);
