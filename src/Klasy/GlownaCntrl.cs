@@ -77,7 +77,13 @@ namespace Bravafen.Klasy
 
                 //pobierz obiekt właściwy
                 Module1.TypPosilku = posilkiNextTmp.typ.Value;
-                UtworzPosilek();
+                string blad = UtworzPosilek();
+                //posiłek nie powstał: pokaż błąd i przerwij, plan dnia zostaje w bazie
+                if (blad.Length > 0)
+                {
+                    MessageBox.Show(blad, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 //pobierz nowo dopisany obiekt
                 Posilki posilkiTmp = Posilki.DajObiekt(0, Module1.BIEZACA_DATA, Module1.TypPosilku);
