@@ -231,7 +231,10 @@ namespace Bravafen.Klasy
                             byte[] bytes = new byte[lWresStrumien.ContentLength];
                             using (Stream st = lWresStrumien.GetResponseStream())
                             {
-                                st.Read(bytes, 0, (int)lWresStrumien.ContentLength);
+                                //jedno Read może oddać mniej niż ContentLength: czytaj do końca strumienia
+                                int odczytano = 0, porcja;
+                                while (odczytano < bytes.Length && (porcja = st.Read(bytes, odczytano, bytes.Length - odczytano)) > 0)
+                                    odczytano += porcja;
                             }
                             lWersja = System.Text.Encoding.ASCII.GetString(bytes);
                         }
@@ -326,36 +329,38 @@ namespace Bravafen.Klasy
 
                             byte[] buf = new byte[2048]; // bufor przechowujący porcje danych
 
-                            FileStream outPutStream = new FileStream(fileInfo.FullName, FileMode.Create);
+                            using (FileStream outPutStream = new FileStream(fileInfo.FullName, FileMode.Create))
+                            {
                             
-                            Stream strm = wResponse.GetResponseStream(); // strumień we
+                                Stream strm = wResponse.GetResponseStream(); // strumień we
                             
-                            // licznik wszystkich danych odebranych z przesyłki
-                            int alldata = 0; 
-                            // licznik danych w pojedynczej operacji i tymczasowa wartość, że coś jest w strumoieniu
-                            int iPorcja = strm.Read(buf, 0, 2048);
+                                // licznik wszystkich danych odebranych z przesyłki
+                                int alldata = 0; 
+                                // licznik danych w pojedynczej operacji i tymczasowa wartość, że coś jest w strumoieniu
+                                int iPorcja = strm.Read(buf, 0, 2048);
 
-                            try
-                            {
-                                while (iPorcja > 0) // jeżeli jakiś pakiet istnieje - czytaj do końca
+                                try
                                 {
-                                    progressBar.Value = progressBar.Value + iPorcja;
-                                    progressBar.Refresh();
-                                    Application.DoEvents();
+                                    while (iPorcja > 0) // jeżeli jakiś pakiet istnieje - czytaj do końca
+                                    {
+                                        progressBar.Value = progressBar.Value + iPorcja;
+                                        progressBar.Refresh();
+                                        Application.DoEvents();
                                        
-                                    // zapis danych do strumienia wew.
-                                    outPutStream.Write(buf, 0, iPorcja);
-                                    alldata += iPorcja;
-                                    // odczyt kolejnej porcji danych
-                                    iPorcja = strm.Read(buf, 0, 2048);
+                                        // zapis danych do strumienia wew.
+                                        outPutStream.Write(buf, 0, iPorcja);
+                                        alldata += iPorcja;
+                                        // odczyt kolejnej porcji danych
+                                        iPorcja = strm.Read(buf, 0, 2048);
+                                    }
                                 }
+                                catch(Exception er)
+                                {
+                                    MessageBox.Show(er.ToString());
+                                }
+                                // zamknięcie wszystkich strumieni
+                                outPutStream.Close();
                             }
-                            catch(Exception er)
-                            {
-                                MessageBox.Show(er.ToString());
-                            }
-                            // zamknięcie wszystkich strumieni
-                            outPutStream.Close();
                         }
                 }
             }
