@@ -31,6 +31,13 @@ namespace Bravafen
             {
                 MessageBox.Show("Katalog nie został wybrany");
             }
+            // Nothing is dropped unless the folder holds every file the steps below open (the two
+            // contract files may be absent).
+            else if (Array.Exists(new[] { "DEFPROD", "NORMY", "Parametry", "KATEGORIE", "KATEGORIE_CPV", "PRODUKTY", "PRZYDZIAL_KATEGORIi",
+                "POSILKI", "DOSTAWCY", "FAKTURY", "DOSTAWY", "WYDANIE" }, p => !File.Exists(dlg.SelectedPath + @"\" + p + ".txt")))
+            {
+                MessageBox.Show("Wskazany katalog nie zawiera plików tekstowych wyeksportowanych z programu Bravafen-Access");
+            }
             else
             {
                 pSlad.Visible = true;

@@ -148,6 +148,16 @@ namespace Bravafen.Tests
             Assert.True(Dostawcy.CzyIstnieje("D9"));
         }
 
+        [Fact]
+        public void ImportStarejBazyZKataloguBezPlikowNicNieUsuwa()
+        {
+            new Dostawcy("D9", "Zostaje", "test", DateTime.Now).Dopisz();
+            Directory.CreateDirectory(Stara);
+            string okna = Importuj();
+            Assert.Contains("nie zawiera plików", okna);
+            Assert.True(Dostawcy.CzyIstnieje("D9"));
+        }
+
         private static Row Wiersz(WorkbookPart wb, uint nr, params object[] komorki)
         {
             var wiersz = new Row { RowIndex = nr };
