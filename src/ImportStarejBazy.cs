@@ -1273,9 +1273,18 @@ namespace Bravafen
                     DataView dataView = new DataView(ds.Tables["Produkty"]);
                     dataView.Sort = "stara";
 
-                    // Not inside a try. An old product id with no mapping, such as a product
-                    // skipped earlier, makes Find return -1 and throws, which ends the import.
-                    elem.idProduktu = (int)int.Parse(dataView[dataView.Find((int)elem.idProduktu)]["nowa"].ToString());
+                    // An old product id with no mapping, such as a product skipped earlier, makes
+                    // Find return -1. As for a failed product row, the user decides whether to skip
+                    // the delivery (it then gets no mapping) or to end the import.
+                    int nrProduktu = dataView.Find((int)elem.idProduktu);
+                    if (nrProduktu < 0)
+                    {
+                        string blad = "DOSTAWY.txt, wiersz nr " + (i + 1).ToString() + " " + elem.faktura + Environment.NewLine + "Brak produktu o identyfikatorze " + elem.idProduktu.ToString();
+                        if (MessageBox.Show(blad + Environment.NewLine + Environment.NewLine + "Kontynuować wczytywanie z pominięciem tego wiersza?", "Zdecyduj", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
+                            throw new Exception(blad);
+                        continue;
+                    }
+                    elem.idProduktu = (int)int.Parse(dataView[nrProduktu]["nowa"].ToString());
 
                     // A supplier missing from DOSTAWCY.txt is created with an empty name, so the
                     // delivery has a supplier row to point to.
@@ -1304,15 +1313,18 @@ namespace Bravafen
                     {
                         elem.Dopisz();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // A failed insert only clears the invoice number. The delivery is not
-                        // retried.
+                        // A failed insert is not retried. As for a failed product row, answering No
+                        // ends the import; Yes skips the row, and that old id then has no mapping.
                         elem.faktura = "";
+                        if (MessageBox.Show("DOSTAWY.txt, wiersz nr " + (i + 1).ToString() + " " + dane[7] + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine + "Kontynuować wczytywanie z pominięciem tego wiersza?", "Zdecyduj", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
+                            throw;
+                        continue;
                     }
 
-                    // A mapping row is added whether or not Dopisz succeeded, using whatever
-                    // idDostawy holds at that point.
+                    // A mapping row is added only for a delivery that was written, with the id
+                    // Dopisz filled in.
                     row = ds.Tables["Dostawy"].NewRow();
                     row["stara"] = idD;
                     row["nowa"] = (int)elem.idDostawy;
@@ -1392,9 +1404,15 @@ namespace Bravafen
 
                     DataView dataView = new DataView(ds.Tables["Dostawy"]);
                     dataView.Sort = "stara";
-                    // Not inside a try. An old delivery id with no mapping throws and ends the
-                    // import.
-                    elem.idDostawy = (int)int.Parse(dataView[dataView.Find((int)elem.idDostawy)]["nowa"].ToString());
+                    // An old delivery id with no mapping (a delivery row skipped earlier) is
+                    // reported and the row skipped, as PrzydzialKategorii does.
+                    int nrDostawy = dataView.Find((int)elem.idDostawy);
+                    if (nrDostawy < 0)
+                    {
+                        MessageBox.Show("WYDANIE.txt, wiersz nr " + (i + 1).ToString() + Environment.NewLine + "Brak dostawy o identyfikatorze " + elem.idDostawy.ToString());
+                        continue;
+                    }
+                    elem.idDostawy = (int)int.Parse(dataView[nrDostawy]["nowa"].ToString());
 
                     // An issue with the same date, meal type and delivery is not inserted twice.
                     if (!Wydanie.CzyIstnieje(0, System.Convert.ToDateTime(elem.dataPosilku), elem.typ.Value, elem.idDostawy.Value))

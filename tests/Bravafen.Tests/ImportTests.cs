@@ -158,6 +158,46 @@ namespace Bravafen.Tests
             Assert.True(Dostawcy.CzyIstnieje("D9"));
         }
 
+        /// <summary>
+        /// Pominięty wiersz produktu (numer CPV spoza KATEGORIE_CPV.txt) i dostawa, której zapis się
+        /// nie udaje (za długi numer protokołu): użytkownik pomija wiersze, import idzie dalej.
+        /// </summary>
+        private static string ImportujZPominieciem(params string[] dostawy)
+        {
+            StaraBaza();
+            Plik("PRODUKTY.txt", "21|MLK|Mleko 2%|50|2,0|1,4|2|4,7|120|90|0,1|10|20|0,04|0,15|1|0|l|1|False|15500000-3|5|5%|155|3,20",
+                "24|MSL|Masło|740|1|0|82|1|0|0|0|0|0|0|0|0|0|kg|1|False|15530000-2|5|5%||0");
+            Plik("PRZYDZIAL_KATEGORIi.txt", "21|11|1");
+            Plik("DOSTAWY.txt", new[] { "101|21|D1|2024-03-04|5000|2,10|False|FV/1|10,50|10,00|0,50|5|5%|False||" }.Concat(dostawy).ToArray());
+            Plik("WYDANIE.txt", "2024-03-05|1|101|1500|1|3,15", "2024-03-05|1|102|200|1|1,00");
+            string okna;
+            using (var o = new Okna(Katalog(Stara), Okna.Wynik(DialogResult.Yes), Okna.Wynik(DialogResult.Yes), Okna.Wynik(DialogResult.OK)))
+            {
+                ImportStarejBazy.Importuj(new Label());
+                okna = o.Wszystko;
+            }
+            Assert.True(Ile("Dostawy") == 1 && Ile("Wydanie") == 1, okna);
+            Assert.Equal(1.5m, Convert.ToDecimal(Baza.Wartosc("select Ilosc from Wydanie")));
+            return okna;
+        }
+
+        [Fact]
+        public void ImportStarejBazyPytaODostawiePominietegoProduktu()
+        {
+            string okna = ImportujZPominieciem("102|24|D1|2024-03-04|1000|8,00|False|FV/1|8,00|7,62|0,38|5|5%|False||");
+            Assert.Contains("Masło", okna);
+            Assert.Contains("DOSTAWY.txt, wiersz nr 3", okna);
+            Assert.Null(Produkty.DajNazwa("Masło"));
+        }
+
+        [Fact]
+        public void ImportStarejBazyPytaODostawieKtorejNieZapisano()
+        {
+            string okna = ImportujZPominieciem("102|21|D1|2024-03-04|1000|2,10|True|FV/1|2,10|2,00|0,10|5|5%|False||Protokół inwentaryzacji z dnia 31 grudnia 2023 roku, komisja nr 2");
+            Assert.Contains("DOSTAWY.txt, wiersz nr 3", okna);
+            Assert.Contains("Kontynuować", okna);
+        }
+
         private static Row Wiersz(WorkbookPart wb, uint nr, params object[] komorki)
         {
             var wiersz = new Row { RowIndex = nr };
