@@ -534,8 +534,11 @@ namespace Bravafen
                     {
                         elem.Dopisz();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // As for a failed product row: No ends the import, Yes skips the row.
+                        if (MessageBox.Show("DEFPROD.txt, wiersz nr " + (i + 1).ToString() + " " + elem.nazwa + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine + "Kontynuować wczytywanie z pominięciem tego wiersza?", "Zdecyduj", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
+                            throw;
                     }
                 }
             }
