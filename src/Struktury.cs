@@ -1221,13 +1221,19 @@ namespace Bravafen
                 // BialkaRosl must take the old BialkaR before BialkaR is replaced by the sum. For
                 // example, with BialkaR 3 and BialkaZw 2 the result is BialkaRosl 3 and BialkaR 5.
                 // The same pair is applied to DefProdukty, Normy and Produkty. If these updates
-                // ran a second time, BialkaZw would be added to BialkaR twice.
+                // ran a second time, BialkaZw would be added to BialkaR twice, so version 18 is
+                // stored in the same transaction; the view below is made again by step 18->19.
+                baza.OtworzTransakcje();
                 baza.PolBezW("update DefProdukty set BialkaRosl=BialkaR");
                 baza.PolBezW("update DefProdukty set BialkaR=BialkaR+BialkaZw");
                 baza.PolBezW("update Normy set bialkaRosl=BialkaR");
                 baza.PolBezW("update Normy set BialkaR=BialkaR+BialkaZw");
                 baza.PolBezW("update Produkty set bialkaRosl=BialkaR");
                 baza.PolBezW("update Produkty set BialkaR=BialkaR+BialkaZw");
+                wd.wersja = 18;
+                wd.Usun();
+                wd.Dopisz();
+                baza.ZamknijTransakcje(true);
 
                 try
                 {
@@ -1331,9 +1337,6 @@ namespace Bravafen
                         exx.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
-                wd.wersja = 18;
-                wd.Usun();
-                wd.Dopisz();
             }
 
             // ------------------

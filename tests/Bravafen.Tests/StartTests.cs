@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Infra.Bazy;
 using Xunit;
 
@@ -29,6 +30,44 @@ namespace Bravafen.Tests
             // Krok 17 żąda kopii bazy przed zmianą danych: kopia jest zapisana.
             Assert.True(File.Exists(Path.Combine(Baza.Katalog, "start.bak")) && new FileInfo(Path.Combine(Baza.Katalog, "start.bak")).Length > 0, baza.Okna);
             Assert.NotEqual((int)Module1.RejestracjaD.BladKopiiBazy, Module1.Rejestracja);
+        }
+
+        /// <summary>
+        /// Krok 17 dodaje BialkaZw do BialkaR. Gdy widok kroku się nie tworzy (jego nazwę zajmuje
+        /// tabela), aktualizacja kończy się błędem; następny start kończy ją bez drugiego dodania.
+        /// </summary>
+        [Fact]
+        public void AktualizacjaPonowionaPoBledzieKroku17NieDodajeBialkaZwDrugiRaz()
+        {
+            Baza.Wyczysc();
+            string n = Baza.Nazwa + ".";
+            Baza.Sql("INSERT INTO " + n + "Produkty(Symbol, Nazwa, Kalorie, BialkaR, BialkaZw, Tluszcze, Weglowodany, Ca, P, Fe, Mg, WitA, WitB1, WitB2, WitC, " +
+                "Odpad, Jedn, Przelicz, Zlozony, IdCPVWZZ, CenaUmowna, VATProcent, VATNazwa, Oper, DataCzas) " +
+                "VALUES ('MLK', 'Mleko', 64, 3, 2, 3, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'l', 1, 0, '', 0, 5, '5%', 'test', NOW());" +
+                "UPDATE " + n + "WersjaDB SET Wersja=17; DROP VIEW " + n + "VWydaniaPosilkow; CREATE TABLE " + n + "VWydaniaPosilkow(a int)");
+            string okna;
+            bool wynik;
+            File.Delete(Path.Combine(Baza.Katalog, "krok17a.bak"));
+            File.Delete(Path.Combine(Baza.Katalog, "krok17b.bak"));
+            using (var o = new Okna(Okna.Wynik(DialogResult.OK), Okna.Plik(Path.Combine(Baza.Katalog, "krok17a.bak")), Okna.Wynik(DialogResult.OK)))
+            {
+                wynik = Struktury.SprawdzWersjeDB();
+                okna = o.Wszystko;
+            }
+            Assert.False(wynik, okna);
+            Assert.Contains("zmiana struktur wersja 18", okna);
+            Assert.Equal(5m, Convert.ToDecimal(Baza.Wartosc("select BialkaR from Produkty")));
+
+            Baza.Sql("DROP TABLE " + n + "VWydaniaPosilkow");
+            using (var o = new Okna(Okna.Wynik(DialogResult.OK), Okna.Plik(Path.Combine(Baza.Katalog, "krok17b.bak"))))
+            {
+                wynik = Struktury.SprawdzWersjeDB();
+                okna += " || " + o.Wszystko;
+            }
+            Assert.True(wynik, okna);
+            Assert.Equal(22, WersjaDB.DajObiekt().wersja);
+            Assert.Equal(5m, Convert.ToDecimal(Baza.Wartosc("select BialkaR from Produkty")));
+            Assert.Equal(3m, Convert.ToDecimal(Baza.Wartosc("select BialkaRosl from Produkty")));
         }
 
         [Fact]
