@@ -79,7 +79,8 @@ namespace Bravafen
             string lCStr = sqlConnectionStringPicker.ConnectionString;
 
             ObslugaRejestru.ZapiszWartoscKlucza("Bravafen", "ConnStr", lCStr);
-            ObslugaRejestru.ZapiszWartoscKlucza("Bravafen", "DBPath", selectedPath);
+            // The box is read here: Enter in it presses this button without leaving the box.
+            ObslugaRejestru.ZapiszWartoscKlucza("Bravafen", "DBPath", tbxFolder.Text);
 
             Close();
         }
