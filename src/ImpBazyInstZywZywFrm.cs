@@ -24,9 +24,9 @@ namespace Bravafen
 		#region Zdarzenia
 		private void cbxOswiadczenie_CheckedChanged(object sender, EventArgs e)
 		{
-			// pnlDane starts disabled in the designer, and checking the declaration is the only
-			// place that enables it.
-			if (cbxOswiadczenie.Checked) pnlDane.Enabled = true;
+			// pnlDane starts disabled in the designer and is enabled only while the declaration
+			// is checked.
+			pnlDane.Enabled = cbxOswiadczenie.Checked;
 		}
 
 
@@ -63,6 +63,7 @@ namespace Bravafen
 
 			if (baza == null)
 			{
+				arkusz.Dispose();
 				MessageBox.Show("Podany plik nie jest oryginalnym plikiem Instytutu Żywności i Żywienia", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -74,6 +75,7 @@ namespace Bravafen
 			}
 			catch (Exception)
 			{
+				arkusz.Dispose();
 				MessageBox.Show("Podany plik nie jest oryginalnym plikiem Instytutu Żywności i Żywienia", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -83,6 +85,7 @@ namespace Bravafen
 			{
 				MessageBox.Show("Dane zostały wczytane", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
+			arkusz.Dispose();
 
 			// The form closes after the import attempt whatever WczytajDoBazy returns.
 			this.Close();
