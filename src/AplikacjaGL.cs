@@ -130,8 +130,8 @@ namespace Bravafen
         public static decimal ProcentCPV;
         public static decimal VatCPV;
         public static string VatCPVNazwa;
-        public static string[] PlecKat = new String[(Convert.ToInt32(7) + 1)];
-        public static string[] AktywnoscKat = new String[(Convert.ToInt32(5) + 1)];
+        public static string[] PlecKat = new String[7 + 1];
+        public static string[] AktywnoscKat = new String[5 + 1];
 
         public static int Rejestracja;
         /// <summary>
@@ -462,7 +462,7 @@ namespace Bravafen
             {
                 w = 0;
             }
-            res = Convert.ToInt16(w);
+            res = w;
             return res;
         }
 
@@ -517,7 +517,7 @@ namespace Bravafen
                 DataSet ds = new DataSet();
                 ds = db.PolDajDS_DA(sql, "NormyKat");
                 dsKategorie.Clear();
-                foreach (DataRow dro in ((DataTable)ds.Tables["NormyKat"]).Rows)
+                foreach (DataRow dro in ds.Tables["NormyKat"].Rows)
                 {
                     decimal a;
                     if (dro["SNorma"] == DBNull.Value)
@@ -942,7 +942,7 @@ namespace Bravafen
             {
                 decimal w2;
                 w2 = 0;
-                foreach (DataRow dro in ((DataTable)dswyd.Tables["Wydanie"]).Rows)
+                foreach (DataRow dro in dswyd.Tables["Wydanie"].Rows)
                 {
                     var wyd1 = Wydanie.DataRow2Wydanie(dro);
                     w2 = w2 + wyd1.wartoscP.Value;
@@ -956,7 +956,7 @@ namespace Bravafen
                 sap = 0;
                 decimal bs;
                 bs = 0;
-                foreach (DataRow dro in ((DataTable)dswyd.Tables["Wydanie"]).Rows)
+                foreach (DataRow dro in dswyd.Tables["Wydanie"].Rows)
                 {
                     var wyd1 = Wydanie.DataRow2Wydanie(dro);
                     sap = sap + wyd1.wartoscP.Value;

@@ -130,7 +130,7 @@ namespace Bravafen.Klasy
                     try
                     {
                         decimal pWyd;
-                        pWyd = (decimal)0; 
+                        pWyd = 0;
                         int i = 0;
                         while (pzostalo > 0)
                         {
@@ -540,7 +540,7 @@ namespace Bravafen.Klasy
             //wyczyść wcześniej wyliczone wartości
             for (int j = 1; j <= 16; j++)
             {
-                Module1.Normy[j] = (decimal)0;
+                Module1.Normy[j] = 0;
             }
             Wartosci = "";
 
@@ -562,7 +562,7 @@ namespace Bravafen.Klasy
                     int pozycja = Wartosci.IndexOf(":");
                     stala = int.Parse(Wartosci.Substring(0, pozycja));
                     stala2 = int.Parse(Wartosci.Substring(pozycja + 1, Wartosci.Length - pozycja - 1));
-                    TabMult[stala] += (decimal)stala2;
+                    TabMult[stala] += stala2;
                     LicznikOsob += stala2;
                 }
 
@@ -577,7 +577,7 @@ namespace Bravafen.Klasy
                     Normy norma = Normy.DataRow2Normy(dr);
                     if (TabMult[norma.idNormy.Value] > 0m)
                     {
-                        Module1.Normy[Module1.KALORIE_1] += TabMult[norma.idNormy.Value] * (decimal)norma.kalorie.Value * norma.wykonanie.Value;
+                        Module1.Normy[Module1.KALORIE_1] += TabMult[norma.idNormy.Value] * norma.kalorie.Value * norma.wykonanie.Value;
                         Module1.Normy[Module1.BIALKA] += TabMult[norma.idNormy.Value] * norma.bialkaR.Value * norma.wykonanie.Value;
                         Module1.Normy[Module1.TLUSZCZE_4] += TabMult[norma.idNormy.Value] * norma.tluszcze.Value * norma.wykonanie.Value;
                         Module1.Normy[Module1.TLUSZCZENASYCONE] += TabMult[norma.idNormy.Value] * norma.tluszczeNasycone.Value * norma.wykonanie.Value;
