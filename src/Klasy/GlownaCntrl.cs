@@ -242,7 +242,7 @@ namespace Bravafen.Klasy
             }
             catch { }
 
-            string Zrodlo = "4.2.117";
+            string Zrodlo = Module1.WERSJA_PROGRAMU;
             int ZrodloLicz = int.Parse(Zrodlo.Substring(Zrodlo.LastIndexOf(".") + 1));
             int lWersjaLicz = int.Parse(lWersja.Substring(lWersja.LastIndexOf(".") + 1));
             if (lWersjaLicz > ZrodloLicz)
@@ -538,7 +538,7 @@ namespace Bravafen.Klasy
                 TabMult[j] = 0;
             }
             //wyczyść wcześniej wyliczone wartości
-            for (int j = 1; j <= 16; j++)
+            for (int j = 1; j <= Module1.LNORM; j++)
             {
                 Module1.Normy[j] = 0;
             }
@@ -546,7 +546,7 @@ namespace Bravafen.Klasy
 
             //złóż jeden napis z rozkładów osobowych dla wszystkich czynnych posiłków
             int LicznikOsob = 0;
-            for (int j = 1; j <= 8; j++)
+            for (int j = 1; j <= Module1.LPOSILKOW; j++)
             {
                 if (Module1.posilki[j].JRozklad != "" && Module1.posilki[j].Utworzony)
                     Wartosci = Wartosci + Module1.posilki[j].JRozklad + ";";
@@ -608,7 +608,7 @@ namespace Bravafen.Klasy
                 }
                 
                 //wyciągnij AVG
-                for (i = 1; i <= 16; i++)
+                for (i = 1; i <= Module1.LNORM; i++)
                 {
                     if (LicznikOsob > 0)
                         Module1.Normy[i] /= LicznikOsob;
@@ -619,7 +619,7 @@ namespace Bravafen.Klasy
                 //globalna zmienna odczytywana przy odczytywaniu obiektu posilku - decyduje o mastnabie wydania
                 Module1.OdpTalerzowy = 0;
 
-                for (i = 1; i <= 16; i++)
+                for (i = 1; i <= Module1.LNORM; i++)
                 {
                     Module1.Normy[i] = 1;
                 }
