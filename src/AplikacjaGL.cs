@@ -563,7 +563,7 @@ namespace Bravafen
                               order by Nr
                             ";
             DataSet ds = new DataSet();
-            ds = db.PolDajDS_DA(sql, "NormyKat", new object[] { BIEZACA_DATA, System.Data.DbType.Date, OZN_INWENT });
+            ds = db.PolDajDS_DA(sql, "NormyKat", new object[] { BIEZACA_DATA, System.Data.DbType.Date, 10 });
             dsKategorie.Clear();
             foreach (DataRow dro in ds.Tables["NormyKat"].Rows)
             {
@@ -618,7 +618,7 @@ namespace Bravafen
                   order by Kategorie.Nr                            
             ";
             ds.Tables["VnormyKategorii"].Clear();
-            ds = db.PolDajDS_DA(sql, "VNormyKategorii", ds, new object[] { BIEZACA_DATA, System.Data.DbType.Date, OZN_INWENT });
+            ds = db.PolDajDS_DA(sql, "VNormyKategorii", ds, new object[] { BIEZACA_DATA, System.Data.DbType.Date, 10 });
             return ds;
         }
 
@@ -659,7 +659,7 @@ namespace Bravafen
                   order by Kategorie.Nr                            
             ";
             ds.Tables["VnormyKategorii"].Clear();
-            ds = db.PolDajDS_DA(sql, "VNormyKategorii", ds, new object[] { pData, System.Data.DbType.Date, OZN_INWENT });
+            ds = db.PolDajDS_DA(sql, "VNormyKategorii", ds, new object[] { pData, System.Data.DbType.Date, 10 });
             return ds;
         }
 
