@@ -424,16 +424,16 @@ namespace Bravafen.Klasy
                 {
                     //wstaw wszystkie kategorie
                     Kategorie.DajWszystko(MagDs);
-                    DataView dataRowCollection = MagDs.Tables[0].AsDataView();
-                    dataRowCollection.Sort = "Nr";
-                    for (int i = 0; i < dataRowCollection.Count; i++)
+                    DataView widokKategorii = MagDs.Tables[0].AsDataView();
+                    widokKategorii.Sort = "Nr";
+                    for (int i = 0; i < widokKategorii.Count; i++)
                     {
-                        DataRow row = dataRowCollection[i].Row;
+                        DataRow row = widokKategorii[i].Row;
                         Kategorie kategorie = Kategorie.DataRow2Kategorie(row);
                         kategoria = "k" + kategorie.idKategorii.Value.ToString();
                         //wprowadź struktyrę kategorii
-                        TreeNode nodep3 = VBtoConverter.InsertNode(MagTree.Nodes, "ROOT", 4, kategoria, "(" + kategorie.nr.Value.ToString() + ") " + kategorie.nazwa.ToUpper());
-                        nodep3.NodeFont = new Font(MagTree.Font, FontStyle.Bold);
+                        TreeNode wezelKategorii = VBtoConverter.InsertNode(MagTree.Nodes, "ROOT", 4, kategoria, "(" + kategorie.nr.Value.ToString() + ") " + kategorie.nazwa.ToUpper());
+                        wezelKategorii.NodeFont = new Font(MagTree.Font, FontStyle.Bold);
                     }
                 }
                 //określanie stanów aktualnych magazynu
@@ -528,7 +528,7 @@ namespace Bravafen.Klasy
         {
             string Wartosci = "";
             
-            int i, stala, stala2;
+            int i, idNormy, liczbaOsob;
 
             decimal[] TabMult = new decimal[101];
 
@@ -560,10 +560,10 @@ namespace Bravafen.Klasy
                 {
                     Wartosci = Tab[j];
                     int pozycja = Wartosci.IndexOf(":");
-                    stala = int.Parse(Wartosci.Substring(0, pozycja));
-                    stala2 = int.Parse(Wartosci.Substring(pozycja + 1, Wartosci.Length - pozycja - 1));
-                    TabMult[stala] += stala2;
-                    LicznikOsob += stala2;
+                    idNormy = int.Parse(Wartosci.Substring(0, pozycja));
+                    liczbaOsob = int.Parse(Wartosci.Substring(pozycja + 1, Wartosci.Length - pozycja - 1));
+                    TabMult[idNormy] += liczbaOsob;
+                    LicznikOsob += liczbaOsob;
                 }
 
                 //pobierz informaxje o porzebnych danych dietetycznych
