@@ -321,16 +321,16 @@ namespace Bravafen
         public static int IndeksProd(String k)
         {
             int x = 0;
-            int pTypProduktu;
+            int koniecNumeru;
             if (BravafenGlowna.produktyAlfabet)
             {
-                pTypProduktu = (k.Length);
+                koniecNumeru = k.Length;
             }
             else
             {
-                pTypProduktu = k.IndexOf("k");
+                koniecNumeru = k.IndexOf("k");
             }
-            x = int.Parse(k.Substring(1, pTypProduktu - 1));
+            x = int.Parse(k.Substring(1, koniecNumeru - 1));
             return x;
         }
 
@@ -580,9 +580,9 @@ namespace Bravafen
                 // category add to its Wydano and the percentage is recalculated from the total.
                 if (dsKategorie.Kategorie.Rows.Contains(int.Parse(dro["IdKategorii"].ToString())))
                 {
-                    var x2 = dsKategorie.Kategorie.FindByIdKategorii(int.Parse(dro["IdKategorii"].ToString()));
-                    x2.Wydano += a;
-                    x2.ProcentWykonania = x2.DoWykonania == 0 ? 0 : Math.Round(x2.Wydano / x2.DoWykonania * LNORMK, 2, MidpointRounding.AwayFromZero);
+                    var kategoria = dsKategorie.Kategorie.FindByIdKategorii(int.Parse(dro["IdKategorii"].ToString()));
+                    kategoria.Wydano += a;
+                    kategoria.ProcentWykonania = kategoria.DoWykonania == 0 ? 0 : Math.Round(kategoria.Wydano / kategoria.DoWykonania * LNORMK, 2, MidpointRounding.AwayFromZero);
                 }
                 else
                 {
