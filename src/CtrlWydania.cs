@@ -175,16 +175,16 @@ namespace Bravafen {
                 decimal suma_wydania = 0;
                 decimal ilosc_wydania = 0;
                 
-                for(int dwie=0; dwie<ds.Tables["Wydanie"].Rows.Count; dwie++) {
+                for(int j=0; j<ds.Tables["Wydanie"].Rows.Count; j++) {
 
-                    wydanie = Wydanie.DataRow2Wydanie(ds.Tables["Wydanie"].Rows[dwie]);
+                    wydanie = Wydanie.DataRow2Wydanie(ds.Tables["Wydanie"].Rows[j]);
                     wydanie.wartoscP = Math.Round(wydanie.ilosc.Value * dos.cenaJedn.Value,2, MidpointRounding.AwayFromZero);
                     ilosc_wydania += wydanie.ilosc.Value;
                     wydanie.Modyfikuj();
 
                     // The last issue's value is left out of the sum because it may be replaced by
                     // the remainder below.
-                    if (dwie+1<ds.Tables["Wydanie"].Rows.Count)
+                    if (j+1<ds.Tables["Wydanie"].Rows.Count)
                         suma_wydania += wydanie.wartoscP.Value;
                 }
                 // Only deliveries issued in full get the remainder; the null check skips
