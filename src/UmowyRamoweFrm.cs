@@ -44,47 +44,47 @@ namespace Bravafen
         {
             string key = "";
             this.prgLaduj.Visible = true;
-            DateTime dTime = this.datOD.Value;
-            DateTime time2 = this.datDO.Value;
+            DateTime dataOd = this.datOD.Value;
+            DateTime dataDo = this.datDO.Value;
             DataSet ds = new DataSet();
-            UmowyRamowe.DajWszystkoDlaPrzedzialuDat(dTime, time2, ds);
+            UmowyRamowe.DajWszystkoDlaPrzedzialuDat(dataOd, dataDo, ds);
             this.prgLaduj.Maximum = ds.Tables[0].Rows.Count;
             this.prgLaduj.Value = 0;
             this.tree.Nodes.Clear();
             string opis = "";
             foreach (DataRow row in ds.Tables[0].Rows)
             {
-                UmowyRamowe ramowe = UmowyRamowe.DataRow2UmowyRamowe(row);
-                key = "k" + ramowe.idUmowy.ToString();
+                UmowyRamowe umowa = UmowyRamowe.DataRow2UmowyRamowe(row);
+                key = "k" + umowa.idUmowy.ToString();
                 // Every agreement label shows the filter range, not the agreement's own dates. The
                 // delivered value and percent are appended later by ZaktualizujObroty.
-                TreeNode node = this.tree.Nodes.Add(key, "(" + ramowe.idUmowy.ToString() + ") " + ramowe.nazwaSkr.ToUpper() + "   " + dTime.ToString("yyyy-MM-dd") + " - " + time2.ToString("yyyy-MM-dd"));
+                TreeNode node = this.tree.Nodes.Add(key, "(" + umowa.idUmowy.ToString() + ") " + umowa.nazwaSkr.ToUpper() + "   " + dataOd.ToString("yyyy-MM-dd") + " - " + dataDo.ToString("yyyy-MM-dd"));
                 node.NodeFont = new Font(this.tree.Font, FontStyle.Bold);
-                DataSet set2 = new DataSet();
-                Umowy_CPVWZZ.DajWszystkoDlaUmowy(0, ramowe.idUmowy, set2);
-                foreach (DataRow row2 in set2.Tables[0].Rows)
+                DataSet dsPrzydzialy = new DataSet();
+                Umowy_CPVWZZ.DajWszystkoDlaUmowy(0, umowa.idUmowy, dsPrzydzialy);
+                foreach (DataRow wierszPrzydzialu in dsPrzydzialy.Tables[0].Rows)
                 {
-                    Umowy_CPVWZZ vz = Umowy_CPVWZZ.DataRow2Umowy_CPVWZZ(row2);
-                    DataSet set3 = new DataSet();
-                    Produkty.DajProduktyIdCPVWZZ(vz.idCPVWZZ, set3);
+                    Umowy_CPVWZZ przydzial = Umowy_CPVWZZ.DataRow2Umowy_CPVWZZ(wierszPrzydzialu);
+                    DataSet dsProdukty = new DataSet();
+                    Produkty.DajProduktyIdCPVWZZ(przydzial.idCPVWZZ, dsProdukty);
                     opis = "";
-                    foreach (DataRow row3 in set3.Tables[0].Rows)
+                    foreach (DataRow wierszProduktu in dsProdukty.Tables[0].Rows)
                     {
-                        Produkty produkty = Produkty.DataRow2Produkty(row3);
+                        Produkty produkt = Produkty.DataRow2Produkty(wierszProduktu);
                         if (opis == "")
                         {
                             // Only the first product is prefixed with the category id. Example:
                             // products A and B give "id:A, B". A category with no products gets an
                             // empty label.
-                            opis = produkty.idCPVWZZ + ":";
+                            opis = produkt.idCPVWZZ + ":";
                         }
                         else
                         {
                             opis = opis + ", ";
                         }
-                        opis = opis + produkty.nazwa;
+                        opis = opis + produkt.nazwa;
                     }
-                    VBtoConverter.InsertNode(this.tree.Nodes, key, 4, "p" + vz.idCPVWZZ, opis);
+                    VBtoConverter.InsertNode(this.tree.Nodes, key, 4, "p" + przydzial.idCPVWZZ, opis);
                 }
                 // This guard keeps Value from ever exceeding Maximum, which the ProgressBar would
                 // reject.
@@ -107,8 +107,8 @@ namespace Bravafen
 
         public void ZaktualizujObroty()
         {
-            string str = "";
-            string str2 = "";
+            string tekst = "";
+            string dostawyTekst = "";
             if (this.tree.GetNodeCount(true) == 0)
             {
                 return;
@@ -122,67 +122,67 @@ namespace Bravafen
                 {
                     name = name.Substring(1);
                     TreeNode node = this.tree.Nodes[index];
-                    UmowyRamowe ramowe = UmowyRamowe.DajObiekt(0, name);
-                    decimal num2;
-                    if (ramowe == null)
+                    UmowyRamowe umowa = UmowyRamowe.DajObiekt(0, name);
+                    decimal wartoscUmowy;
+                    if (umowa == null)
                     {
-                        num2 = 0M;
+                        wartoscUmowy = 0M;
                     }
                     else
                     {
                         // A missing agreement counts as contract value 0, which selects the black
                         // "0,00%" branch below.
-                        num2 = ramowe.wartBrutto.Value;
+                        wartoscUmowy = umowa.wartBrutto.Value;
                     }
-                    DataSet set = new DataSet();
-                    Umowy_CPVWZZ.DajWszystkoDlaUmowy(0, name, set);
-                    decimal num3 = 0M;
-                    foreach (DataRow row in set.Tables[0].Rows)
+                    DataSet dsPrzydzialy = new DataSet();
+                    Umowy_CPVWZZ.DajWszystkoDlaUmowy(0, name, dsPrzydzialy);
+                    decimal wartoscDostaw = 0M;
+                    foreach (DataRow row in dsPrzydzialy.Tables[0].Rows)
                     {
-                        Umowy_CPVWZZ vz = Umowy_CPVWZZ.DataRow2Umowy_CPVWZZ(row);
-                        DataSet set3 = new DataSet();
-                        Produkty.DajProduktyIdCPVWZZ(vz.idCPVWZZ, set3);
-                        foreach (DataRow row2 in set3.Tables[0].Rows)
+                        Umowy_CPVWZZ przydzial = Umowy_CPVWZZ.DataRow2Umowy_CPVWZZ(row);
+                        DataSet dsProdukty = new DataSet();
+                        Produkty.DajProduktyIdCPVWZZ(przydzial.idCPVWZZ, dsProdukty);
+                        foreach (DataRow wierszProduktu in dsProdukty.Tables[0].Rows)
                         {
-                            Produkty produkty = Produkty.DataRow2Produkty(row2);
+                            Produkty produkt = Produkty.DataRow2Produkty(wierszProduktu);
                             // Deliveries are summed per product of every assigned category, over
                             // the form's date range, not the agreement's own dates.
-                            num3 += Dostawy.WartoscCPVWZZ(produkty.idProduktu.Value, this.datOD.Value, this.datDO.Value);
+                            wartoscDostaw += Dostawy.WartoscCPVWZZ(produkt.idProduktu.Value, this.datOD.Value, this.datDO.Value);
                         }
                     }
                     // Padding to 96 characters first keeps Substring(0, 94) from throwing on short
                     // labels. Cutting at 94 also drops the value and percent columns added by an
                     // earlier call, so calling this again replaces them instead of stacking them.
                     node.Text = node.Text.PadRight(0x60, ' ');
-                    str = node.Text.Substring(0, 0x5e);
-                    str2 = num3.ToString("n2");
-                    if (num2 == 0M)
+                    tekst = node.Text.Substring(0, 0x5e);
+                    dostawyTekst = wartoscDostaw.ToString("n2");
+                    if (wartoscUmowy == 0M)
                     {
                         // With a zero or missing contract value the percentage is fixed at 0 and
                         // never divided. Padding gives the value column a fixed width that lines
                         // up only because the tree uses the monospaced Courier New.
-                        str = str.PadRight(0x60, ' ') + str2.PadRight(15, ' ') + "(0,00%)";
+                        tekst = tekst.PadRight(0x60, ' ') + dostawyTekst.PadRight(15, ' ') + "(0,00%)";
                     }
                     else
                     {
                         // Example: 9 000,00 delivered against a contract of 10 000,00 gives
                         // "(90,00%)".
-                        str = str.PadRight(0x60, ' ') + str2.PadRight(15, ' ') + "(" + ((num3 * 100M) / num2).ToString("n2") + "%)";
+                        tekst = tekst.PadRight(0x60, ' ') + dostawyTekst.PadRight(15, ' ') + "(" + ((wartoscDostaw * 100M) / wartoscUmowy).ToString("n2") + "%)";
                     }
-                    node.Text = str;
-                    if (num2 == 0M)
+                    node.Text = tekst;
+                    if (wartoscUmowy == 0M)
                     {
                         node.ImageIndex = 0;
                         node.ForeColor = Color.Black;
                         node.SelectedImageIndex = 0;
                     }
-                    else if ((num3 * 100M) / num2 >= 100M)
+                    else if ((wartoscDostaw * 100M) / wartoscUmowy >= 100M)
                     {
                         node.ImageIndex = 2;
                         node.ForeColor = Color.Red;
                         node.SelectedImageIndex = 2;
                     }
-                    else if ((num3 * 100M) / num2 > 85M)
+                    else if ((wartoscDostaw * 100M) / wartoscUmowy > 85M)
                     {
                         node.ImageIndex = 0;
                         node.ForeColor = Color.Orange;
@@ -536,26 +536,26 @@ namespace Bravafen
             }
             else
             {
-                int num2;
-                int num3 = 0;
+                int j;
+                int ile = 0;
                 // Marked assignments are counted across every agreement, not only the selected
                 // one.
-                foreach (TreeNode node2 in this.tree.Nodes)
+                foreach (TreeNode wezelUmowy in this.tree.Nodes)
                 {
-                    foreach (TreeNode node3 in node2.Nodes)
+                    foreach (TreeNode wezelPrzydzialu in wezelUmowy.Nodes)
                     {
-                        if (node3.ImageIndex > 0)
+                        if (wezelPrzydzialu.ImageIndex > 0)
                         {
-                            num3++;
+                            ile++;
                         }
                     }
                 }
-                if (num3 == 0)
+                if (ile == 0)
                 {
                     MessageBox.Show("Zaznacz produkty które mają być usunięte z umowy!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                if (MessageBox.Show("Na pewno usunąć " + num3.ToString() + " kodów CPV z umowy?", "Zdecyduj", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (MessageBox.Show("Na pewno usunąć " + ile.ToString() + " kodów CPV z umowy?", "Zdecyduj", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;
                 }
@@ -565,23 +565,23 @@ namespace Bravafen
                 // yet visited.
                 for (int i = num5; i >= 0; i += -1)
                 {
-                    TreeNode node4 = this.tree.Nodes[i];
-                    num3 = node4.Nodes.Count;
-                    num2 = num3 - 1;
-                    while (num2 >= 0)
+                    TreeNode wezelUmowy = this.tree.Nodes[i];
+                    ile = wezelUmowy.Nodes.Count;
+                    j = ile - 1;
+                    while (j >= 0)
                     {
-                        node = node4.Nodes[num2];
+                        node = wezelUmowy.Nodes[j];
                         if (node.ImageIndex > 0)
                         {
                             // Each marked assignment is deleted on its own as it is found. The
                             // tree is rebuilt afterwards, which also clears every remaining mark.
-                            Umowy_CPVWZZ vz = Umowy_CPVWZZ.DajObiekt(0, node4.Name.Substring(1), node.Name.Substring(1));
-                            vz.Usun();
-                            node4.ImageIndex = 0;
-                            node4.ForeColor = Color.Black;
-                            node4.Nodes.Remove(node);
+                            Umowy_CPVWZZ przydzial = Umowy_CPVWZZ.DajObiekt(0, wezelUmowy.Name.Substring(1), node.Name.Substring(1));
+                            przydzial.Usun();
+                            wezelUmowy.ImageIndex = 0;
+                            wezelUmowy.ForeColor = Color.Black;
+                            wezelUmowy.Nodes.Remove(node);
                         }
-                        num2 += -1;
+                        j += -1;
                     }
                 }
                 this.PobierzDane();
@@ -616,13 +616,13 @@ namespace Bravafen
                     {
                         foreach (DataRow row in set.Tables[0].Rows)
                         {
-                            Umowy_CPVWZZ vz = Umowy_CPVWZZ.DataRow2Umowy_CPVWZZ(row);
-                            idCPVWZZ = vz.idCPVWZZ;
+                            Umowy_CPVWZZ przydzial = Umowy_CPVWZZ.DataRow2Umowy_CPVWZZ(row);
+                            idCPVWZZ = przydzial.idCPVWZZ;
                             Produkty.UsunIdCPVWZZ(idCPVWZZ);
-                            vz.Usun();
+                            przydzial.Usun();
                         }
-                        UmowyRamowe ramowe = UmowyRamowe.DajObiekt(0, str);
-                        ramowe.Usun();
+                        UmowyRamowe umowa = UmowyRamowe.DajObiekt(0, str);
+                        umowa.Usun();
                         Module1.db.ZamknijTransakcje(true);
                         Module1.db.ZamknijPolaczenie();
                     }
@@ -658,14 +658,14 @@ namespace Bravafen
                 }
                 else
                 {
-                    UmowyRamowe ramowe = UmowyRamowe.DajObiekt(0, str.Substring(1));
-                    if (ramowe == null)
+                    UmowyRamowe umowa = UmowyRamowe.DajObiekt(0, str.Substring(1));
+                    if (umowa == null)
                     {
                         MessageBox.Show("Brak umowy!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     else
                     {
-                        using (UmowyRamoweDMFrm frm = new UmowyRamoweDMFrm(false, ramowe, this.tree))
+                        using (UmowyRamoweDMFrm frm = new UmowyRamoweDMFrm(false, umowa, this.tree))
                             frm.ShowDialog();
                         // Unlike adding, editing does not rebuild the tree. Only the value and
                         // percent columns are recomputed.
