@@ -153,21 +153,21 @@ namespace Bravafen
                     // Padding to 96 characters first keeps Substring(0, 94) from throwing on short
                     // labels. Cutting at 94 also drops the value and percent columns added by an
                     // earlier call, so calling this again replaces them instead of stacking them.
-                    node.Text = node.Text.PadRight(0x60, ' ');
-                    tekst = node.Text.Substring(0, 0x5e);
+                    node.Text = node.Text.PadRight(96, ' ');
+                    tekst = node.Text.Substring(0, 94);
                     dostawyTekst = wartoscDostaw.ToString("n2");
                     if (wartoscUmowy == 0M)
                     {
                         // With a zero or missing contract value the percentage is fixed at 0 and
                         // never divided. Padding gives the value column a fixed width that lines
                         // up only because the tree uses the monospaced Courier New.
-                        tekst = tekst.PadRight(0x60, ' ') + dostawyTekst.PadRight(15, ' ') + "(0,00%)";
+                        tekst = tekst.PadRight(96, ' ') + dostawyTekst.PadRight(15, ' ') + "(0,00%)";
                     }
                     else
                     {
                         // Example: 9 000,00 delivered against a contract of 10 000,00 gives
                         // "(90,00%)".
-                        tekst = tekst.PadRight(0x60, ' ') + dostawyTekst.PadRight(15, ' ') + "(" + ((wartoscDostaw * 100M) / wartoscUmowy).ToString("n2") + "%)";
+                        tekst = tekst.PadRight(96, ' ') + dostawyTekst.PadRight(15, ' ') + "(" + ((wartoscDostaw * 100M) / wartoscUmowy).ToString("n2") + "%)";
                     }
                     node.Text = tekst;
                     if (wartoscUmowy == 0M)
@@ -560,10 +560,9 @@ namespace Bravafen
                     return;
                 }
                 int count = this.tree.Nodes.Count;
-                int num5 = count - 1;
                 // Walking backwards means removing a node does not shift the index of nodes not
                 // yet visited.
-                for (int i = num5; i >= 0; i += -1)
+                for (int i = count - 1; i >= 0; i--)
                 {
                     TreeNode wezelUmowy = this.tree.Nodes[i];
                     ile = wezelUmowy.Nodes.Count;
@@ -581,7 +580,7 @@ namespace Bravafen
                             wezelUmowy.ForeColor = Color.Black;
                             wezelUmowy.Nodes.Remove(node);
                         }
-                        j += -1;
+                        j--;
                     }
                 }
                 this.PobierzDane();
