@@ -96,12 +96,12 @@ namespace Bravafen {
     private void ZmienBtn_Click(object sender, System.EventArgs e) {
       if( gridNormy._BiezacyRekordIndeks < 0 ) return;
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
-      Normy idRekord = Normy.DajObiekt(0, normyRow.IdNormy);
-      using (ZmianaNormy frm = new ZmianaNormy(idRekord))
+      Normy rekord = Normy.DajObiekt(0, normyRow.IdNormy);
+      using (ZmianaNormy frm = new ZmianaNormy(rekord))
         frm.ShowDialog();
       // Reload first, then reselect the edited record by idNormy so the selection stays on it.
       ZaladujNormy();
-      gridNormy._UstawNaWierszu(new string[] { "idNormy", idRekord.idNormy.ToString() });
+      gridNormy._UstawNaWierszu(new string[] { "idNormy", rekord.idNormy.ToString() });
     }
 
     private void UsunKatBtn_Click(object sender, System.EventArgs e) {
@@ -117,10 +117,10 @@ namespace Bravafen {
       }
       if( gridNormy._BiezacyRekordIndeks < 0 ) return;
       DSNormy.NormyRow normyRow = (DSNormy.NormyRow)gridNormy._BiezacyRekord;
-      Normy idRekord = Normy.DajObiekt(0, normyRow.IdNormy);
+      Normy rekord = Normy.DajObiekt(0, normyRow.IdNormy);
       // Example: id 5 gives "%;5:%". The ';' before and the ':' after keep id 5 from matching
       // entries for 15 or 51. The first entry has no ';' before it, so "5:%" is tried too.
-      string kat = "%;" + idRekord.idNormy.Value.ToString() + ":%";
+      string kat = "%;" + rekord.idNormy.Value.ToString() + ":%";
       // Sprawdzenie czy istnieje posilek z wybranej kategorii
       if( Posilki.CzyIstniejeNorma(0, kat) || Posilki.CzyIstniejeNorma(0, kat.Substring(2)) ) {
         MessageBox.Show("Nie można usunąć kategorii ponieważ utworzono posiłek z osobami należącymi do tej kategorii!", null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -133,7 +133,7 @@ namespace Bravafen {
       // Usuwanie wybranej pozycji
       if( MessageBox.Show("Na pewno usunąć kategorię?", "Zdecyduj", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes ) {
         // Reload so the deleted row leaves the grid and the panel.
-        idRekord.Usun();
+        rekord.Usun();
         ZaladujNormy();
       }
     }
