@@ -150,177 +150,177 @@ namespace Bravafen
                     {
                         // An index past the end of a short row throws inside the try as well, so
                         // missing trailing fields also fall back to 0.
-                        elem.idNormy = (int)int.Parse(dane[0]);
+                        elem.idNormy = int.Parse(dane[0]);
                     }
                     catch
                     {
-                        elem.idNormy = (int)0;
+                        elem.idNormy = 0;
                     }
                     try
                     {
-                        elem.plec = (int)int.Parse(dane[1]);
+                        elem.plec = int.Parse(dane[1]);
                     }
                     catch
                     {
-                        elem.plec = (int)0;
+                        elem.plec = 0;
                     }
 
                     try
                     {
                         // decimal.Parse with no culture uses the current culture's decimal
                         // separator, so the exports must match the machine's regional settings.
-                        elem.wiek_od = (decimal)decimal.Parse(dane[2]);
+                        elem.wiek_od = decimal.Parse(dane[2]);
                     }
                     catch
                     {
-                        elem.wiek_od = (decimal)0;
+                        elem.wiek_od = 0;
                     }
                     try
                     {
-                        elem.wiek_do = (decimal)decimal.Parse(dane[3]);
+                        elem.wiek_do = decimal.Parse(dane[3]);
                     }
                     catch
                     {
-                        elem.wiek_do = (decimal)0;
+                        elem.wiek_do = 0;
                     }
                     try
                     {
-                        elem.masa = (decimal)decimal.Parse(dane[4]);
+                        elem.masa = decimal.Parse(dane[4]);
                     }
                     catch
                     {
-                        elem.masa = (decimal)0;
+                        elem.masa = 0;
                     }
                     try
                     {
-                        elem.aktywnosc = (int)int.Parse(dane[5]);
+                        elem.aktywnosc = int.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.aktywnosc = (int)0;
+                        elem.aktywnosc = 0;
                     }
                     try
                     {
-                        elem.kalorie = (int)int.Parse(dane[6]);
+                        elem.kalorie = int.Parse(dane[6]);
                     }
                     catch
                     {
-                        elem.kalorie = (int)0;
+                        elem.kalorie = 0;
                     }
                     try
                     {
                         // Protein is stored as the sum of two source columns, for example 3.2 +
                         // 1.5 = 4.7. If either column fails to parse, the whole sum becomes 0.
-                        elem.bialkaR = (decimal)(decimal.Parse(dane[7]) + decimal.Parse(dane[8]));
+                        elem.bialkaR = decimal.Parse(dane[7]) + decimal.Parse(dane[8]);
                     }
                     catch
                     {
-                        elem.bialkaR = (decimal)0;
+                        elem.bialkaR = 0;
                     }
                     try
                     {
-                        elem.tluszcze = (decimal)decimal.Parse(dane[9]);
+                        elem.tluszcze = decimal.Parse(dane[9]);
                     }
                     catch
                     {
-                        elem.tluszcze = (decimal)0;
+                        elem.tluszcze = 0;
                     }
                     try
                     {
-                        elem.weglowodany = (decimal)decimal.Parse(dane[10]);
+                        elem.weglowodany = decimal.Parse(dane[10]);
                     }
                     catch
                     {
-                        elem.weglowodany = (decimal)0;
+                        elem.weglowodany = 0;
                     }
                     try
                     {
-                        elem.ca = (decimal)decimal.Parse(dane[11]);
+                        elem.ca = decimal.Parse(dane[11]);
                     }
                     catch
                     {
-                        elem.ca = (decimal)0;
+                        elem.ca = 0;
                     }
                     try
                     {
-                        elem.p = (decimal)decimal.Parse(dane[12]);
+                        elem.p = decimal.Parse(dane[12]);
                     }
                     catch
                     {
-                        elem.p = (decimal)0;
+                        elem.p = 0;
                     }
                     try
                     {
-                        elem.fe = (decimal)decimal.Parse(dane[13]);
+                        elem.fe = decimal.Parse(dane[13]);
                     }
                     catch
                     {
-                        elem.fe = (decimal)0;
+                        elem.fe = 0;
                     }
                     try
                     {
-                        elem.mg = (decimal)decimal.Parse(dane[14]);
+                        elem.mg = decimal.Parse(dane[14]);
                     }
                     catch
                     {
-                        elem.mg = (decimal)0;
+                        elem.mg = 0;
                     }
                     try
                     {
-                        elem.a = (decimal)decimal.Parse(dane[15]);
+                        elem.a = decimal.Parse(dane[15]);
                     }
                     catch
                     {
-                        elem.a = (decimal)0;
+                        elem.a = 0;
                     }
                     try
                     {
-                        elem.b1 = (decimal)decimal.Parse(dane[16]);
+                        elem.b1 = decimal.Parse(dane[16]);
                     }
                     catch
                     {
-                        elem.b1 = (decimal)0;
+                        elem.b1 = 0;
                     }
                     try
                     {
-                        elem.b2 = (decimal)decimal.Parse(dane[17]);
+                        elem.b2 = decimal.Parse(dane[17]);
                     }
                     catch
                     {
-                        elem.b2 = (decimal)0;
+                        elem.b2 = 0;
                     }
                     try
                     {
-                        elem.c = (decimal)decimal.Parse(dane[18]);
+                        elem.c = decimal.Parse(dane[18]);
                     }
                     catch
                     {
-                        elem.c = (decimal)0;
+                        elem.c = 0;
                     }
                     try
                     {
-                        elem.wykonanie = (decimal)decimal.Parse(dane[19]);
+                        elem.wykonanie = decimal.Parse(dane[19]);
                     }
                     catch
                     {
-                        elem.wykonanie = (decimal)0;
+                        elem.wykonanie = 0;
                     }
                     try
                     {
-                        elem.odpTalerzowy = (decimal)decimal.Parse(dane[20]);
+                        elem.odpTalerzowy = decimal.Parse(dane[20]);
                     }
                     catch
                     {
-                        elem.odpTalerzowy = (decimal)0;
+                        elem.odpTalerzowy = 0;
                     }
 
                     // The new fields have no source column in the export, so they start at 0 or
                     // false.
-                    elem.podmiot = (int)0;
-                    elem.sol = (decimal)0;
-                    elem.blonnik = (decimal)0;
-                    elem.tluszczeNasycone = (decimal)0;
-                    elem.weglowodanyCukry = (decimal)0;
+                    elem.podmiot = 0;
+                    elem.sol = 0;
+                    elem.blonnik = 0;
+                    elem.tluszczeNasycone = 0;
+                    elem.weglowodanyCukry = 0;
                     elem.domyslna = false;
                     // A norm whose id already exists is skipped, so a repeated id in the file
                     // keeps its first row.
@@ -418,117 +418,117 @@ namespace Bravafen
                     elem.nazwa = dane[1];
                     try
                     {
-                        elem.kalorie = (int)int.Parse(dane[2]);
+                        elem.kalorie = int.Parse(dane[2]);
                     }
                     catch
                     {
-                        elem.kalorie = (int)0;
+                        elem.kalorie = 0;
                     }
                     try
                     {
                         // Protein is the sum of the two source columns, as in ImportNormy.
-                        elem.bialkaR = (decimal)(decimal.Parse(dane[3]) + decimal.Parse(dane[4]));
+                        elem.bialkaR = decimal.Parse(dane[3]) + decimal.Parse(dane[4]);
                     }
                     catch
                     {
-                        elem.bialkaR = (decimal)0;
+                        elem.bialkaR = 0;
                     }
                     try
                     {
-                        elem.tluszcze = (decimal)decimal.Parse(dane[5]);
+                        elem.tluszcze = decimal.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.tluszcze = (decimal)0;
+                        elem.tluszcze = 0;
                     }
                     try
                     {
-                        elem.weglowodany = (decimal)decimal.Parse(dane[6]);
+                        elem.weglowodany = decimal.Parse(dane[6]);
                     }
                     catch
                     {
-                        elem.weglowodany = (decimal)0;
+                        elem.weglowodany = 0;
                     }
                     try
                     {
-                        elem.ca = (decimal)decimal.Parse(dane[7]);
+                        elem.ca = decimal.Parse(dane[7]);
                     }
                     catch
                     {
-                        elem.ca = (decimal)0;
+                        elem.ca = 0;
                     }
                     try
                     {
-                        elem.p = (decimal)decimal.Parse(dane[8]);
+                        elem.p = decimal.Parse(dane[8]);
                     }
                     catch
                     {
-                        elem.p = (decimal)0;
+                        elem.p = 0;
                     }
                     try
                     {
-                        elem.fe = (decimal)decimal.Parse(dane[9]);
+                        elem.fe = decimal.Parse(dane[9]);
                     }
                     catch
                     {
-                        elem.fe = (decimal)0;
+                        elem.fe = 0;
                     }
                     try
                     {
-                        elem.mg = (decimal)decimal.Parse(dane[10]);
+                        elem.mg = decimal.Parse(dane[10]);
                     }
                     catch
                     {
-                        elem.mg = (decimal)0;
+                        elem.mg = 0;
                     }
                     try
                     {
-                        elem.witA = (decimal)decimal.Parse(dane[11]);
+                        elem.witA = decimal.Parse(dane[11]);
                     }
                     catch
                     {
-                        elem.witA = (decimal)0;
+                        elem.witA = 0;
                     }
                     try
                     {
-                        elem.witB1 = (decimal)decimal.Parse(dane[12]);
+                        elem.witB1 = decimal.Parse(dane[12]);
                     }
                     catch
                     {
-                        elem.witB1 = (decimal)0;
+                        elem.witB1 = 0;
                     }
                     try
                     {
-                        elem.witB2 = (decimal)decimal.Parse(dane[13]);
+                        elem.witB2 = decimal.Parse(dane[13]);
                     }
                     catch
                     {
-                        elem.witB2 = (decimal)0;
+                        elem.witB2 = 0;
                     }
                     try
                     {
-                        elem.witC = (decimal)decimal.Parse(dane[14]);
+                        elem.witC = decimal.Parse(dane[14]);
                     }
                     catch
                     {
-                        elem.witC = (decimal)0;
+                        elem.witC = 0;
                     }
                     try
                     {
-                        elem.odpad = (decimal)decimal.Parse(dane[15]);
+                        elem.odpad = decimal.Parse(dane[15]);
                     }
                     catch
                     {
-                        elem.odpad = (decimal)0;
+                        elem.odpad = 0;
                     }
 
                     // Unlike the numeric fields, this has no fallback, so a row with fewer than 17
                     // fields throws here.
                     elem.kategoria = dane[16];
-                    elem.sol = (decimal)0;
-                    elem.blonnik = (decimal)0;
-                    elem.tluszczeNasycone = (decimal)0;
-                    elem.weglowodanyCukry = (decimal)0;
+                    elem.sol = 0;
+                    elem.blonnik = 0;
+                    elem.tluszczeNasycone = 0;
+                    elem.weglowodanyCukry = 0;
 
                     try
                     {
@@ -584,152 +584,152 @@ namespace Bravafen
                     elem.nazwa = dane[2];
                     try
                     {
-                        elem.kalorie = (int)int.Parse(dane[3]);
+                        elem.kalorie = int.Parse(dane[3]);
                     }
                     catch
                     {
-                        elem.kalorie = (int)0;
+                        elem.kalorie = 0;
                     }
                     try
                     {
                         // Protein is the sum of two source columns, for example 10.0 + 2.5 = 12.5.
-                        elem.bialkaR = (decimal)(decimal.Parse(dane[4]) + decimal.Parse(dane[5]));
+                        elem.bialkaR = decimal.Parse(dane[4]) + decimal.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.bialkaR = (decimal)0;
+                        elem.bialkaR = 0;
                     }
                     try
                     {
-                        elem.tluszcze = (decimal)decimal.Parse(dane[6]);
+                        elem.tluszcze = decimal.Parse(dane[6]);
                     }
                     catch
                     {
-                        elem.tluszcze = (decimal)0;
+                        elem.tluszcze = 0;
                     }
                     try
                     {
-                        elem.weglowodany = (decimal)decimal.Parse(dane[7]);
+                        elem.weglowodany = decimal.Parse(dane[7]);
                     }
                     catch
                     {
-                        elem.weglowodany = (decimal)0;
+                        elem.weglowodany = 0;
                     }
                     try
                     {
-                        elem.ca = (decimal)decimal.Parse(dane[8]);
+                        elem.ca = decimal.Parse(dane[8]);
                     }
                     catch
                     {
-                        elem.ca = (decimal)0;
+                        elem.ca = 0;
                     }
                     try
                     {
-                        elem.p = (decimal)decimal.Parse(dane[9]);
+                        elem.p = decimal.Parse(dane[9]);
                     }
                     catch
                     {
-                        elem.p = (decimal)0;
+                        elem.p = 0;
                     }
                     try
                     {
-                        elem.fe = (decimal)decimal.Parse(dane[10]);
+                        elem.fe = decimal.Parse(dane[10]);
                     }
                     catch
                     {
-                        elem.fe = (decimal)0;
+                        elem.fe = 0;
                     }
                     try
                     {
-                        elem.mg = (decimal)decimal.Parse(dane[11]);
+                        elem.mg = decimal.Parse(dane[11]);
                     }
                     catch
                     {
-                        elem.mg = (decimal)0;
+                        elem.mg = 0;
                     }
                     try
                     {
-                        elem.witA = (decimal)decimal.Parse(dane[12]);
+                        elem.witA = decimal.Parse(dane[12]);
                     }
                     catch
                     {
-                        elem.witA = (decimal)0;
+                        elem.witA = 0;
                     }
                     try
                     {
-                        elem.witB1 = (decimal)decimal.Parse(dane[13]);
+                        elem.witB1 = decimal.Parse(dane[13]);
                     }
                     catch
                     {
-                        elem.witB1 = (decimal)0;
+                        elem.witB1 = 0;
                     }
                     try
                     {
-                        elem.witB2 = (decimal)decimal.Parse(dane[14]);
+                        elem.witB2 = decimal.Parse(dane[14]);
                     }
                     catch
                     {
-                        elem.witB2 = (decimal)0;
+                        elem.witB2 = 0;
                     }
                     try
                     {
-                        elem.witC = (decimal)decimal.Parse(dane[15]);
+                        elem.witC = decimal.Parse(dane[15]);
                     }
                     catch
                     {
-                        elem.witC = (decimal)0;
+                        elem.witC = 0;
                     }
                     try
                     {
-                        elem.odpad = (decimal)decimal.Parse(dane[16]);
+                        elem.odpad = decimal.Parse(dane[16]);
                     }
                     catch
                     {
-                        elem.odpad = (decimal)0;
+                        elem.odpad = 0;
                     }
                     elem.jedn = dane[17];
                     try
                     {
-                        elem.przelicz = (decimal)decimal.Parse(dane[18]);
+                        elem.przelicz = decimal.Parse(dane[18]);
                     }
                     catch
                     {
-                        elem.przelicz = (decimal)0;
+                        elem.przelicz = 0;
                     }
                     try
                     {
                         // Boolean.Parse accepts only "True" or "False" in any letter case.
                         // Anything else, such as "1", becomes false.
-                        elem.zlozony = (Boolean)Boolean.Parse(dane[19]);
+                        elem.zlozony = Boolean.Parse(dane[19]);
                     }
                     catch
                     {
-                        elem.zlozony = (Boolean)false;
+                        elem.zlozony = false;
                     }
                     // An empty CPV number is stored as null rather than as an empty string.
                     elem.nrCPV = (dane[20] == "") ? null : dane[20];
                     try
                     {
-                        elem.vATProcent = (int)int.Parse(dane[21]);
+                        elem.vATProcent = int.Parse(dane[21]);
                     }
                     catch
                     {
-                        elem.vATProcent = (int)0;
+                        elem.vATProcent = 0;
                     }
                     elem.vATNazwa = dane[22];
                     elem.idCPVWZZ = dane[23];
                     try
                     {
-                        elem.cenaUmowna = (decimal)decimal.Parse(dane[24]);
+                        elem.cenaUmowna = decimal.Parse(dane[24]);
                     }
                     catch
                     {
-                        elem.cenaUmowna = (decimal)0;
+                        elem.cenaUmowna = 0;
                     }
-                    elem.sol = (decimal)0;
-                    elem.blonnik = (decimal)0;
-                    elem.tluszczeNasycone = (decimal)0;
-                    elem.weglowodanyCukry = (decimal)0;
+                    elem.sol = 0;
+                    elem.blonnik = 0;
+                    elem.tluszczeNasycone = 0;
+                    elem.weglowodanyCukry = 0;
 
                     // Products are matched by name. When the name is already present, the old id
                     // is mapped to the existing product and no new row is written, so several old
@@ -804,30 +804,30 @@ namespace Bravafen
                     elem.nazwa = dane[1];
                     try
                     {
-                        elem.norma = (decimal)decimal.Parse(dane[2]);
+                        elem.norma = decimal.Parse(dane[2]);
                     }
                     catch
                     {
-                        elem.norma = (decimal)0;
+                        elem.norma = 0;
                     }
                     try
                     {
                         // The export holds "nr" in column 5 and the description in column 4, so
                         // the indexes here are not in file order.
-                        elem.nr = (int)int.Parse(dane[5]);
+                        elem.nr = int.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.nr = (int)0;
+                        elem.nr = 0;
                     }
                     elem.opis = dane[4];
                     try
                     {
-                        elem.procentNormy = (decimal)decimal.Parse(dane[3]);
+                        elem.procentNormy = decimal.Parse(dane[3]);
                     }
                     catch
                     {
-                        elem.procentNormy = (decimal)0;
+                        elem.procentNormy = 0;
                     }
 
                     // A category whose name already exists gets no mapping row. Assignments that
@@ -894,27 +894,27 @@ namespace Bravafen
 
                     try
                     {
-                        elem.idProduktu = (int)int.Parse(dane[0]);
+                        elem.idProduktu = int.Parse(dane[0]);
                     }
                     catch
                     {
-                        elem.idProduktu = (int)0;
+                        elem.idProduktu = 0;
                     }
                     try
                     {
-                        elem.idKategorii = (int)int.Parse(dane[1]);
+                        elem.idKategorii = int.Parse(dane[1]);
                     }
                     catch
                     {
-                        elem.idKategorii = (int)0;
+                        elem.idKategorii = 0;
                     }
                     try
                     {
-                        elem.procent = (decimal)decimal.Parse(dane[2]);
+                        elem.procent = decimal.Parse(dane[2]);
                     }
                     catch
                     {
-                        elem.procent = (decimal)0;
+                        elem.procent = 0;
                     }
 
                     // The view is rebuilt and sorted on "stara" for every row, because
@@ -929,7 +929,7 @@ namespace Bravafen
                     {
                         // Find returns -1 when the old id is absent, and indexing the view with -1
                         // throws. The catch turns that into a message and skips the row.
-                        elem.idKategorii = (int)int.Parse(dataView[dataView.Find((int)elem.idKategorii)]["nowa"].ToString());
+                        elem.idKategorii = int.Parse(dataView[dataView.Find((int)elem.idKategorii)]["nowa"].ToString());
                     }
                     catch (Exception ex)
                     {
@@ -943,7 +943,7 @@ namespace Bravafen
 
                     try
                     {
-                        elem.idProduktu = (int)int.Parse(dataView[dataView.Find((int)elem.idProduktu)]["nowa"].ToString());
+                        elem.idProduktu = int.Parse(dataView[dataView.Find((int)elem.idProduktu)]["nowa"].ToString());
                     }
                     catch (Exception ex)
                     {
@@ -990,43 +990,43 @@ namespace Bravafen
                     {
                         // DateTime.Parse uses the current culture's date format. A bad date
                         // becomes DateTime.MinValue rather than null.
-                        elem.dataPosilku = (DateTime)System.DateTime.Parse(dane[0]);
+                        elem.dataPosilku = System.DateTime.Parse(dane[0]);
                     }
                     catch
                     {
-                        elem.dataPosilku = (DateTime)System.DateTime.MinValue;
+                        elem.dataPosilku = System.DateTime.MinValue;
                     }
                     try
                     {
-                        elem.typ = (int)int.Parse(dane[1]);
+                        elem.typ = int.Parse(dane[1]);
                     }
                     catch
                     {
-                        elem.typ = (int)0;
+                        elem.typ = 0;
                     }
                     try
                     {
-                        elem.iloscDzieci = (int)int.Parse(dane[2]);
+                        elem.iloscDzieci = int.Parse(dane[2]);
                     }
                     catch
                     {
-                        elem.iloscDzieci = (int)0;
+                        elem.iloscDzieci = 0;
                     }
                     try
                     {
-                        elem.iloscPersonelu = (int)int.Parse(dane[3]);
+                        elem.iloscPersonelu = int.Parse(dane[3]);
                     }
                     catch
                     {
-                        elem.iloscPersonelu = (int)0;
+                        elem.iloscPersonelu = 0;
                     }
                     try
                     {
-                        elem.iloscPracKuchni = (int)int.Parse(dane[4]);
+                        elem.iloscPracKuchni = int.Parse(dane[4]);
                     }
                     catch
                     {
-                        elem.iloscPracKuchni = (int)0;
+                        elem.iloscPracKuchni = 0;
                     }
                     // These text fields have no fallback, so a row with fewer than 7 fields
                     // throws.
@@ -1103,27 +1103,27 @@ namespace Bravafen
                     }
                     try
                     {
-                        elem.wartosc = (decimal)decimal.Parse(dane[3]);
+                        elem.wartosc = decimal.Parse(dane[3]);
                     }
                     catch
                     {
-                        elem.wartosc = (decimal)0;
+                        elem.wartosc = 0;
                     }
                     try
                     {
-                        elem.wartoscNetto = (decimal)decimal.Parse(dane[4]);
+                        elem.wartoscNetto = decimal.Parse(dane[4]);
                     }
                     catch
                     {
-                        elem.wartoscNetto = (decimal)0;
+                        elem.wartoscNetto = 0;
                     }
                     try
                     {
-                        elem.wartoscVAT = (decimal)decimal.Parse(dane[5]);
+                        elem.wartoscVAT = decimal.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.wartoscVAT = (decimal)0;
+                        elem.wartoscVAT = 0;
                     }
                     try
                     {
@@ -1177,11 +1177,11 @@ namespace Bravafen
 
                     try
                     {
-                        elem.idProduktu = (int)int.Parse(dane[1]);
+                        elem.idProduktu = int.Parse(dane[1]);
                     }
                     catch
                     {
-                        elem.idProduktu = (int)0;
+                        elem.idProduktu = 0;
                     }
 
                     elem.idDostawcy = dane[2];
@@ -1192,76 +1192,76 @@ namespace Bravafen
                     }
                     catch
                     {
-                        elem.dataDostawy = (DateTime)System.DateTime.MinValue;
+                        elem.dataDostawy = System.DateTime.MinValue;
                     }
                     try
                     {
                         // The export stores quantities a thousand times larger, so they are
                         // divided by 1000. For example, 2500 becomes 2.5.
-                        elem.ilosc = (decimal)(decimal.Parse(dane[4]) / 1000);
+                        elem.ilosc = decimal.Parse(dane[4]) / 1000;
                     }
                     catch
                     {
-                        elem.ilosc = (decimal)0;
+                        elem.ilosc = 0;
                     }
                     try
                     {
-                        elem.cenaJedn = (decimal)decimal.Parse(dane[5]);
+                        elem.cenaJedn = decimal.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.cenaJedn = (decimal)0;
+                        elem.cenaJedn = 0;
                     }
                     try
                     {
-                        elem.inwentaryzacja = (Boolean)Boolean.Parse(dane[6]);
+                        elem.inwentaryzacja = Boolean.Parse(dane[6]);
                     }
                     catch
                     {
-                        elem.inwentaryzacja = (Boolean)false;
+                        elem.inwentaryzacja = false;
                     }
 
                     elem.faktura = dane[7];
                     try
                     {
-                        elem.wartosc = (decimal)decimal.Parse(dane[8]);
+                        elem.wartosc = decimal.Parse(dane[8]);
                     }
                     catch
                     {
-                        elem.wartosc = (decimal)0;
+                        elem.wartosc = 0;
                     }
                     try
                     {
-                        elem.wartoscNetto = (decimal)decimal.Parse(dane[9]);
+                        elem.wartoscNetto = decimal.Parse(dane[9]);
                     }
                     catch
                     {
-                        elem.wartoscNetto = (decimal)0;
+                        elem.wartoscNetto = 0;
                     }
                     try
                     {
-                        elem.wartoscVAT = (decimal)decimal.Parse(dane[10]);
+                        elem.wartoscVAT = decimal.Parse(dane[10]);
                     }
                     catch
                     {
-                        elem.wartoscVAT = (decimal)0;
+                        elem.wartoscVAT = 0;
                     }
                     try
                     {
-                        elem.vATProcent = (int)int.Parse(dane[11]);
+                        elem.vATProcent = int.Parse(dane[11]);
                     }
                     catch
                     {
-                        elem.vATProcent = (int)0;
+                        elem.vATProcent = 0;
                     }
                     elem.vATNazwa = dane[12];
                     try
                     {
-                        elem.czyEdytowane = (Boolean)Boolean.Parse(dane[13]);
+                        elem.czyEdytowane = Boolean.Parse(dane[13]);
                     }
                     catch
                     {
-                        elem.czyEdytowane = (Boolean)false;
+                        elem.czyEdytowane = false;
                     }
                     try
                     {
@@ -1287,7 +1287,7 @@ namespace Bravafen
                             throw new Exception(blad);
                         continue;
                     }
-                    elem.idProduktu = (int)int.Parse(dataView[nrProduktu]["nowa"].ToString());
+                    elem.idProduktu = int.Parse(dataView[nrProduktu]["nowa"].ToString());
 
                     // A supplier missing from DOSTAWCY.txt is created with an empty name, so the
                     // delivery has a supplier row to point to.
@@ -1306,9 +1306,9 @@ namespace Bravafen
                         fakt.dataDostawy = elem.dataDostawy;
                         fakt.faktura = elem.faktura;
                         fakt.idDostawcy = elem.idDostawcy;
-                        fakt.wartosc = (decimal)(0);
-                        fakt.wartoscNetto = (decimal)(0);
-                        fakt.wartoscVAT = (decimal)(0);
+                        fakt.wartosc = 0;
+                        fakt.wartoscNetto = 0;
+                        fakt.wartoscVAT = 0;
                         fakt.Dopisz();
                     }
 
@@ -1361,48 +1361,48 @@ namespace Bravafen
                     }
                     catch
                     {
-                        elem.dataPosilku = (DateTime)System.DateTime.MinValue;
+                        elem.dataPosilku = System.DateTime.MinValue;
                     }
                     try
                     {
-                        elem.typ = (int)int.Parse(dane[1]);
+                        elem.typ = int.Parse(dane[1]);
                     }
                     catch
                     {
-                        elem.typ = (int)0;
+                        elem.typ = 0;
                     }
                     try
                     {
-                        elem.idDostawy = (int)int.Parse(dane[2]);
+                        elem.idDostawy = int.Parse(dane[2]);
                     }
                     catch
                     {
-                        elem.idDostawy = (int)0;
+                        elem.idDostawy = 0;
                     }
                     try
                     {
                         // Quantities are divided by 1000, as in ImportDostawy.
-                        elem.ilosc = (decimal)(decimal.Parse(dane[3]) / 1000);
+                        elem.ilosc = decimal.Parse(dane[3]) / 1000;
                     }
                     catch
                     {
-                        elem.ilosc = (decimal)0;
+                        elem.ilosc = 0;
                     }
                     try
                     {
-                        elem.procSpozycia = (decimal)decimal.Parse(dane[4]);
+                        elem.procSpozycia = decimal.Parse(dane[4]);
                     }
                     catch
                     {
-                        elem.procSpozycia = (decimal)0;
+                        elem.procSpozycia = 0;
                     }
                     try
                     {
-                        elem.wartoscP = (decimal)decimal.Parse(dane[5]);
+                        elem.wartoscP = decimal.Parse(dane[5]);
                     }
                     catch
                     {
-                        elem.wartoscP = (decimal)0;
+                        elem.wartoscP = 0;
                     }
 
                     DataView dataView = new DataView(ds.Tables["Dostawy"]);
@@ -1415,7 +1415,7 @@ namespace Bravafen
                         MessageBox.Show("WYDANIE.txt, wiersz nr " + (i + 1).ToString() + Environment.NewLine + "Brak dostawy o identyfikatorze " + elem.idDostawy.ToString());
                         continue;
                     }
-                    elem.idDostawy = (int)int.Parse(dataView[nrDostawy]["nowa"].ToString());
+                    elem.idDostawy = int.Parse(dataView[nrDostawy]["nowa"].ToString());
 
                     // An issue with the same date, meal type and delivery is not inserted twice.
                     if (!Wydanie.CzyIstnieje(0, System.Convert.ToDateTime(elem.dataPosilku), elem.typ.Value, elem.idDostawy.Value))
