@@ -921,9 +921,9 @@ namespace Bravafen
                     // DataView.Find searches on the sort column.
                     dataView = new DataView(ds.Tables["Kategorie"]);
                     dataView.Sort = "stara";
-                    // Despite the name, true means both lookups succeeded. It is cleared when
+                    // True means both lookups succeeded. It is cleared when
                     // either id has no mapping.
-                    bool blad = true;
+                    bool znaleziono = true;
 
                     try
                     {
@@ -933,7 +933,7 @@ namespace Bravafen
                     }
                     catch (Exception ex)
                     {
-                        blad = false;
+                        znaleziono = false;
                         // At this point idProduktu still holds the old product id from the file.
                         MessageBox.Show("Przydzial_Kategorii: idProduktuAccess=" + elem.idProduktu.Value.ToString()+"("+ex.Message+")");
                     }
@@ -947,12 +947,12 @@ namespace Bravafen
                     }
                     catch (Exception ex)
                     {
-                        blad = false;
+                        znaleziono = false;
                         MessageBox.Show("Przydzial_Kategorii: idProduktuAccess=" + elem.idProduktu.Value.ToString() + "(" + ex.Message + ")");
                     }
 
                     // A pair that is already assigned is not inserted twice.
-                    if(blad)
+                    if(znaleziono)
                         if (!PrzydzialKategorii.CzyIstnieje(elem.idProduktu.Value, elem.idKategorii.Value))
                         {
                             try
