@@ -132,13 +132,13 @@ namespace Bravafen
             // Skips the header line.
             sr.ReadLine();
             string linia;
-            int idNV = 0;
+            int i = 0;
             while ((linia = sr.ReadLine()) != null)
             {
                 // Counts every line after the header, empty ones included, so the label shows how
                 // far into the file the import is.
-                idNV++;
-                pSlad.Text = "NORMY: " + idNV.ToString();
+                i++;
+                pSlad.Text = "NORMY: " + i.ToString();
                 // Refresh repaints the label at once, because the loop does not let the message
                 // queue run.
                 pSlad.Refresh();
@@ -338,11 +338,11 @@ namespace Bravafen
             StreamReader sr = new StreamReader(pSciezka + @"\Parametry.txt", Encoding.GetEncoding(1250));
             sr.ReadLine();
             string linia;
-            int idNV = 0;
+            int i = 0;
             while ((linia = sr.ReadLine()) != null)
             {
-                idNV++;
-                pSlad.Text = "PARAMETRY: " + idNV.ToString();
+                i++;
+                pSlad.Text = "PARAMETRY: " + i.ToString();
                 pSlad.Refresh();
                 if (linia.Length > 0)
                 {
