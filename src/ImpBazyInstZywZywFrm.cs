@@ -138,8 +138,7 @@ namespace Bravafen
 							id = int.Parse(komorka.CellValue.Text);
 							// The cell holds an index into the shared string table, not the text
 							// itself.
-							string tekst = items[id].InnerText;
-							value = tekst;
+							value = items[id].InnerText;
 						}
 						else if (komorka.DataType != null)
 						{
