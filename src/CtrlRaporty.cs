@@ -687,21 +687,21 @@ namespace Bravafen
                 {
                     if (Module1.posilki[k].lJedzacych != 0)
                     {
-                        skBialko.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.BIALKA] / Module1.posilki[k].lJedzacych;
-                        skTluszcz.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.TLUSZCZE_4] / Module1.posilki[k].lJedzacych;
-                        skNasycone.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.TLUSZCZENASYCONE] / Module1.posilki[k].lJedzacych;
-                        skWeglow.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.WEGLOWODANY_5] / Module1.posilki[k].lJedzacych;
-                        skWegloWCukry.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.WEGLOWODANYCUKRY] / Module1.posilki[k].lJedzacych;
-                        skSol.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.SOL] / Module1.posilki[k].lJedzacych;
-                        skBlonnik.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.BLONNIK] / Module1.posilki[k].lJedzacych;
-                        skWapn.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.CA_6] / Module1.posilki[k].lJedzacych;
-                        skFosfor.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.P_7] / Module1.posilki[k].lJedzacych;
-                        skZelazo.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.FE_8] / Module1.posilki[k].lJedzacych;
-                        skMagnez.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.MG_9] / Module1.posilki[k].lJedzacych;
-                        skWitaminaA.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.WITA_10] / Module1.posilki[k].lJedzacych;
-                        skTiamina.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.WITB1_11] / Module1.posilki[k].lJedzacych;
-                        skRiboflawina.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.WITB2_12] / Module1.posilki[k].lJedzacych;
-                        skWitaminaC.WydanieKuchnia += Module1.posilki[k].SklWMenu[(int)Module1.WITC_13] / Module1.posilki[k].lJedzacych;
+                        skBialko.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.BIALKA] / Module1.posilki[k].lJedzacych;
+                        skTluszcz.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.TLUSZCZE_4] / Module1.posilki[k].lJedzacych;
+                        skNasycone.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.TLUSZCZENASYCONE] / Module1.posilki[k].lJedzacych;
+                        skWeglow.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.WEGLOWODANY_5] / Module1.posilki[k].lJedzacych;
+                        skWegloWCukry.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.WEGLOWODANYCUKRY] / Module1.posilki[k].lJedzacych;
+                        skSol.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.SOL] / Module1.posilki[k].lJedzacych;
+                        skBlonnik.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.BLONNIK] / Module1.posilki[k].lJedzacych;
+                        skWapn.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.CA_6] / Module1.posilki[k].lJedzacych;
+                        skFosfor.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.P_7] / Module1.posilki[k].lJedzacych;
+                        skZelazo.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.FE_8] / Module1.posilki[k].lJedzacych;
+                        skMagnez.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.MG_9] / Module1.posilki[k].lJedzacych;
+                        skWitaminaA.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.WITA_10] / Module1.posilki[k].lJedzacych;
+                        skTiamina.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.WITB1_11] / Module1.posilki[k].lJedzacych;
+                        skRiboflawina.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.WITB2_12] / Module1.posilki[k].lJedzacych;
+                        skWitaminaC.WydanieKuchnia += Module1.posilki[k].SklWMenu[Module1.WITC_13] / Module1.posilki[k].lJedzacych;
                     }
                 }
             }
@@ -721,21 +721,21 @@ namespace Bravafen
             skRiboflawina.WydanieKuchnia = Math.Round(skRiboflawina.WydanieKuchnia, 3, MidpointRounding.AwayFromZero);
             skWitaminaC.WydanieKuchnia = Math.Round(skWitaminaC.WydanieKuchnia, 3, MidpointRounding.AwayFromZero);
 
-            skBialko.DoWykonania = Math.Round(Module1.Normy[(int)Module1.BIALKA], 3, MidpointRounding.AwayFromZero);
-            skTluszcz.DoWykonania = Math.Round(Module1.Normy[(int)Module1.TLUSZCZE_4], 3, MidpointRounding.AwayFromZero);
-            skNasycone.DoWykonania = Math.Round(Module1.Normy[(int)Module1.TLUSZCZENASYCONE], 3, MidpointRounding.AwayFromZero);
-            skWeglow.DoWykonania = Math.Round(Module1.Normy[(int)Module1.WEGLOWODANY_5], 3, MidpointRounding.AwayFromZero);
-            skWegloWCukry.DoWykonania = Math.Round(Module1.Normy[(int)Module1.WEGLOWODANYCUKRY], 3, MidpointRounding.AwayFromZero);
-            skSol.DoWykonania = Math.Round(Module1.Normy[(int)Module1.SOL], 3, MidpointRounding.AwayFromZero);
-            skBlonnik.DoWykonania = Math.Round(Module1.Normy[(int)Module1.BLONNIK], 3, MidpointRounding.AwayFromZero);
-            skWapn.DoWykonania = Math.Round(Module1.Normy[(int)Module1.CA_6], 3, MidpointRounding.AwayFromZero);
-            skFosfor.DoWykonania = Math.Round(Module1.Normy[(int)Module1.P_7], 3, MidpointRounding.AwayFromZero);
-            skZelazo.DoWykonania = Math.Round(Module1.Normy[(int)Module1.FE_8], 3, MidpointRounding.AwayFromZero);
-            skMagnez.DoWykonania = Math.Round(Module1.Normy[(int)Module1.MG_9], 3, MidpointRounding.AwayFromZero);
-            skWitaminaA.DoWykonania = Math.Round(Module1.Normy[(int)Module1.WITA_10], 3, MidpointRounding.AwayFromZero);
-            skTiamina.DoWykonania = Math.Round(Module1.Normy[(int)Module1.WITB1_11], 3, MidpointRounding.AwayFromZero);
-            skRiboflawina.DoWykonania = Math.Round(Module1.Normy[(int)Module1.WITB2_12], 3, MidpointRounding.AwayFromZero);
-            skWitaminaC.DoWykonania = Math.Round(Module1.Normy[(int)Module1.WITC_13], 3, MidpointRounding.AwayFromZero);
+            skBialko.DoWykonania = Math.Round(Module1.Normy[Module1.BIALKA], 3, MidpointRounding.AwayFromZero);
+            skTluszcz.DoWykonania = Math.Round(Module1.Normy[Module1.TLUSZCZE_4], 3, MidpointRounding.AwayFromZero);
+            skNasycone.DoWykonania = Math.Round(Module1.Normy[Module1.TLUSZCZENASYCONE], 3, MidpointRounding.AwayFromZero);
+            skWeglow.DoWykonania = Math.Round(Module1.Normy[Module1.WEGLOWODANY_5], 3, MidpointRounding.AwayFromZero);
+            skWegloWCukry.DoWykonania = Math.Round(Module1.Normy[Module1.WEGLOWODANYCUKRY], 3, MidpointRounding.AwayFromZero);
+            skSol.DoWykonania = Math.Round(Module1.Normy[Module1.SOL], 3, MidpointRounding.AwayFromZero);
+            skBlonnik.DoWykonania = Math.Round(Module1.Normy[Module1.BLONNIK], 3, MidpointRounding.AwayFromZero);
+            skWapn.DoWykonania = Math.Round(Module1.Normy[Module1.CA_6], 3, MidpointRounding.AwayFromZero);
+            skFosfor.DoWykonania = Math.Round(Module1.Normy[Module1.P_7], 3, MidpointRounding.AwayFromZero);
+            skZelazo.DoWykonania = Math.Round(Module1.Normy[Module1.FE_8], 3, MidpointRounding.AwayFromZero);
+            skMagnez.DoWykonania = Math.Round(Module1.Normy[Module1.MG_9], 3, MidpointRounding.AwayFromZero);
+            skWitaminaA.DoWykonania = Math.Round(Module1.Normy[Module1.WITA_10], 3, MidpointRounding.AwayFromZero);
+            skTiamina.DoWykonania = Math.Round(Module1.Normy[Module1.WITB1_11], 3, MidpointRounding.AwayFromZero);
+            skRiboflawina.DoWykonania = Math.Round(Module1.Normy[Module1.WITB2_12], 3, MidpointRounding.AwayFromZero);
+            skWitaminaC.DoWykonania = Math.Round(Module1.Normy[Module1.WITC_13], 3, MidpointRounding.AwayFromZero);
 
             // Consumption is the amount issued minus the plate-waste fraction. Example: 1000 kcal
             // with OdpTalerzowy 0.1 gives 900.000.
