@@ -501,7 +501,7 @@ namespace Bravafen
             for (int i = (ds.Posilki.Rows.Count - 1); i >= 0; --i)
             {
                 DSRaporty.PosilkiRow p = (DSRaporty.PosilkiRow)ds.Posilki.Rows[i];
-                if (p.Typ == OBROTY_WG_DOSTAWCOW) // Inwentaryzacja
+                if (p.Typ == Module1.OZN_INWENT) // Inwentaryzacja
                 {
                     ds.Posilki.Rows.Remove(p);
                 }
@@ -546,7 +546,7 @@ namespace Bravafen
             for (int i = (ds.Posilki.Rows.Count - 1); i >= 0; --i)
             {
                 DSRaporty.PosilkiRow p = (DSRaporty.PosilkiRow)ds.Posilki.Rows[i];
-                if (p.Typ == OBROTY_WG_DOSTAWCOW) // Inwentaryzacja
+                if (p.Typ == Module1.OZN_INWENT) // Inwentaryzacja
                 {
                     ds.Posilki.Rows.Remove(p);
                 }
@@ -616,10 +616,9 @@ namespace Bravafen
 
             foreach (DSRaporty.PosilkiRow r in ds.Posilki.Rows)
             {
-                // A meal type equal to 10, the value of OBROTY_WG_DOSTAWCOW, marks inventory rows,
-                // as the existing comment says. These rows get a fixed name and no per-person
-                // energy.
-                if (r.Typ == OBROTY_WG_DOSTAWCOW) // Inwentaryzacja
+                // The meal type Module1.OZN_INWENT (10) marks inventory rows. These rows get a
+                // fixed name and no per-person energy.
+                if (r.Typ == Module1.OZN_INWENT) // Inwentaryzacja
                 {
                     r.NazwaPosilku = "Inwentaryzacja";
                 }
@@ -1092,7 +1091,7 @@ namespace Bravafen
                 Wydanie w = Wydanie.DataRow2Wydanie(dr);
                 // Issues with a type below 10 are meal issues and go to wart5. Type 10 and above
                 // go to wart6.
-                if (w.typ < OBROTY_WG_DOSTAWCOW)
+                if (w.typ < Module1.OZN_INWENT)
                     wart5 += w.wartoscP.Value;
                 else
                     wart6 += w.wartoscP.Value;
