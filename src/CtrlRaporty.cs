@@ -661,7 +661,7 @@ namespace Bravafen
             // 15000 kcal for 25 eaters gives 400 + 600 = 1000 kcal. When the options dialog is not
             // shown, every meal counts whatever wybranaGrupa holds. Meals with no eaters are
             // skipped.
-            for (int k = 1; k <= 8; k++)
+            for (int k = 1; k <= Module1.LPOSILKOW; k++)
             {
                 if (CzyPosilekWGrupie(k) || !pokazWyborOpcji)
                 {
@@ -671,16 +671,14 @@ namespace Bravafen
             }
 
             skKCAL.WydanieKuchnia = Math.Round(skKCAL.WydanieKuchnia, 3, MidpointRounding.AwayFromZero);
-            // The energy norm is read from Normy[1] directly. The other components use the
-            // nutrient index constants.
-            skKCAL.DoWykonania = Module1.Normy[1];
+            skKCAL.DoWykonania = Module1.Normy[Module1.KALORIE_1];
             // 1 kcal = 4.1868 kJ (the international table calorie). Example: 500 kcal gives
             // 2093.400 kJ. Both the issued value and the norm are converted from the already
             // rounded kcal figures.
-            skKJ.WydanieKuchnia = Math.Round(skKCAL.WydanieKuchnia * 4.1868M, 3, MidpointRounding.AwayFromZero);
-            skKJ.DoWykonania = Math.Round(Module1.Normy[1] * 4.1868M, 3, MidpointRounding.AwayFromZero);
+            skKJ.WydanieKuchnia = Math.Round(skKCAL.WydanieKuchnia * Module1.PCALJUL, 3, MidpointRounding.AwayFromZero);
+            skKJ.DoWykonania = Math.Round(Module1.Normy[Module1.KALORIE_1] * Module1.PCALJUL, 3, MidpointRounding.AwayFromZero);
 
-            for (int k = 1; k <= 8; k++)
+            for (int k = 1; k <= Module1.LPOSILKOW; k++)
             {
                 if (CzyPosilekWGrupie(k) || !pokazWyborOpcji)
                 {

@@ -34,7 +34,7 @@ namespace Bravafen
             {
                 string[] grupy = new string[9];
                 string[] nazwy = new string[9];
-                for (int k = 1; k <= 8; k++)
+                for (int k = 1; k <= Module1.LPOSILKOW; k++)
                 {
                     grupy[k] = Parametry.DajParametr("Posiłek" + k.ToString() + "Grupa");
                     nazwy[k] = Parametry.DajParametr("Posiłek" + k.ToString());
@@ -42,7 +42,7 @@ namespace Bravafen
                 for (int g = 1; g <= 3; g++)
                 {
                     List<string> posilki = new List<string>();
-                    for (int k = 1; k <= 8; k++)
+                    for (int k = 1; k <= Module1.LPOSILKOW; k++)
                     {
                         if (grupy[k] == "Grupa " + g.ToString())
                             posilki.Add(string.IsNullOrWhiteSpace(nazwy[k]) ? "posiłek " + k.ToString() : nazwy[k].Trim());
