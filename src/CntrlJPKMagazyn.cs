@@ -284,7 +284,6 @@ namespace Bravafen
             List<Jpk.Forms.JPK_MAG_1.JPKRWRWWartosc> listaRW = new List<Jpk.Forms.JPK_MAG_1.JPKRWRWWartosc>();
             List<Jpk.Forms.JPK_MAG_1.JPKRWRWWiersz> listaPozycjiRW = new List<Jpk.Forms.JPK_MAG_1.JPKRWRWWiersz>();
             DataSet dataSetowe = new DataSet();
-            // The 0 passed as the first argument to DajWydaniaZaOkres is kept as it stands.
             Wydanie.DajWydaniaZaOkres(0, dataOd, dataDo, dataSetowe);
             decimal sumaRW = 0;
             decimal iloscRW = 0;
