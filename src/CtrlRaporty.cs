@@ -507,7 +507,7 @@ namespace Bravafen
                 }
             }
 
-            decimal ilePosilkow = 0;
+            decimal sumaStawek = 0;
             foreach (DSRaporty.PosilkiRow r in ds.Posilki.Rows)
             {
                 r.NazwaPosilku = Module1.posilki[r.Typ].Nazwa;
@@ -521,14 +521,12 @@ namespace Bravafen
                 }
                 else r.StawkaDzienna = 0;
 
-                // Despite its name, ilePosilkow holds the sum of per-person rates, not a count of
-                // meals.
-                ilePosilkow += r.StawkaDzienna;
+                sumaStawek += r.StawkaDzienna;
             }
             foreach (DSRaporty.PosilkiRow r in ds.Posilki.Rows)
             {
-                if (ilePosilkow != 0)
-                    r.procentStawki = Math.Round(r.StawkaDzienna / ilePosilkow * 100, 3, MidpointRounding.AwayFromZero);
+                if (sumaStawek != 0)
+                    r.procentStawki = Math.Round(r.StawkaDzienna / sumaStawek * 100, 3, MidpointRounding.AwayFromZero);
                 else
                     r.procentStawki = 0;
             }
@@ -552,7 +550,7 @@ namespace Bravafen
                 }
             }
 
-            decimal ilePosilkow = 0;
+            decimal sumaStawek = 0;
             foreach (DSRaporty.PosilkiRow r in ds.Posilki.Rows)
             {
                 r.NazwaPosilku = Module1.posilki[r.Typ].Nazwa;
@@ -564,12 +562,12 @@ namespace Bravafen
                 }
                 else r.StawkaDzienna = 0;
 
-                ilePosilkow += r.StawkaDzienna;
+                sumaStawek += r.StawkaDzienna;
             }
             foreach (DSRaporty.PosilkiRow r in ds.Posilki.Rows)
             {
-                if (ilePosilkow != 0)
-                    r.procentStawki = Math.Round(r.StawkaDzienna / ilePosilkow* 100, 3, MidpointRounding.AwayFromZero);
+                if (sumaStawek != 0)
+                    r.procentStawki = Math.Round(r.StawkaDzienna / sumaStawek* 100, 3, MidpointRounding.AwayFromZero);
                 else
                     r.procentStawki = 0;
             }
