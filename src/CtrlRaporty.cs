@@ -1168,7 +1168,7 @@ namespace Bravafen
 
                 ds.Clear();
                 Dostawy.DajDostawyDostawcyDoFaktury(fvobj.idDostawcy, fvobj.faktura, ds);
-                bool usuwajFak = false;
+                bool rozbieznosc = false;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     Dostawy d = Dostawy.DataRow2Dostawy(dr);
@@ -1177,11 +1177,11 @@ namespace Bravafen
                     // and year agree, so the same month in different years still counts as a
                     // mismatch.
                     if (fvobj.dataWystawienia == null && fvobj.dataDostawy == null)
-                        usuwajFak = true;
+                        rozbieznosc = true;
                     else if (fvobj.dataDostawy == null)
                     {
                         if ((d.dataDostawy.Value.Month != fvobj.dataWystawienia.Value.Month) || (d.dataDostawy.Value.Year != fvobj.dataWystawienia.Value.Year))
-                            usuwajFak = true;
+                            rozbieznosc = true;
                     }
                     else if (d.dataDostawy.Value.Month != fvobj.dataDostawy.Value.Month || d.dataDostawy.Value.Year != fvobj.dataDostawy.Value.Year)
                     {
@@ -1191,7 +1191,7 @@ namespace Bravafen
                         // actually landed. A later delivery that also mismatches overwrites it
                         // again.
                         fv.DataDostawy = d.dataDostawy.Value;
-                        usuwajFak = true;
+                        rozbieznosc = true;
 
                     }
                 }
@@ -1199,7 +1199,7 @@ namespace Bravafen
                 // conflicts with it, or when it has no dates at all. An invoice whose deliveries
                 // all match its month is dropped, and so is an invoice with no deliveries, because
                 // the flag is never raised.
-                if (!usuwajFak)
+                if (!rozbieznosc)
                 {
                     dsFD.Faktury.RemoveFakturyRow(fv);
                 }
@@ -1219,21 +1219,21 @@ namespace Bravafen
                 ds.Clear();
 
                 Faktury fvDD = Faktury.DajObiekt(dda.idDostawcy, dda.faktura);
-                bool wstaw_dostawe = true;
+                bool zgodnaZFaktura = true;
 
                 if (fvDD == null)
-                    wstaw_dostawe = false;
+                    zgodnaZFaktura = false;
                 else if (fvDD.dataDostawy == null || fvDD.dataWystawienia == null)
-                    wstaw_dostawe = false;
+                    zgodnaZFaktura = false;
                 else if (fvDD.dataDostawy.Value.Month != dda.dataDostawy.Value.Month || fvDD.dataDostawy.Value.Year != dda.dataDostawy.Value.Year)
-                    wstaw_dostawe = false;
+                    zgodnaZFaktura = false;
 
 
                 // A delivery is dropped when its invoice exists, has both dates, and its delivery
                 // month matches. It is also dropped when its invoice number equals that of the row
                 // just processed. Only the invoice text is compared, not the supplier. This leaves
                 // at most one row per run of equal invoice numbers in table order.
-                if (wstaw_dostawe || dda.faktura == faktura_)
+                if (zgodnaZFaktura || dda.faktura == faktura_)
                 {
                     dsFD.Dostawy.RemoveDostawyRow(dd);
                 }
