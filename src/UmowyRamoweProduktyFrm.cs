@@ -114,7 +114,6 @@ namespace Bravafen
 		{
 			string idumowy = "";
 			string idCPV = "";
-			ListViewItem wiersz = new ListViewItem();
 			if (Module1.TrybReadOnly)
 			{
 				MessageBox.Show("Baza otwarta w trybie tylko do odczytu. Nie można modyfikować danych!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -122,9 +121,8 @@ namespace Bravafen
 			}
 			//czy cos jest zaznaczone
 			int j = 0;
-			foreach (ListViewItem wiersz_loopVariable in lstProdukty.Items)
+			foreach (ListViewItem wiersz in lstProdukty.Items)
 			{
-				wiersz = wiersz_loopVariable;
 				if (wiersz.Checked)
 				{
 					j += 1;
@@ -171,8 +169,6 @@ namespace Bravafen
 		}
 		private void LewoBtn_Click(object sender, System.EventArgs e)
 		{
-			TreeNode lNode = new TreeNode();
-			lNode = tree.SelectedNode;
 			// At the first sibling nothing changes. A neighbour not starting with "k" leaves the
 			// previous contract name in the box.
 			if (tree.SelectedNode.PrevNode == null)
@@ -187,8 +183,6 @@ namespace Bravafen
 		}
 		private void PrawoBtn_Click(object sender, System.EventArgs e)
 		{
-			TreeNode lNode =	new TreeNode();
-			lNode = tree.SelectedNode;
 			if (tree.SelectedNode.NextNode == null)
 			{
 				return;
