@@ -32,9 +32,10 @@ namespace Bravafen
                 MessageBox.Show("Katalog nie został wybrany");
             }
             // Nothing is dropped unless the folder holds every file the steps below open (the two
-            // contract files may be absent).
+            // contract files may be absent), in any letter case, as the steps open them.
             else if (Array.Exists(new[] { "DEFPROD", "NORMY", "Parametry", "KATEGORIE", "KATEGORIE_CPV", "PRODUKTY", "PRZYDZIAL_KATEGORIi",
-                "POSILKI", "DOSTAWCY", "FAKTURY", "DOSTAWY", "WYDANIE" }, p => !File.Exists(dlg.SelectedPath + @"\" + p + ".txt")))
+                "POSILKI", "DOSTAWCY", "FAKTURY", "DOSTAWY", "WYDANIE" }, p => !Array.Exists(Directory.GetFiles(dlg.SelectedPath),
+                f => String.Compare(Path.GetFileName(f), p + ".txt", true) == 0)))
             {
                 MessageBox.Show("Wskazany katalog nie zawiera plików tekstowych wyeksportowanych z programu Bravafen-Access");
             }

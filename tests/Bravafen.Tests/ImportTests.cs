@@ -95,9 +95,12 @@ namespace Bravafen.Tests
         {
             StaraBaza();
             Importuj();
-            // Drugi import w tej samej sesji zastępuje dane pierwszego.
+            // Drugi import w tej samej sesji zastępuje dane pierwszego; nazwę pliku w innej wielkości
+            // liter kroki otwierają jak Windows, więc katalog też jest przyjęty.
+            File.Move(Path.Combine(Stara, "PRZYDZIAL_KATEGORIi.txt"), Path.Combine(Stara, "PRZYDZIAL_KATEGORII.txt"));
             string okna = Importuj();
 
+            Assert.DoesNotContain("nie zawiera plików", okna);
             Assert.True(Ile("Normy") == 1, okna);
             Normy n = Normy.DajObiekt(0, 3);
             Assert.Equal(50m, n.bialkaR);
