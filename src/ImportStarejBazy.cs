@@ -3,6 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Collections;
 using Infra.Narzedzia;
 using Narzedzia;
@@ -33,9 +34,9 @@ namespace Bravafen
             }
             // Nothing is dropped unless the folder holds every file the steps below open (the two
             // contract files may be absent), in any letter case, as the steps open them.
-            else if (Array.Exists(new[] { "DEFPROD", "NORMY", "Parametry", "KATEGORIE", "KATEGORIE_CPV", "PRODUKTY", "PRZYDZIAL_KATEGORIi",
-                "POSILKI", "DOSTAWCY", "FAKTURY", "DOSTAWY", "WYDANIE" }, p => !Array.Exists(Directory.GetFiles(dlg.SelectedPath),
-                f => String.Compare(Path.GetFileName(f), p + ".txt", true) == 0)))
+            else if (new[] { "DEFPROD", "NORMY", "Parametry", "KATEGORIE", "KATEGORIE_CPV", "PRODUKTY", "PRZYDZIAL_KATEGORIi",
+                "POSILKI", "DOSTAWCY", "FAKTURY", "DOSTAWY", "WYDANIE" }.Select(p => p + ".txt")
+                .Except(Directory.GetFiles(dlg.SelectedPath).Select(Path.GetFileName), StringComparer.OrdinalIgnoreCase).Any())
             {
                 MessageBox.Show("Wskazany katalog nie zawiera plików tekstowych wyeksportowanych z programu Bravafen-Access");
             }
